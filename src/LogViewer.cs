@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+using SolnoVo.Classes;
+
+namespace SolnoVo
+{
+	public partial class LogViewer : Form
+	{
+		public LogViewer()
+		{
+			InitializeComponent();
+			SolnoVo.Classes.Style.ApplyDPICorrection (this);
+		}
+
+		void LogViewer_Load(object sender, EventArgs e)
+		{
+			LogUpdater ();
+		}
+
+		async void LogUpdater()
+		{
+			while (Visible) {
+				var log = Classes.Log.LogList; // get reference because list is cleared after flushing
+				for (int i = 0; i < log.Count; i++) {
+					Classes.Log.LogEntry l = log [i];
+					if (!l.Message.Contains("rtmp")) {
+						foreach (string line in l.Message.Split('\n'))
+						{
+							LogTextBox.AppendText (string.Format ("[{0}]\t", l.LogTime));
+							LogTextBox.AppendText (line + ' ' + '\n');
+						}					
+					}
+				}
+				await Task.Delay(1000);
+			}
+		}
+
+		void CloseButton_Click(object sender, EventArgs e)
+		{
+			Close ();
+		}
+
+		private void button1_Click_1(object sender, EventArgs e)
+		{
+			Clipboard.SetText(PeltaRix.CreateDebugLog());
+			DialogBox db = new DialogBox("Debuglog", "Debug Log copied to clipboard", MessageBoxButtons.OK);
+			db.ShowDialog();
+		}		
+	}
+}
