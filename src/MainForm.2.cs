@@ -270,9 +270,9 @@ namespace SolnoVo
                 // Raising the counter by 2 puts it outside 0 and 1, so the radio handlers leave it
                 // unchanged while the panel is switched by code rather than by the user. It is
                 // lowered again right after.
-                _streamInfoUserSelected = _streamInfoUserSelected + 2;
+                _streamInfoUserSelected += 2;
                 StreamStatsRadioButton.Checked = true;
-                _streamInfoUserSelected = _streamInfoUserSelected - 2;
+                _streamInfoUserSelected -= 2;
                 return;
             }
 
@@ -287,9 +287,9 @@ namespace SolnoVo
             {
                 // Same +2/-2 guard as above, so this forced switch is not taken as the user's
                 // choice.
-                _streamInfoUserSelected = _streamInfoUserSelected + 2;
+                _streamInfoUserSelected += 2;
                 LayerRadioButton.Checked = true;
-                _streamInfoUserSelected = _streamInfoUserSelected - 2;
+                _streamInfoUserSelected -= 2;
             }
 
             SetLayerInfoPanel();

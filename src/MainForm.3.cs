@@ -156,7 +156,7 @@ namespace SolnoVo
 					return;
 				}
 
-				UpdateViewerCount();
+				Invoke((Action)GetViewerCount);
 			});
 		}
 
@@ -283,66 +283,8 @@ namespace SolnoVo
 
 		private void AutoReconnectTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			UpdateViewerCount();
-			CheckStreamConnection();
-		}
-
-		private async void UpdateViewerCount()
-		{
-			// Restarts only apply to an x264 primary profile with the TCP switch on.
-			if (Settings.EncodeProfileList[Settings.Session.PrimaryEncodeProfile].Encoder == TH.X264.Name && SwitchToTcp.Checked)
-			{
-				try
-				{
-					Logging.Log("Started probing for viewer count. Restarting session in Mode 0");
-					await _ffmpeg!.Restart(0);
-
-					ViewerCount.Enabled = true;
-					LiveIndicator.Enabled = true;
-				}
-				catch (Exception exception)
-				{
-					LiveIndicator.Visible = false;
-					ViewerCount.Visible = false;
-
-					Logging.Log("CRITICAL ERROR: " + exception.Message);
-					Logging.Log(exception.StackTrace, true);
-				}
-			}
-		}
-
-		private async void CheckStreamConnection()
-		{
-			if (!_attemptingConnectionState)
-			{
-				if (Settings.EncodeProfileList[Settings.Session.PrimaryEncodeProfile].Encoder == TH.X264.Name && SwitchToTcp.Checked)
-				{
-					try
-					{
-						// The flag blocks overlapping retries from the timer. It stays set when
-						// the status shows Mode 2, so no further retries start.
-						_attemptingConnectionState = true;
-
-						Logging.Log("Starting connection retry. Restarting session in Mode 1");
-						await _ffmpeg!.Restart(1);
-
-						await Task.Delay(5000);
-
-						if (!ActiveStreams.Text.Contains("Mode 2"))
-						{
-							_attemptingConnectionState = false;
-						}
-					}
-					catch (Exception exception)
-					{
-						LiveIndicator.Visible = false;
-						ViewerCount.Visible = false;
-
-						Logging.Log("CRITICAL ERROR: " + exception.Message);
-						Logging.Log(exception.StackTrace, true);
-					}
-				}
-			}
+			GetViewerCount();
+			AutoReconnectTimerTick(sender, e);
 		}
 
 		private void StartButton_Click(object? sender, EventArgs e)
@@ -937,7 +879,7 @@ namespace SolnoVo
 		{
 			await Task.Run(() =>
 			{
-				Thread.CurrentThread.Priority = ThreadPriority.Idle;
+				Thread.CurrentThread.Priority = ThreadPriority.Lowest;
 
 				// Waits until any earlier grab has finished before switching the listener into
 				// any-key mode with the grab handlers.

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Ionic.Zip;
 using SolnoVo.Classes;
-using SolnoVo.XForm;
 using SolnoVo.Controls;
 
 namespace SolnoVo
