@@ -20,10 +20,11 @@ namespace SolnoVo
 
 		async void LogUpdater()
 		{
+			var shown = 0; // the list only grows, so only entries past this count are new
 			while (Visible) {
-				var log = Classes.Log.LogList; // get reference because list is cleared after flushing
-				for (int i = 0; i < log.Count; i++) {
-					Classes.Log.LogEntry l = log [i];
+				var log = Classes.Log.LogList;
+				for (; shown < log.Count; shown++) {
+					Classes.Log.LogEntry l = log [shown];
 					if (!l.Message.Contains("rtmp")) {
 						foreach (string line in l.Message.Split('\n'))
 						{

@@ -59,6 +59,17 @@ namespace SolnoVo
                     CanvasListBox.SelectedIndex = 0;
                     PopulateCanvasListBox();
                     PopulateLayerListBox();
+                    // The renderer still holds the old scene, so it is restarted with the imported
+                    // one now, or after the running session ends, as OptionsButton_Click does.
+                    if (_ffmpeg == null || !_ffmpeg.IsBusy())
+                    {
+                        StopRenderer();
+                        StartRenderer();
+                    }
+                    else
+                    {
+                        _restartRendererLater = 1;
+                    }
                 }
                 catch (Exception)
                 {
@@ -743,11 +754,12 @@ namespace SolnoVo
         }
 
         /// <summary>
-        /// The name is taken from the list box item after inline editing.
+        /// The new name comes from sender's ToString, which is the edited text; the list box item
+        /// is replaced only after this handler.
         /// </summary>
         private void CanvasListBox_ItemEdited(object sender, EventArgs e)
         {
-            _canvasListInstance[CanvasListBox.SelectedIndex].CanvasName = CanvasListBox.SelectedItem.ToString();
+            _canvasListInstance[CanvasListBox.SelectedIndex].CanvasName = sender.ToString();
         }
 
         private void NewCanvas()

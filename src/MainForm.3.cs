@@ -371,8 +371,7 @@ namespace SolnoVo
 					var errorDialog = new DialogBox("Session is Invalid", "Please select one or more output stream destinations.", MessageBoxButtons.OK, false);
 					errorDialog.ShowDialog();
 
-					var openSettings = new SmartForm { StartPosition = FormStartPosition.CenterParent };
-					openSettings.ShowDialog();
+					OptionsButton_Click(sender, e);
 				}
 			}
 			else if (StartButton.Text == "Stop")

@@ -182,9 +182,9 @@ namespace SolnoVo.Controls
             };
             // Offsets by the left padding plus 2, and centres it vertically inside the first row.
             tb.Location = new Point(tb.Location.X + TextPaddingLeft + 2, tb.Location.Y + 2 + (ItemHeight - tb.Font.Height - 1) / 2);
-            int x = 0;
-            // Steps down one ItemHeight per row to reach the selected row; the list's scroll
-            // position is not included.
+            int x = TopIndex;
+            // Steps down one ItemHeight per row from the first visible row to reach the selected
+            // row.
             while (x < start)
             {
                 tb.Location = new Point(tb.Location.X, tb.Location.Y + ItemHeight);
@@ -237,8 +237,9 @@ namespace SolnoVo.Controls
                     return;
                 case Keys.Escape:
                     e.Handled = true;
-                    // Escape disposes without touching the item, but a LostFocus raised during
-                    // disposal could still commit the text.
+                    // Escape disposes without touching the item; LostFocus is detached first so
+                    // disposal cannot commit the text.
+                    tb.LostFocus -= BoxLostFocus;
                     tb.Dispose();
                     break;
             }

@@ -35,6 +35,11 @@ namespace SolnoVo.SmartControls
         /// only when ServiceProfileBox has a valid selection.
         /// </summary>
         private int _activeServiceProfileIndex;
+        /// <summary>
+        /// Set while ServiceProfileBox_SelectedIndexChanged fills the controls, so the text
+        /// handlers do not write the blanks of that filling into the profile being loaded.
+        /// </summary>
+        private bool _loadingProfile;
         private string _bestServer;
         private IContainer components;
         private Panel serviceTopPanel;
@@ -251,6 +256,7 @@ namespace SolnoVo.SmartControls
             if (index >= 0)
             {
                 _activeServiceProfileIndex = index;
+                _loadingProfile = true;
 
                 serviceProfileBotPanel.Enabled = true;
                 DeleteServiceButton.Enabled = true;
@@ -277,6 +283,8 @@ namespace SolnoVo.SmartControls
                 {
                     StreamServiceBox.SelectedItem = _serviceProfileList[index].Service;
                 }
+                // Stored here too, because a combo already at that index raises no event.
+                _serviceProfileList[index].Service = StreamServiceBox.SelectedItem.ToString();
 
                 // Server
                 if (!string.IsNullOrEmpty(_serviceProfileList[_activeServiceProfileIndex].Server) && ServerBox.FindString(_serviceProfileList[_activeServiceProfileIndex].Server) != -1)
@@ -287,6 +295,7 @@ namespace SolnoVo.SmartControls
                 {
                     ServerBox.SelectedIndex = 0;
                 }
+                _serviceProfileList[index].Server = ServerBox.SelectedItem.ToString();
 
                 // StreamKey
                 if (_serviceProfileList[index].StreamKey == null)
@@ -348,6 +357,7 @@ namespace SolnoVo.SmartControls
 
                 // Profile Name Text
                 serviceProfileLabel.Text = ServiceProfileBox.SelectedIndex != -1 ? ServiceProfileBox.Text : "Service Profile";
+                _loadingProfile = false;
             }
 
             else
@@ -569,6 +579,7 @@ namespace SolnoVo.SmartControls
 
         private void StreamKeyBox_TextChanged(object sender, EventArgs e)
         {
+            if (_loadingProfile) return;
             // Allows letters, digits, "_", "-", "=", "/" and spaces. Spaces are accepted only to
             // be stripped.
             var regex = new Regex("^[a-zA-Z0-9_\\-=/ ]*$");
@@ -624,8 +635,22 @@ namespace SolnoVo.SmartControls
             }
         }
 
+        /// <summary>
+        /// Stores the user name (the channel name for Hashd, which BuildRtmp puts into the URL).
+        /// </summary>
+        private void UserEmailBox_TextChanged(object sender, EventArgs e)
+        {
+            if (_loadingProfile) return;
+            _serviceProfileList[_activeServiceProfileIndex].UserName = UserEmailBox.Text;
+            if (!string.IsNullOrEmpty(StreamKeyBox.Text))
+            {
+                BuildRtmp();
+            }
+        }
+
         private void rtmpBox_TextChanged(object sender, EventArgs e)
         {
+            if (_loadingProfile) return;
             // The profile is updated only on a real change. Showing the stored URL when a profile
             // is selected keeps its Verified flag.
             if (rtmpBox.Text != _serviceProfileList[_activeServiceProfileIndex].Rtmpurl)
@@ -877,11 +902,12 @@ namespace SolnoVo.SmartControls
 
         /// <summary>
         /// Runs on a worker thread. It times a TCP connect to each server's host and keeps the
-        /// fastest one under 1000 ms in _bestServer. If none qualifies, the earlier value stays.
+        /// fastest one that answered under 1000 ms in _bestServer. If none qualifies, it is null.
         /// </summary>
         private void PingCheckThread_DoWork(object sender, DoWorkEventArgs e)
         {
             long bestConnectionTime = 1000;
+            _bestServer = null;
 
             foreach (var oneServer in _activeService.Urls)
             {
@@ -910,7 +936,8 @@ namespace SolnoVo.SmartControls
                 }
                 catch (Exception)
                 {
-                    //server down
+                    //server down: not timed
+                    continue;
                 }
                 finally
                 {
@@ -930,8 +957,9 @@ namespace SolnoVo.SmartControls
         private void PingCheckThread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Runs on the UI thread. Selecting the server raises ServerBox_SelectedIndexChanged,
-            // which rebuilds the URL.
-            ServerBox.SelectedIndex = ServerBox.FindStringExact(_bestServer);
+            // which rebuilds the URL. With no server answering, the selection is kept.
+            if (_bestServer != null)
+                ServerBox.SelectedIndex = ServerBox.FindStringExact(_bestServer);
             BestServerButton.Enabled = true;
         }
 
@@ -1368,6 +1396,7 @@ namespace SolnoVo.SmartControls
             UserEmailBox.Name = "UserEmailBox";
             UserEmailBox.Size = new Size(334, 20);
             UserEmailBox.TabIndex = 36;
+            UserEmailBox.TextChanged += UserEmailBox_TextChanged;
             // 
             // PingCheckThread
             // 

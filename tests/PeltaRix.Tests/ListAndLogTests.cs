@@ -1,0 +1,64 @@
+using System;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using SolnoVo;
+using SolnoVo.Classes;
+using SolnoVo.Controls;
+using Xunit;
+
+namespace PeltaRix.Tests
+{
+    public class ListAndLogTests
+    {
+        private static void Pump(double seconds)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void TheLogViewerShowsEachEntryOnceAfterTwoUpdates()
+        {
+            var entry = Guid.NewGuid().ToString();
+            Log.Add(entry);
+            using (var viewer = new LogViewer())
+            {
+                viewer.Show();
+                Pump(2.5);
+                var text = ((RichTextBox)viewer.Controls.Find("LogTextBox", true)[0]).Text;
+                Assert.Single(Regex.Matches(text, entry));
+            }
+        }
+
+        [Fact]
+        public void EscapeKeepsTheOldName()
+        {
+            using (var form = new Form())
+            {
+                var list = new ExtendedListBox { AllowEditing = true, Height = 200 };
+                list.Items.AddRange(new object[] { "old", "other" });
+                string edited = null;
+                list.ItemEdited += (sender, e) => edited = sender.ToString();
+                form.Controls.Add(list);
+                form.Show();
+                list.SelectedIndex = 0;
+                list.EditSelectedItem();
+
+                var box = (TextBox)list.Controls[0];
+                box.Text = "new";
+                typeof(ExtendedListBox).GetMethod("BoxKeyEvent", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { box, new KeyEventArgs(Keys.Escape) });
+                Pump(0.2);
+
+                Assert.Equal("old", list.Items[0]);
+                Assert.Null(edited);
+            }
+        }
+    }
+}
