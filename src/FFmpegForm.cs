@@ -161,6 +161,7 @@ namespace SolnoVo
 			if (hasError) {
 				AcceptButton.Text = "Retry";
 				AcceptButton.Enabled = true;
+				CancelButton.Enabled = true;
 			}
 			else {
 				if (File.Exists (FileName))

@@ -734,6 +734,7 @@ namespace SolnoVo.SmartControls
                 ServiceProfileBox.Items.Clear();
                 foreach (var oneService in _serviceProfileList)
                     ServiceProfileBox.Items.Add(oneService.ProfileName);
+                ServiceProfileBox.SelectedIndex = _activeServiceProfileIndex;
             }
 
             //close dialog window
