@@ -45,7 +45,7 @@ namespace SolnoVo
             // empty session settings, so the pages below receive a non-null object.
             if (PeltaRix.Settings == null)
             {
-                _settingsClass = new SettingClass();
+                _settingsClass = new SettingClass { SettingsVersion = PeltaRix.SettingsVersion };
                 _settingsClass.PresentationList = new System.Collections.Generic.List<Presentation>();
                 _settingsClass.PresentationList.Add(PeltaRix.DefaultPresentation());
                 _settingsClass.Session = new SessionSettings();

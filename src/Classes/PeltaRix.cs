@@ -45,7 +45,7 @@ namespace SolnoVo.Classes
         /// The target version MakeSettingsCompatible migrates to; raising it needs a matching
         /// migration step for older files.
         /// </summary>
-        private const string SettingsVersion = "1.1"; // Variable for the settings version
+        internal const string SettingsVersion = "1.1"; // Variable for the settings version
 
         /// <summary>
         /// Created lazily on first use as a random subfolder under %TEMP%\PeltaRix\, so separate
