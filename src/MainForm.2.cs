@@ -828,7 +828,7 @@ namespace SolnoVo
 
         private void setCanvasHotkeyMenu_Click(object sender, EventArgs e)
         {
-            SetCanvasKey();
+            GrabHotkey(sender, e);
         }
 
         private void CanvasMenuContext_Closed(object sender, ToolStripDropDownClosedEventArgs e)

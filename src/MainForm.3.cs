@@ -408,6 +408,7 @@ namespace SolnoVo
 			_sessionJustStarted = true;
 			stopStartTime = 0;
 			StreamInfoUpdaterAsync();
+			GetSessionStats();
 
 			StartButton.Text = "Stop";
 			StartButton.Enabled = true;

@@ -29,9 +29,9 @@ namespace SolnoVo
                 int DelayCountdown = 0;
 
                 // Shows a start countdown for a delay longer than 5 seconds. A delay of 12 gives 7
-                // ticks, decremented once per pass.
+                // seconds, held as 70 passes of 100 ms.
                 if (PeltaRix.Settings.Session.RtmpDelay > 5)
-                { DelayCountdown = PeltaRix.Settings.Session.RtmpDelay - 5; }
+                { DelayCountdown = (PeltaRix.Settings.Session.RtmpDelay - 5) * 10; }
 
                 while (true)
                 {
@@ -69,9 +69,9 @@ namespace SolnoVo
                     }
                     else if (DelayCountdown > 0)
                     {
-                        // The countdown drops by one per 100 ms pass, so "Starting in 7s" lasts
-                        // about 0.7 seconds of real time, not 7.
-                        sessionTextBox.AppendText(@"Starting in " + (DelayCountdown--) + "s", Color.DodgerBlue);
+                        // The countdown drops by one per 100 ms pass and shows whole seconds,
+                        // rounded up, so "Starting in 7s" lasts about a second.
+                        sessionTextBox.AppendText(@"Starting in " + (DelayCountdown-- + 9) / 10 + "s", Color.DodgerBlue);
                     }
                     else if (PeltaRix.Settings.Session.RecordLocal)
                     {
