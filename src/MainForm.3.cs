@@ -407,6 +407,7 @@ namespace SolnoVo
 			_sessionJustStarted = true;
 			stopStartTime = 0;
 			StreamInfoUpdaterAsync();
+			GetSessionStats();
 
 			StartButton.Text = "Stop";
 			StartButton.Enabled = true;
