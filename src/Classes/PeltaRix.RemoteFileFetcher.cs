@@ -155,18 +155,8 @@ namespace SolnoVo.Classes
 							if (statusCode != 304) {
 								using (BinaryReader cont = new BinaryReader (res.GetResponseStream ())) {
 									using (FileStream lf = File.Create (LocalFileLocation)) {
-										byte[] buf = new byte[res.ContentLength];
-
-										int pos = 0;
-										int len = 0;
 										try {
-											do {
-												len = cont.Read(buf, pos, (int)res.ContentLength - pos);
-												if (len > 0) {
-													lf.Write(buf, pos, len);
-													pos += len;
-												}
-											} while (len != 0);
+											cont.BaseStream.CopyTo(lf);
 										} catch {
 										}
 										LastModifiedTime = DateTime.Now;

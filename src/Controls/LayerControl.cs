@@ -125,6 +125,8 @@ namespace SolnoVo.Controls
             //set type
             layerTypeComboBox.SelectedItem = GetRealLayerTypeString(Layer.LayerType);
             PopulateUserControls(Layer.LayerType);
+            // The panel's LoadControl disables Apply, but the loaded layer is already valid.
+            AddLayerButton.Enabled = true;
 
             //edit layer
             _layerIndex = MainForm.EditLayerIndex;
@@ -194,12 +196,8 @@ namespace SolnoVo.Controls
                             break;
                         }
 
-                        layerImage.FileLocation = layer.FileLocation;
-                        layerImage.IgnoreAlpha = layer.IgnoreAlpha;
-                        // Any location starting with "http" is treated as remote (type 2).
-                        // Everything else is a local file (type 1).
-                        layerImage.Type = layer.FileLocation.StartsWith("http") ? 2 : 1;
-
+                        // The reload settings go in before the type and source, so their handlers
+                        // don't fetch the remote file again.
                         if (layer.RefreshTimer != 0)
                         {
                             // RefreshTimer is stored in milliseconds and the panel takes seconds.
@@ -209,6 +207,14 @@ namespace SolnoVo.Controls
                             layerImage.UpdateInterval = layer.RefreshTimer/1000;
                             layerImage.UpdateImage = true;
                         }
+
+                        // Any location starting with "http" is treated as remote (type 2).
+                        // Everything else is a local file (type 1). The type goes first, because
+                        // its radio handler clears the location.
+                        layerImage.Type = layer.FileLocation.StartsWith("http") ? 2 : 1;
+                        layerImage.FileLocation = layer.FileLocation;
+                        layerImage.RemoteSourceInLocal = layer.RemoteFileLocation;
+                        layerImage.IgnoreAlpha = layer.IgnoreAlpha;
 
                         break;
                     }
@@ -238,6 +244,12 @@ namespace SolnoVo.Controls
                         layerText.FontColor = layer.FontColor;
                         layerText.FontBold = layer.FontBold;
                         layerText.FontItalic = layer.FontItalic;
+                        if (layer.RefreshTimer != 0)
+                        {
+                            layerText.UpdateInterval = layer.RefreshTimer/1000;
+                            layerText.UpdateText = true;
+                        }
+
                         // A text layer with a file location is loaded as file or URL text. A null
                         // or empty location means text typed by the user (type 3).
                         if (layer.FileLocation != null && layer.FileLocation.Length != 0)
@@ -250,12 +262,6 @@ namespace SolnoVo.Controls
                             layerText.Type = 3;
                             layerText.UserText = layer.Source;
                             layerText.Source = layer.FileLocation;
-                        }
-
-                        if (layer.RefreshTimer != 0)
-                        {
-                            layerText.UpdateInterval = layer.RefreshTimer/1000;
-                            layerText.UpdateText = true;
                         }
 
                         if (layer.ScrollSpeedX != 0 || layer.ScrollSpeedY != 0)
@@ -369,19 +375,19 @@ namespace SolnoVo.Controls
             else if (!MainForm.LayerEdit && _layerAlreadyAdded)
             {
                 //canceled new layer, just remove layer and clear mainform layer
-                if (OldLayer != null && OldLayer.LayerType == "Text")
+                if (Layer.LayerType == "Text")
                 {
                     //delete remote file if exists
-                    var t = MainForm.AddLayer as TextLayer;
+                    var t = Layer as TextLayer;
                     if (t.TextType == 2)
                     {
                         RemoteFileFetcher.Remove(t.FileLocation);
                     }
                 }
-                else if (OldLayer != null && OldLayer.LayerType == "Image")
+                else if (Layer.LayerType == "Image")
                 {
                     //delete remote file if exists
-                    var i = MainForm.AddLayer as ImageLayer;
+                    var i = Layer as ImageLayer;
                     if (i.ImageType == 2)
                     {
                         RemoteFileFetcher.Remove(i.FileLocation);
@@ -392,8 +398,9 @@ namespace SolnoVo.Controls
                 DllHook.RemoveLayer(0);
                 MainForm.AddLayer = null;
                 // Cleared so the next UpdateLayer renders a fresh layer instead of editing one
-                // that no longer exists.
+                // that no longer exists. Add stays off until that render.
                 _layerAlreadyAdded = false;
+                AddLayerButton.Enabled = false;
 
                 //send remove layer message, well send layerchanged and handle it there
                 if (LayerChanged != null)
@@ -464,8 +471,8 @@ namespace SolnoVo.Controls
 
         /// <summary>
         /// Rebuilds Layer from the visible panel and pushes it live. Returns -99 before the form
-        /// has loaded, 0 for a zero-sized screen capture, otherwise the result of Render or Edit.
-        /// Values above 0 mean success.
+        /// has loaded, 0 for a zero-sized monitor or region capture, otherwise the result of
+        /// Render or Edit. Values above 0 mean success.
         /// </summary>
         public int UpdateLayer()
         {
@@ -495,8 +502,8 @@ namespace SolnoVo.Controls
                             CaptureLayered = layerScreen.CaptureLayeredWindow
                         };
 
-                        //check for 0 size captures to prevent man made crashes
-                        if ((layerScreen.CaptureBottom - layerScreen.CaptureTop)*(layerScreen.CaptureRight - layerScreen.CaptureLeft) == 0)
+                        //check for 0 size captures to prevent man made crashes (window captures are exempt)
+                        if (layerScreen.Type != 3 && (layerScreen.CaptureBottom - layerScreen.CaptureTop)*(layerScreen.CaptureRight - layerScreen.CaptureLeft) == 0)
                         {
                             return 0;
                         }

@@ -356,7 +356,9 @@ namespace SolnoVo.Controls
         private void colorSpaceComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             SourceColorSpace = colorSpaceComboBox.Items[colorSpaceComboBox.SelectedIndex].ToString();
-            UpdateLayer();
+            // The resolution list is filtered by the format, so it is rebuilt; selecting its first
+            // entry updates the layer.
+            PopulateResolutionComboBox();
         }
 
         // Open DirectShow device settings here if the device has one, then restore the current selections.

@@ -167,7 +167,7 @@ namespace SolnoVo.Controls
                     // Remove uses the previous address before _remoteUrlLast is overwritten, so
                     // that entry is released before the new one is loaded. The new interval is
                     // passed with the address.
-                    RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval);
+                    RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval * 1000);
                     _remoteUrlLast = sourceTextBox.Text;
 
                     if (RemoteSourceInLocal != null)
@@ -192,7 +192,7 @@ namespace SolnoVo.Controls
                     break;
                 case 2:
                     if (_remoteUrlLast != null) RemoteFileFetcher.Remove(_remoteUrlLast);
-                    RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval);
+                    RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval * 1000);
                     _remoteUrlLast = sourceTextBox.Text;
 
                     if (RemoteSourceInLocal != null)
@@ -256,7 +256,7 @@ namespace SolnoVo.Controls
                 if (urlRadioButton.Checked == true)
                 {
                     if (_remoteUrlLast != null) RemoteFileFetcher.Remove(_remoteUrlLast);
-                    RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval);
+                    RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval * 1000);
                     _remoteUrlLast = sourceTextBox.Text;
                 }
             }
@@ -274,7 +274,7 @@ namespace SolnoVo.Controls
             if (urlRadioButton.Checked == true)
             {
                 if (_remoteUrlLast != null) RemoteFileFetcher.Remove(_remoteUrlLast);
-                RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval);
+                RemoteSourceInLocal = RemoteFileFetcher.RemoteFileLoad(sourceTextBox.Text, UpdateInterval * 1000);
                 _remoteUrlLast = sourceTextBox.Text;
 
                 if (RemoteSourceInLocal != null)

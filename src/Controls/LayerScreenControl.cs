@@ -209,6 +209,7 @@ namespace SolnoVo.Controls
 
             // Clear Monitor Selection
             monitorComboBox.Items.Clear();
+            _screenList.Clear();
 
             // Get Display Monitors
             var screens = Screen.AllScreens;
@@ -241,6 +242,7 @@ namespace SolnoVo.Controls
             // Get Window List
             var processlist = Process.GetProcesses();
             windowComboBox.Items.Clear();
+            _windowList.Clear();
             foreach (var process in processlist)
             {
                 if (String.IsNullOrEmpty(process.MainWindowTitle)) continue;

@@ -82,8 +82,8 @@ namespace SolnoVo.Controls
             get { return this.verticalRadioButton.Checked; }
             set
             {
-                if (value == true) this.horizontalRadioButton.Checked = true;
-                else this.verticalRadioButton.Checked = true;
+                if (value == true) this.verticalRadioButton.Checked = true;
+                else this.horizontalRadioButton.Checked = true;
             }
         }
         public bool ScrollHorizontal
@@ -401,7 +401,7 @@ namespace SolnoVo.Controls
                         // Load the text file and cache it
                         this.RemoteSourceInLocal =
                             Classes.RemoteFileFetcher.RemoteFileLoad(
-                                this.sourceTextBox.Text, this.UpdateInterval);
+                                this.sourceTextBox.Text, this.UpdateInterval * 1000);
                         this._remoteUrlLast = this.sourceTextBox.Text;
                         break;
                     default: // Ignore if Type is Text
@@ -649,7 +649,7 @@ namespace SolnoVo.Controls
                         Classes.RemoteFileFetcher.Remove(this._remoteUrlLast);
                     this.RemoteSourceInLocal =
                         Classes.RemoteFileFetcher.RemoteFileLoad(
-                            this.sourceTextBox.Text, this.UpdateInterval);
+                            this.sourceTextBox.Text, this.UpdateInterval * 1000);
                     this._remoteUrlLast = this.sourceTextBox.Text;
                     // UpdateLayer is skipped when RemoteFileLoad returns null.
                     if (this.RemoteSourceInLocal != null)
@@ -679,7 +679,7 @@ namespace SolnoVo.Controls
                     Classes.RemoteFileFetcher.Remove(this._remoteUrlLast);
                 this.RemoteSourceInLocal =
                     Classes.RemoteFileFetcher.RemoteFileLoad(
-                        this.sourceTextBox.Text, this.UpdateInterval);
+                        this.sourceTextBox.Text, this.UpdateInterval * 1000);
                 this._remoteUrlLast = this.sourceTextBox.Text;
                 if (this.RemoteSourceInLocal != null)
                     if (this._parent != null)
@@ -709,7 +709,7 @@ namespace SolnoVo.Controls
                 // Load the text file and cache it
                 this.RemoteSourceInLocal =
                     Classes.RemoteFileFetcher.RemoteFileLoad(
-                        this.sourceTextBox.Text, this.UpdateInterval);
+                        this.sourceTextBox.Text, this.UpdateInterval * 1000);
                 this._remoteUrlLast = this.sourceTextBox.Text;
                 if (this.RemoteSourceInLocal != null)
                     if (this._parent != null)
