@@ -530,6 +530,7 @@ namespace SolnoVo
 				// before the list box is rebuilt.
 				_layerListInstance.Insert(0, tempLayer);
 				_layerListInstance[0].Render(0);
+				UpdateLayerData(0);
 				PopulateLayerListBox();
 			}
 
@@ -552,6 +553,7 @@ namespace SolnoVo
 
 				_layerListInstance.Insert(0, tempLayer);
 				_layerListInstance[0].Render(0);
+				UpdateLayerData(0);
 				PopulateLayerListBox();
 			}
 
@@ -572,6 +574,7 @@ namespace SolnoVo
 
 				_layerListInstance.Insert(0, tempLayer);
 				_layerListInstance[0].Render(0);
+				UpdateLayerData(0);
 				PopulateLayerListBox();
 			}
 
