@@ -210,6 +210,9 @@ namespace SolnoVo
 
             ChangeMade += ChangeMade_Event;
 
+            // Settings are loaded before the ffmpeg check so that a custom ffmpeg location counts;
+            // the ffmpeg dialog still comes before the first-run wizard.
+            var settingsLoaded = !PeltaRix.ResetSettings && PeltaRix.LoadSettings();
             var ffmpegform = new FFmpegForm();
             if (!ffmpegform.Exist)
             {
@@ -218,7 +221,7 @@ namespace SolnoVo
 
             // If settings fail to load or a reset was requested, the wizard runs and the settings
             // are loaded again afterwards.
-            if (PeltaRix.ResetSettings || !PeltaRix.LoadSettings())
+            if (!settingsLoaded)
             {
                 PeltaRix.ResetSettings = false;
                 var wizform = new SmartForm
