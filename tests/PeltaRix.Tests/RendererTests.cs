@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SolnoVo;
+using SolnoVo.Classes;
+using SolnoVo.SmartControls;
+using Xunit;
+using Prx = SolnoVo.Classes.PeltaRix;
+
+namespace PeltaRix.Tests
+{
+    // MainForm on the native stand-ins (stubs/build.sh next to the test dll), under Xvfb.
+    public class RendererTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        private static void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
+
+        private static void Pump(Func<bool> until, int ms = 5000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!until() && watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static void Xdotool(string args) => Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }).WaitForExit();
+
+        private static TextLayer Text(string name, float x, float w) =>
+            new TextLayer { LayerName = name, LayerType = "Text", Source = name, XRatio = x, YRatio = 0, WRatio = w, HRatio = 0.5f };
+
+        private static SettingClass Settings(List<Canvas> canvases, string ffmpeg) => new SettingClass
+        {
+            Main = new MainSettings { FfmpegLocation = ffmpeg, FileFormat = "FLV", LocalRecordingFolder = "rec" },
+            Capture = new CaptureSettings { VideoAdapter = "", VideoInput = "SolnoVo", AudioInput = "None", MicInput = "None" },
+            Session = new SessionSettings(),
+            ServiceProfileList = new List<ServiceProfile>(),
+            EncodeProfileList = new List<EncodeProfile> { new EncodeProfile { Name = "p", Width = "1280", Height = "720", Framerate = "30" } },
+            HotKeyList = new List<Hotkey>(),
+            PresentationList = new List<Presentation> { new Presentation { CanvasList = canvases } },
+        };
+
+        // Starts MainForm in a fresh working folder whose settings.xml holds these canvases and an
+        // ffmpeg at a custom location; runs the test, closes the form and restores the folder. Any
+        // dialog that opens meanwhile (ffmpeg download, wizard, error box) is closed and fails the test.
+        private static void WithMainForm(List<Canvas> canvases, Action<MainForm> test)
+        {
+            var cwd = Environment.CurrentDirectory;
+            var dir = Path.Combine(Path.GetTempPath(), "RendererTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            File.WriteAllText("my-ffmpeg", "");
+            Prx.SaveSettings(Settings(canvases, Path.Combine(dir, "my-ffmpeg")));
+            Prx.Settings = null;
+            Prx.DisableUpdates = true;
+            var dialogs = new List<string>();
+            var guard = new System.Windows.Forms.Timer { Interval = 100 };
+            guard.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    dialogs.Add(f.GetType().Name + " " + f.Text);
+                    f.Close();
+                }
+            };
+            guard.Start();
+            var form = new MainForm();
+            try
+            {
+                form.Show();
+                Pump(() => false, 300);
+                test(form);
+            }
+            finally
+            {
+                InputListener.HotkeyDownEvent -= (EventHandler<EventArgs>)Delegate.CreateDelegate(typeof(EventHandler<EventArgs>), form, "HotKeyDown");
+                InputListener.HotkeyUpEvent -= (EventHandler<EventArgs>)Delegate.CreateDelegate(typeof(EventHandler<EventArgs>), form, "HotKeyUp");
+                // Closing deletes the temp folder that PeltaRix.TempLocation keeps for the process.
+                typeof(Prx).GetField("_tempLocation", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                form.Close();
+                form.Dispose();
+                guard.Dispose();
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(dir, true);
+            }
+            Assert.Empty(dialogs);
+        }
+
+        // The renderer's layers of the edited canvas match the program's list, index by index.
+        private static void AssertInStep(MainForm form, params string[] names)
+        {
+            var list = Field<List<BaseLayer>>(form, "_layerListInstance");
+            Assert.Equal(names, list.Select(l => l.LayerName));
+            for (var i = 0; i < list.Count; i++)
+            {
+                DllHook.GetLayerOptions(i, out var x, out var y, out var w, out var h, out bool visible);
+                Assert.Equal((list[i].X, list[i].Y, list[i].Width, list[i].Height, list[i].Visible), (x, y, w, h, visible));
+            }
+        }
+
+        [Fact]
+        public void StartLoadsTheDefaultPresentationAndStartsTheRendererWithoutAskingForFFmpeg()
+        {
+            WithMainForm(new List<Canvas>(), form =>
+            {
+                Assert.True(File.Exists("SolnoVolog.txt"));
+                Assert.Equal(1, Field<ListBox>(form, "CanvasListBox").Items.Count);
+                var layer = (CaptureLayer)Assert.Single(Field<List<BaseLayer>>(form, "_layerListInstance"));
+                Assert.Equal((0, 0, 1280), (layer.X, layer.Y, layer.Width));
+                AssertInStep(form, layer.LayerName);
+            });
+        }
+
+        [Fact]
+        public void ReorderDeleteFitAndHideKeepTheListsAndTheRendererInStep()
+        {
+            var canvases = new List<Canvas>
+            {
+                new Canvas { CanvasName = "one", LayerList = new List<BaseLayer> { Text("A", 0.1f, 0.5f), Text("B", 0.2f, 0.25f), Text("C", 0.3f, 0.125f) } },
+                new Canvas { CanvasName = "two", LayerList = new List<BaseLayer> { Text("D", 0, 1) } },
+            };
+            WithMainForm(canvases, form =>
+            {
+                var layers = Field<ListBox>(form, "LayerListBox");
+                AssertInStep(form, "A", "B", "C");
+                Call(form, "SendLayerTo", 0, 2);
+                AssertInStep(form, "B", "C", "A");
+                Call(form, "SendLayerTo", 2, 1);
+                AssertInStep(form, "B", "A", "C");
+                layers.SelectedIndex = 0;
+                Call(form, "DeleteLayer");
+                AssertInStep(form, "A", "C");
+
+                // C is 160x80 on a 1280x720 output.
+                layers.SelectedIndex = 1;
+                Call(form, "fitToCanvasMenu_Click", null, null);
+                var c = Field<List<BaseLayer>>(form, "_layerListInstance")[1];
+                Assert.Equal((0, 40, 1280, 640), (c.X, c.Y, c.Width, c.Height));
+                Field<CheckBox>(form, "LayerHideButton").Checked = true;
+                AssertInStep(form, "A", "C");
+
+                Call(form, "SendCanvasTo", 0, 1);
+                var canvasList = Field<ListBox>(form, "CanvasListBox");
+                canvasList.SelectedIndex = 0;
+                AssertInStep(form, "D");
+                canvasList.SelectedIndex = 1;
+                AssertInStep(form, "A", "C");
+            });
+        }
+
+        [Fact]
+        public void PreviewClickSelectsTheTopLayerUnderTheMouseAndDragMovesItUnlessLocked()
+        {
+            var canvases = new List<Canvas> { new Canvas { CanvasName = "one", LayerList = new List<BaseLayer> { Text("small", 0.5f, 0.25f), Text("big", 0, 1) } } };
+            WithMainForm(canvases, form =>
+            {
+                var preview = Field<Panel>(form, "previewPanel");
+                var layers = Field<ListBox>(form, "LayerListBox");
+                var list = Field<List<BaseLayer>>(form, "_layerListInstance");
+                // Drags from the output pixel (x, y) by dx output pixels to the right.
+                void Drag(int x, int y, int dx)
+                {
+                    var at = preview.PointToScreen(new System.Drawing.Point(x * preview.Width / 1280, y * preview.Height / 720));
+                    Xdotool($"mousemove {at.X} {at.Y}");
+                    Pump(() => false, 300);
+                    Xdotool("mousedown 1");
+                    Pump(() => false, 300);
+                    Xdotool($"mousemove {at.X + dx * preview.Width / 1280} {at.Y}");
+                    Pump(() => false, 300);
+                    Xdotool("mouseup 1");
+                    Pump(() => false, 300);
+                }
+
+                Drag(700, 100, 200);
+                Assert.Equal(0, layers.SelectedIndex);
+                Assert.InRange(list[0].X, 640 + 190, 640 + 210);
+                Drag(100, 500, 100);
+                Assert.Equal(1, layers.SelectedIndex);
+                Assert.InRange(list[1].X, 90, 110);
+                Field<CheckBox>(form, "LayerLockButton").Checked = true;
+                Drag(300, 500, 100);
+                Assert.Equal(1, layers.SelectedIndex);
+                Assert.InRange(list[1].X, 90, 110);
+                AssertInStep(form, "small", "big");
+            });
+        }
+
+        [Fact]
+        public void ControlHotkeyPressedOnTheXDisplaySwitchesTheCanvas()
+        {
+            var canvases = new List<Canvas>
+            {
+                new Canvas { CanvasName = "one", LayerList = new List<BaseLayer>() },
+                new Canvas { CanvasName = "two", LayerList = new List<BaseLayer>(), Hotkey = new Hotkey { Key = "F8", ModKey = "ControlKey" } },
+            };
+            WithMainForm(canvases, form =>
+            {
+                var canvasList = Field<ListBox>(form, "CanvasListBox");
+                Xdotool("keydown F8");
+                Pump(() => false, 300);
+                Xdotool("keyup F8");
+                Assert.Equal(0, canvasList.SelectedIndex);
+                Xdotool("keydown Control_R F8");
+                Pump(() => canvasList.SelectedIndex == 1);
+                Xdotool("keyup F8 Control_R");
+                Assert.Equal(1, canvasList.SelectedIndex);
+            });
+        }
+
+        [Fact]
+        public void CapturePageListsTheAdapterAndTheDevicesWithoutEmptyEntries()
+        {
+            var settings = Settings(new List<Canvas>(), "");
+            using (var page = new SmartCaptureConfig(settings, null))
+            {
+                string[] Items(string name) => ((System.Collections.IList)(Field<object>(page, name) is ComboBox c ? c.Items : (object)Field<ListBox>(page, name).Items))
+                    .Cast<object>().Select(o => o.ToString()).ToArray();
+                Assert.Single(Items("videoAdapterComboBox"));
+                Assert.Equal(0, Field<ComboBox>(page, "videoAdapterComboBox").SelectedIndex);
+                Assert.Equal("SolnoVo", Items("VideoBox")[0]);
+                Assert.Equal(2, Items("VideoBox").Length);
+                Assert.Equal(new[] { "None", "Default Windows Playback Device" }, Items("AudioBox"));
+                Assert.Equal(3, Items("MicBox").Length);
+            }
+        }
+    }
+}
