@@ -342,9 +342,9 @@ namespace SolnoVo
                 KillSession();
 
                 // make sure FFmpeg processes are dead
-                var proceesses = Process.GetProcesses().Where(process => process.ProcessName.ToLower() == "ffmpeg");
+                var proceesses = Process.GetProcesses().Where(process => { try { return process.ProcessName.ToLower() == "ffmpeg"; } catch { return false; } });
                 // Ends every process named ffmpeg on the machine, not only the one this session
-                // started.
+                // started; a process that exits meanwhile (its name then throws) is skipped.
                 foreach (var process in proceesses)
                 {
                     process.Kill();

@@ -153,14 +153,14 @@ namespace SolnoVo.Classes
                 // The file name carries a second-resolution timestamp, so two sessions started in
                 // the same second would write to the same path.
                 Streamer += outputFolder + "PeltaRix-" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + "." + settings.Main.FileFormat.ToLower() + "\"";
-
-                // GLOBAL FRAME THROTTLER
-                PeltaRix.DisableThrottler = !e.DropFrames;
-                if (PeltaRix.DisableThrottler)
-                    Log.Add("Frame Throttler: Disabled", false);
-                else
-                    Log.Add("Frame Throttler: Enabled", false);
             }
+
+            // GLOBAL FRAME THROTTLER
+            PeltaRix.DisableThrottler = !e.DropFrames;
+            if (PeltaRix.DisableThrottler)
+                Log.Add("Frame Throttler: Disabled", false);
+            else
+                Log.Add("Frame Throttler: Enabled", false);
 
             //BUILD STREAM HERE
             foreach (ServiceProfile p2 in settings.ServiceProfileList)
