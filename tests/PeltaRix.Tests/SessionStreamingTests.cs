@@ -76,8 +76,9 @@ namespace PeltaRix.Tests
             }
         }
 
+        // On a port of its own, so a receiver left running on 1935 does not take the stream.
         private static Process StartReceiver(string dir) =>
-            Process.Start(new ProcessStartInfo(Path.Combine(Stubs, "rtmp-receiver"), "\"" + dir + "/received\"") { UseShellExecute = false });
+            Process.Start(new ProcessStartInfo(Path.Combine(Stubs, "rtmp-receiver"), "\"" + dir + "/received\" 19350") { UseShellExecute = false });
 
         private static void StopReceiver(Process receiver)
         {
@@ -100,7 +101,7 @@ namespace PeltaRix.Tests
             try
             {
                 SolnoVo.Classes.PeltaRix.DisableThrottler = true;
-                var session = RunSession(Settings(dir, false, 0, "rtmp://127.0.0.1:1935/live/KEY"), dir, s =>
+                var session = RunSession(Settings(dir, false, 0, "rtmp://127.0.0.1:19350/live/KEY"), dir, s =>
                 {
                     // A stream-only session takes the profile's DropFrames too.
                     Assert.False(SolnoVo.Classes.PeltaRix.DisableThrottler);
@@ -130,10 +131,10 @@ namespace PeltaRix.Tests
                     var rtmpBox = (System.Windows.Forms.TextBox)typeof(SmartServiceConfig).GetField("rtmpBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
                     var doWork = typeof(SmartServiceConfig).GetMethod("VerifyRtmpThread_DoWork", BindingFlags.NonPublic | BindingFlags.Instance);
                     void Verify() => Assert.True(Task.Run(() => doWork.Invoke(page, new object[] { null, null })).Wait(20000), "test publish never ended");
-                    rtmpBox.Text = "rtmp://127.0.0.1:1935/live/KEY";
+                    rtmpBox.Text = "rtmp://127.0.0.1:19350/live/KEY";
                     Verify();
                     Assert.True(settings.ServiceProfileList[0].Verified);
-                    rtmpBox.Text = "rtmp://127.0.0.1:1939/live/KEY";
+                    rtmpBox.Text = "rtmp://127.0.0.1:19351/live/KEY";
                     settings.ServiceProfileList[0].Verified = true;
                     Verify();
                     Assert.False(settings.ServiceProfileList[0].Verified);
