@@ -219,6 +219,12 @@ namespace SolnoVo
                 ffmpegform.ShowDialog();
             }
 
+            // The operation is created on the UI thread, so it captures that thread's
+            // synchronization context for posting hotkey work back to it. The listener runs before
+            // the wizard, whose Hotkeys tab binds keys through it.
+            AsyncOp = AsyncOperationManager.CreateOperation(null);
+            InputListener.Start();
+
             // If settings fail to load or a reset was requested, the wizard runs and the settings
             // are loaded again afterwards.
             if (!settingsLoaded)
@@ -337,14 +343,9 @@ namespace SolnoVo
                 }
             }
 
-            // The operation is created on the UI thread, so it captures that thread's
-            // synchronization context for posting hotkey work back to it.
-            AsyncOp = AsyncOperationManager.CreateOperation(null);
-            // Handlers are attached before Start so that no early key event is missed.
+            // The main hotkey handlers are attached only now that the keys are registered.
             InputListener.HotkeyDownEvent += HotKeyDown;
             InputListener.HotkeyUpEvent += HotKeyUp;
-
-            InputListener.Start();
         }
         
         private void MainForm_Resize(object sender, EventArgs e)

@@ -441,6 +441,7 @@ int EditLayerText(int index, int scrollMode, float scrollSpeed, int scrollHoldTi
     return edit_layer(index, L_TEXT, clipX, clipY, text);
 }
 
+/* mediaPlayerType: 0 = "Default Player", the only entry of LayerTextNowPlayingControl's list */
 int AddLayerTextNowPlaying(int index, int x, int y, int width, int height, int scrollMode, float scrollSpeed,
                            int scrollHoldTime, int mediaPlayerType, const uint16_t *fontName, unsigned int fontColor,
                            float outlineSize, unsigned int outlineColor, int bold, int italic, int fit2Text,
@@ -889,7 +890,7 @@ static void *relay(void *arg)
             break;
         if (out < 0 && (out = open(pipe_out, O_WRONLY | O_NONBLOCK)) < 0 && errno != ENXIO)
             break;
-        if (in_eof && !head && (out >= 0 || stop))
+        if (in_eof && (out >= 0 ? !head : stop))
             break; /* all delivered, or stopped with nobody reading */
         if (!in_eof) {
             p[np].fd = in;

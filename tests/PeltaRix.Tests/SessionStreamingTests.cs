@@ -80,8 +80,12 @@ namespace PeltaRix.Tests
         }
 
         // On a port of its own, so a receiver left running on 1935 does not take the stream.
-        private static Process StartReceiver(string dir) =>
-            Process.Start(new ProcessStartInfo(Path.Combine(Stubs, "rtmp-receiver"), "\"" + dir + "/received\" 19350") { UseShellExecute = false });
+        private static Process StartReceiver(string dir)
+        {
+            var receiver = Process.Start(new ProcessStartInfo(Path.Combine(Stubs, "rtmp-receiver"), "\"" + dir + "/received\" 19350") { UseShellExecute = false });
+            Assert.True(WaitFor(() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Port == 19350), 10), "receiver not listening");
+            return receiver;
+        }
 
         private static void StopReceiver(Process receiver)
         {
