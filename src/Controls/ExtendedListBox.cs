@@ -231,8 +231,9 @@ namespace SolnoVo.Controls
                     ItemEdited?.Invoke(tb.Text, new EventArgs());
                     Items[SelectedIndex] = tb.Text;
                     e.Handled = true;
-                    // Disposing moves focus away, so BoxLostFocus may also fire and commit the
-                    // text a second time.
+                    // Disposing moves focus away: LostFocus is detached first so BoxLostFocus
+                    // does not commit the text a second time on the disposed box.
+                    tb.LostFocus -= BoxLostFocus;
                     tb.Dispose();
                     return;
                 case Keys.Escape:

@@ -21,8 +21,6 @@ namespace PeltaRix.Tests
         public LayerControlTests()
         {
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            // A MainForm closed by an earlier test deletes the folder that remote files go to.
-            Directory.CreateDirectory(SolnoVo.Classes.PeltaRix.TempLocation);
             // As MainForm starts the renderer and its first canvas.
             DllHook.RendererStart(_host.Handle, 1280, 720, 30, "");
             DllHook.AddCanvas(0);

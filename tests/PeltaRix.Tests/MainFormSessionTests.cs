@@ -10,16 +10,13 @@ using SolnoVo;
 using SolnoVo.Classes;
 using SolnoVo.Controls;
 using Xunit;
+using static PeltaRix.Tests.MainFormHost;
 using Prx = SolnoVo.Classes.PeltaRix;
 
 namespace PeltaRix.Tests
 {
     public class MainFormSessionTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
         private static int ColourOf(RichTextBox box, string text)
         {
             box.Select(box.Text.IndexOf(text), text.Length);
@@ -32,17 +29,6 @@ namespace PeltaRix.Tests
         {
             typeof(MainForm).GetField("_ffmpeg", Any).SetValue(form, session);
             typeof(MainForm).GetMethod("GetSessionStats", Any).Invoke(form, null);
-        }
-
-        // Pumps the form's messages until the check holds or 5 s pass.
-        private static void Pump(Func<bool> until)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!until() && watch.ElapsedMilliseconds < 5000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
 
         private static Session NewSession(SessionInfo info)

@@ -7,70 +7,12 @@ using System.Windows.Forms;
 using SolnoVo;
 using SolnoVo.Classes;
 using Xunit;
+using static PeltaRix.Tests.MainFormHost;
 
 namespace PeltaRix.Tests
 {
     public class RegionSelectTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        // Runs body on a MainForm loaded on the renderer stand-in, in its own working directory
-        // with a 1280x720 encode profile and one empty canvas; closes it the program's own way.
-        private static void WithMainForm(Action<MainForm> body)
-        {
-            var oldDir = Environment.CurrentDirectory;
-            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(dir, "ffmpeg", "bin"));
-            File.WriteAllText(Path.Combine(dir, "ffmpeg", "bin", "ffmpeg.exe"), "");
-            Environment.CurrentDirectory = dir;
-            SolnoVo.Classes.PeltaRix.DisableUpdates = true;
-            // An earlier MainForm's exit deletes the temp folder this static path points into.
-            Directory.CreateDirectory(SolnoVo.Classes.PeltaRix.TempLocation);
-            SolnoVo.Classes.PeltaRix.SaveSettings(new SettingClass
-            {
-                Main = new MainSettings { LocalRecordingFolder = dir },
-                Capture = new CaptureSettings { VideoInput = "SolnoVo", VideoAdapter = "", AudioInput = "None", MicInput = "None" },
-                Session = new SessionSettings(),
-                ServiceProfileList = new List<ServiceProfile>(),
-                EncodeProfileList = new List<EncodeProfile> { new EncodeProfile { Name = "p", Width = "1280", Height = "720", Framerate = "30" } },
-                HotKeyList = new List<Hotkey>(),
-                PresentationList = new List<Presentation> { new Presentation { CanvasList = new List<Canvas> { new Canvas { CanvasName = "c", LayerList = new List<BaseLayer>() } } } },
-            });
-            var form = new MainForm();
-            try
-            {
-                form.Show();
-                Application.DoEvents();
-                body(form);
-            }
-            finally
-            {
-                form.Close();
-                form.Dispose();
-                Environment.CurrentDirectory = oldDir;
-                Directory.Delete(dir, true);
-            }
-        }
-
-        // Clicks the named button or menu item of the main form and answers the modal form it
-        // opens, once that form (matched by its type name) is shown.
-        private static void Answer(Form owner, string control, string formType, Action<Form> answer)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == formType && o.Modal);
-                if (f == null) return;
-                timer.Stop();
-                answer(f);
-            };
-            timer.Start();
-            var target = typeof(MainForm).GetField(control, Any).GetValue(owner);
-            (target as ToolStripItem)?.PerformClick();
-            (target as Button)?.PerformClick();
-            timer.Dispose();
-        }
-
         private static List<BaseLayer> Layers(MainForm form)
         {
             return (List<BaseLayer>)typeof(MainForm).GetField("_layerListInstance", Any).GetValue(form);
@@ -84,7 +26,7 @@ namespace PeltaRix.Tests
         [Fact]
         public void RegionDraggedOutInModeZeroBecomesACaptureLayerWithItsEdgesAndRatios()
         {
-            WithMainForm(form =>
+            WithMainForm(new List<Canvas> { new Canvas { CanvasName = "c", LayerList = new List<BaseLayer>() } }, form =>
             {
                 var origin = SystemInformation.VirtualScreen.Location;
                 Answer(form, "QuickRegionButton", "RegionSelectForm", f =>
@@ -106,7 +48,7 @@ namespace PeltaRix.Tests
         [Fact]
         public void QuickTextLayerKeepsItsTextAndSizeThroughExportAndImport()
         {
-            WithMainForm(form =>
+            WithMainForm(new List<Canvas> { new Canvas { CanvasName = "c", LayerList = new List<BaseLayer>() } }, form =>
             {
                 var file = Path.Combine(Environment.CurrentDirectory, "presentation.xml");
                 Answer(form, "QuickTextButton", "DialogBox", f =>
@@ -117,20 +59,10 @@ namespace PeltaRix.Tests
                 int x, y, width, height; bool visible, locked; float alpha;
                 DllHook.GetLayerOptions(0, out x, out y, out width, out height, out visible, out locked, out alpha);
 
-                // The file dialog's own form: type the file name and press Save/Open.
-                Action<Form> chooseFile = f =>
-                {
-                    var dialog = f.GetType().GetField("owner", Any).GetValue(f);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = file;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
-                };
-                Answer(form, "exportPresentationToolStripMenuItem1", "DialogForm", chooseFile);
+                Answer(form, "exportPresentationToolStripMenuItem1", "DialogForm", ChooseFile(file));
                 // Changed in memory, so only the imported file can give the text back.
                 ((TextLayer)Layers(form)[0]).Source = "";
-                Answer(form, "importPresentationToolStripMenuItem1", "DialogForm", chooseFile);
-                // A renderer restart places the imported layers from their stored ratios.
-                typeof(MainForm).GetMethod("StopRenderer", Any).Invoke(form, null);
-                typeof(MainForm).GetMethod("StartRenderer", Any).Invoke(form, null);
+                Answer(form, "importPresentationToolStripMenuItem1", "DialogForm", ChooseFile(file));
 
                 var layer = Assert.IsType<TextLayer>(Layers(form)[0]);
                 Assert.Equal("hello quick", layer.Source);

@@ -10,6 +10,7 @@ using SolnoVo;
 using SolnoVo.Classes;
 using SolnoVo.SmartControls;
 using Xunit;
+using static PeltaRix.Tests.MainFormHost;
 using Prx = SolnoVo.Classes.PeltaRix;
 
 namespace PeltaRix.Tests
@@ -17,83 +18,10 @@ namespace PeltaRix.Tests
     // MainForm on the native stand-ins (stubs/build.sh next to the test dll), under Xvfb.
     public class RendererTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
-        private static void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
-
-        private static void Pump(Func<bool> until, int ms = 5000)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!until() && watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         private static void Xdotool(string args) => Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }).WaitForExit();
 
         private static TextLayer Text(string name, float x, float w) =>
             new TextLayer { LayerName = name, LayerType = "Text", Source = name, XRatio = x, YRatio = 0, WRatio = w, HRatio = 0.5f };
-
-        private static SettingClass Settings(List<Canvas> canvases, string ffmpeg) => new SettingClass
-        {
-            Main = new MainSettings { FfmpegLocation = ffmpeg, FileFormat = "FLV", LocalRecordingFolder = "rec" },
-            Capture = new CaptureSettings { VideoAdapter = "", VideoInput = "SolnoVo", AudioInput = "None", MicInput = "None" },
-            Session = new SessionSettings(),
-            ServiceProfileList = new List<ServiceProfile>(),
-            EncodeProfileList = new List<EncodeProfile> { new EncodeProfile { Name = "p", Width = "1280", Height = "720", Framerate = "30" } },
-            HotKeyList = new List<Hotkey>(),
-            PresentationList = new List<Presentation> { new Presentation { CanvasList = canvases } },
-        };
-
-        // Starts MainForm in a fresh working folder whose settings.xml holds these canvases and an
-        // ffmpeg at a custom location; runs the test, closes the form and restores the folder. Any
-        // dialog that opens meanwhile (ffmpeg download, wizard, error box) is closed and fails the test.
-        private static void WithMainForm(List<Canvas> canvases, Action<MainForm> test)
-        {
-            var cwd = Environment.CurrentDirectory;
-            var dir = Path.Combine(Path.GetTempPath(), "RendererTests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Environment.CurrentDirectory = dir;
-            File.WriteAllText("my-ffmpeg", "");
-            Prx.SaveSettings(Settings(canvases, Path.Combine(dir, "my-ffmpeg")));
-            Prx.Settings = null;
-            Prx.DisableUpdates = true;
-            var dialogs = new List<string>();
-            var guard = new System.Windows.Forms.Timer { Interval = 100 };
-            guard.Tick += (s, e) =>
-            {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    dialogs.Add(f.GetType().Name + " " + f.Text);
-                    f.Close();
-                }
-            };
-            guard.Start();
-            var form = new MainForm();
-            try
-            {
-                form.Show();
-                Pump(() => false, 300);
-                test(form);
-            }
-            finally
-            {
-                InputListener.HotkeyDownEvent -= (EventHandler<EventArgs>)Delegate.CreateDelegate(typeof(EventHandler<EventArgs>), form, "HotKeyDown");
-                InputListener.HotkeyUpEvent -= (EventHandler<EventArgs>)Delegate.CreateDelegate(typeof(EventHandler<EventArgs>), form, "HotKeyUp");
-                // Closing deletes the temp folder that PeltaRix.TempLocation keeps for the process.
-                typeof(Prx).GetField("_tempLocation", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                form.Close();
-                form.Dispose();
-                guard.Dispose();
-                Environment.CurrentDirectory = cwd;
-                Directory.Delete(dir, true);
-            }
-            Assert.Empty(dialogs);
-        }
 
         // The renderer's layers of the edited canvas match the program's list, index by index.
         private static void AssertInStep(MainForm form, params string[] names)
@@ -213,6 +141,28 @@ namespace PeltaRix.Tests
                 Pump(() => canvasList.SelectedIndex == 1);
                 Xdotool("keyup F8 Control_R");
                 Assert.Equal(1, canvasList.SelectedIndex);
+            });
+        }
+
+        [Fact]
+        public void CanvasRenameStoresTheNewNameAndImportHandsTheLayersToTheRenderer()
+        {
+            WithMainForm(new List<Canvas>(), form =>
+            {
+                var canvasList = Field<SolnoVo.Controls.ExtendedListBox>(form, "CanvasListBox");
+                canvasList.EditSelectedItem();
+                var box = canvasList.Controls.OfType<TextBox>().Single();
+                box.Text = "Renamed";
+                Call(canvasList, "BoxKeyEvent", box, new KeyEventArgs(Keys.Return));
+                Assert.Equal("Renamed", Field<List<Canvas>>(form, "_canvasListInstance")[0].CanvasName);
+
+                var file = Path.GetFullPath("import.xml");
+                using (var writer = new StreamWriter(file))
+                    new System.Xml.Serialization.XmlSerializer(typeof(Presentation)).Serialize(writer, new Presentation
+                        { CanvasList = new List<Canvas> { new Canvas { CanvasName = "imported", LayerList = new List<BaseLayer> { Text("E", 0.25f, 0.5f), Text("F", 0.5f, 0.25f) } } } });
+                Answer(form, "importPresentationToolStripMenuItem1", "DialogForm", ChooseFile(file));
+                AssertInStep(form, "E", "F");
+                Assert.Equal(640, Field<List<BaseLayer>>(form, "_layerListInstance")[1].X);
             });
         }
 
