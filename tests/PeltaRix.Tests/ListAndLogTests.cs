@@ -1,27 +1,16 @@
 using System;
-using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using SolnoVo;
 using SolnoVo.Classes;
 using SolnoVo.Controls;
 using Xunit;
+using static PeltaRix.Tests.MainFormHost;
 
 namespace PeltaRix.Tests
 {
     public class ListAndLogTests
     {
-        private static void Pump(double seconds)
-        {
-            var until = DateTime.Now.AddSeconds(seconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         [Fact]
         public void TheLogViewerShowsEachEntryOnceAfterTwoUpdates()
         {
@@ -30,7 +19,7 @@ namespace PeltaRix.Tests
             using (var viewer = new LogViewer())
             {
                 viewer.Show();
-                Pump(2.5);
+                Pump(() => false, 2500);
                 var text = ((RichTextBox)viewer.Controls.Find("LogTextBox", true)[0]).Text;
                 Assert.Single(Regex.Matches(text, entry));
             }
@@ -52,9 +41,8 @@ namespace PeltaRix.Tests
 
                 var box = (TextBox)list.Controls[0];
                 box.Text = "new";
-                typeof(ExtendedListBox).GetMethod("BoxKeyEvent", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(list, new object[] { box, new KeyEventArgs(Keys.Escape) });
-                Pump(0.2);
+                Call(list, "BoxKeyEvent", box, new KeyEventArgs(Keys.Escape));
+                Pump(() => false, 200);
 
                 Assert.Equal("old", list.Items[0]);
                 Assert.Null(edited);

@@ -1,21 +1,15 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 using SolnoVo.Classes;
 using SolnoVo.SmartControls;
 using Xunit;
+using static PeltaRix.Tests.MainFormHost;
 
 namespace PeltaRix.Tests
 {
     public class ServiceConfigTests
     {
-        private static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
-        private static void Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-
         [Fact]
         public void SwitchingProfilesKeepsEachKeyUrlAndVerification()
         {
@@ -65,7 +59,7 @@ namespace PeltaRix.Tests
             var page = new SmartServiceConfig(new SettingClass());
             var servers = Field<ComboBox>(page, "ServerBox");
             servers.SelectedIndex = 1;
-            var service = page.GetType().GetField("_activeService", BindingFlags.Instance | BindingFlags.NonPublic);
+            var service = page.GetType().GetField("_activeService", Any);
             var urls = (System.Collections.IList)service.FieldType.GetField("Urls").GetValue(service.GetValue(page));
             var refused = urls[0].GetType().GetConstructors()[0].Invoke(new object[] { "Nowhere", "rtmp://127.0.0.3/app" });
             urls.Clear();
