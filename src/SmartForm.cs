@@ -180,7 +180,9 @@ namespace SolnoVo
             key.SetValue("Width", _settingsClass.EncodeProfileList[_settingsClass.Session.PrimaryEncodeProfile].Width, RegistryValueKind.DWord);
             key.SetValue("Height", _settingsClass.EncodeProfileList[_settingsClass.Session.PrimaryEncodeProfile].Height, RegistryValueKind.DWord);
             key.SetValue("MicId", _settingsClass.Capture.MicId, RegistryValueKind.DWord);
-            key.Close();
+            // Flushed, not closed: MainForm keeps its own handle on this key for the volumes, and
+            // under Mono closing one handle on a key marks every other handle on it as deleted.
+            key.Flush();
         }
 
         private void OkButton_Click(object sender, EventArgs e)

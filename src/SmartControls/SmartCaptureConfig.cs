@@ -157,7 +157,8 @@ namespace SolnoVo.SmartControls {
                         key = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("PELTARIX Overlay Filter", true);
                     }
                     key.SetValue("MicId", MicBox.SelectedIndex, RegistryValueKind.DWord);
-                    key.Close();
+                    // Flushed, not closed, so MainForm's own handle on the key stays usable.
+                    key.Flush();
                 }
             }
             // Shift values are set last; a stored value outside the -1000 to 1000 ms range of the

@@ -29,6 +29,11 @@ namespace SolnoVo.SmartControls
         private readonly string _ffmpegLocation;
         private readonly List<StreamService> _streamServiceList = new List<StreamService>();
         private readonly List<ServiceProfile> _serviceProfileList;
+        /// <summary>
+        /// The session whose PrimaryServiceProfile follows the profile selected here (null when
+        /// the settings have no session).
+        /// </summary>
+        private readonly SessionSettings _sessionSettings;
         private StreamService _activeService;
         /// <summary>
         /// Index of the profile whose settings the handlers currently read and write. It is set
@@ -74,6 +79,7 @@ namespace SolnoVo.SmartControls
         public SmartServiceConfig(SettingClass settingsClass)
         {
             InitializeComponent();
+            _sessionSettings = settingsClass.Session;
             // Services must be loaded before any profile is selected. Setting SelectedIndex raises
             // the selection handler, which selects a stream service and reads its server list.
             LoadServices();
@@ -256,6 +262,8 @@ namespace SolnoVo.SmartControls
             if (index >= 0)
             {
                 _activeServiceProfileIndex = index;
+                // The selected profile is the session's primary one, which the viewer count reads.
+                if (_sessionSettings != null) _sessionSettings.PrimaryServiceProfile = index;
                 _loadingProfile = true;
 
                 serviceProfileBotPanel.Enabled = true;

@@ -147,7 +147,7 @@ namespace SolnoVo.SmartControls
             this.sessionEncoderBox.Name = "sessionEncoderBox";
             this.sessionEncoderBox.Size = new System.Drawing.Size(258, 21);
             this.sessionEncoderBox.TabIndex = 61;
-            this.sessionEncoderBox.TextChanged += new System.EventHandler(this.sessionEncoderBox_TextChanged);
+            this.sessionEncoderBox.SelectedIndexChanged += new System.EventHandler(this.sessionEncoderBox_SelectedIndexChanged);
             this.sessionEncoderBox.Click += new System.EventHandler(this.sessionEncoderBox_Click);
             // 
             // delayBox

@@ -62,7 +62,7 @@ namespace SolnoVo.SmartControls
 
             CalculateBitrate();
 
-            delayBox.Text = _sessionSettings.RtmpDelay.ToString();
+            delayBox.Value = _sessionSettings.RtmpDelay;
             
 
         }
@@ -109,7 +109,7 @@ namespace SolnoVo.SmartControls
             sessionEncoderBox.SelectedIndex = 0;
         }
 
-        private void sessionEncoderBox_TextChanged(object sender, EventArgs e)
+        private void sessionEncoderBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The selected profile's DropFrames flag sets the global throttler, so a profile
             // change takes effect here as well as in the saved settings.

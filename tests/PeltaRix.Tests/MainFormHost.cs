@@ -38,13 +38,18 @@ namespace PeltaRix.Tests
             }
         }
 
+        /// <summary>
+        /// The complete 1280x720 profile that the Encoder page creates.
+        /// </summary>
+        public static EncodeProfile Profile(string name) => (EncodeProfile)typeof(SolnoVo.SmartControls.SmartEncoderConfig).GetMethod("NewProfile", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { name });
+
         public static SettingClass Settings(List<Canvas> canvases, string ffmpeg) => new SettingClass
         {
             Main = new MainSettings { FfmpegLocation = ffmpeg, FileFormat = "FLV", LocalRecordingFolder = "rec" },
             Capture = new CaptureSettings { VideoAdapter = "", VideoInput = "SolnoVo", AudioInput = "None", MicInput = "None" },
             Session = new SessionSettings(),
-            ServiceProfileList = new List<ServiceProfile>(),
-            EncodeProfileList = new List<EncodeProfile> { new EncodeProfile { Name = "p", Width = "1280", Height = "720", Framerate = "30" } },
+            ServiceProfileList = new List<ServiceProfile> { new ServiceProfile { ProfileName = "custom" } },
+            EncodeProfileList = new List<EncodeProfile> { Profile("p") },
             HotKeyList = new List<Hotkey>(),
             PresentationList = new List<Presentation> { new Presentation { CanvasList = canvases } },
         };
@@ -58,9 +63,9 @@ namespace PeltaRix.Tests
         /// Starts MainForm in a fresh working folder whose settings.xml holds these canvases and an
         /// ffmpeg at a custom location; runs the test, closes the form and removes the folder. Any
         /// other dialog that opens meanwhile (ffmpeg download, wizard, error box) is closed and
-        /// fails the test.
+        /// fails the test, unless it is one of the dialogs shown ("type title") that it expects.
         /// </summary>
-        public static void WithMainForm(List<Canvas> canvases, Action<MainForm> test)
+        public static void WithMainForm(List<Canvas> canvases, Action<MainForm> test, params string[] shown)
         {
             var cwd = Environment.CurrentDirectory;
             var dir = Path.Combine(Path.GetTempPath(), "MainFormHost-" + Guid.NewGuid().ToString("N"));
@@ -100,7 +105,7 @@ namespace PeltaRix.Tests
                 Environment.CurrentDirectory = cwd;
                 Directory.Delete(dir, true);
             }
-            Assert.Empty(dialogs);
+            Assert.Equal(shown, dialogs);
         }
 
         /// <summary>

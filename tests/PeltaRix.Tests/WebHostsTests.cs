@@ -161,5 +161,25 @@ namespace PeltaRix.Tests
             Assert.Equal(42, Call("Viewers", "tester"));
             Assert.Equal(-1, Call("Viewers", "nobody"));
         }
+
+        [Fact]
+        public void ViewerCountShowsForTheServiceProfileChosenInOptions()
+        {
+            _hosts.Set("viewers=25");
+            MainFormHost.WithMainForm(new System.Collections.Generic.List<Canvas>(), form =>
+            {
+                SolnoVo.Classes.PeltaRix.Settings.ServiceProfileList.Add(new ServiceProfile { ProfileName = "twitch", Service = "Twitch.tv / Justin.tv", UserName = "tester", TwitchCode = "code1" });
+                MainFormHost.Answer(form, "OptionsButton", "SmartForm", f =>
+                {
+                    ((ComboBox)f.Controls.Find("ServiceProfileBox", true)[0]).SelectedIndex = 1;
+                    ((Button)f.Controls.Find("OkButton", true)[0]).PerformClick();
+                });
+                Assert.Equal(1, SolnoVo.Classes.PeltaRix.Settings.Session.PrimaryServiceProfile);
+                var label = MainFormHost.Field<ToolStripMenuItem>(form, "ViewerCount");
+                MainFormHost.Call(form, "GetViewerCount");
+                MainFormHost.Pump(() => label.Text != "Viewers: 0");
+                Assert.Equal("Viewers: 25", label.Text);
+            });
+        }
     }
 }

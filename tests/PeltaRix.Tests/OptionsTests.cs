@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using SolnoVo;
+using SolnoVo.Classes;
+using Xunit;
+using static PeltaRix.Tests.MainFormHost;
+using Prx = SolnoVo.Classes.PeltaRix;
+
+namespace PeltaRix.Tests
+{
+    public class OptionsTests
+    {
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+
+        [Fact]
+        public void AfterOptionsOkAVolumeChangeAndTheExitStillWriteTheRegistry()
+        {
+            var volume = 0;
+            WithMainForm(new List<Canvas>(), form =>
+            {
+                Answer(form, "OptionsButton", "SmartForm", f => Find<Button>(f, "OkButton").PerformClick());
+                var slider = Field<TrackBar>(form, "MainVolumeSlider");
+                slider.Value = slider.Value == 2 ? 3 : 2;
+                volume = 100 + slider.Value * 10;
+            });
+            using (var key = Registry.CurrentUser.OpenSubKey(@"Software\PELTARIX Overlay Filter"))
+                Assert.Equal(volume, key.GetValue("Volume"));
+        }
+
+        [Fact]
+        public void SessionPageShowsTheStoredDelayAndStoresTheChosenEncoderProfile()
+        {
+            var cwd = Environment.CurrentDirectory;
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Environment.CurrentDirectory = dir;
+            Prx.Settings = MainFormHost.Settings(new List<Canvas>(), "");
+            Prx.Settings.Session.RtmpDelay = 15;
+            Prx.Settings.EncodeProfileList.Add(Profile("q"));
+            try
+            {
+                using (var options = new SmartForm())
+                {
+                    options.Show();
+                    Assert.Equal(15, Find<NumericUpDown>(options, "delayBox").Value);
+                    Find<ComboBox>(options, "sessionEncoderBox").SelectedIndex = 1;
+                    Find<Button>(options, "OkButton").PerformClick();
+                }
+                Assert.Equal(1, Prx.Settings.Session.PrimaryEncodeProfile);
+                Assert.True(Prx.LoadSettings());
+                Assert.Equal((1, 15), (Prx.Settings.Session.PrimaryEncodeProfile, Prx.Settings.Session.RtmpDelay));
+            }
+            finally
+            {
+                Prx.Settings = null;
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
