@@ -49,16 +49,22 @@ namespace SolnoVo
                 try
                 {
                     var deserializer = new XmlSerializer(typeof(Classes.Presentation));
+                    Classes.Presentation presentation;
                     using (var textReader = new StreamReader(dialog.FileName))
-                        _presentationInstance = (Classes.Presentation)deserializer.Deserialize(textReader);
+                        presentation = (Classes.Presentation)deserializer.Deserialize(textReader);
+                    // The first canvas's layers are taken before anything is replaced, so a
+                    // presentation without canvases shows the same import error box as a bad file
+                    // and leaves the old scene in place.
+                    _layerListInstance = presentation.CanvasList[0].LayerList;
                     // The canvas list comes from the loaded presentation, so later edits change
                     // that object, and a later export writes them.
+                    _presentationInstance = presentation;
                     _canvasListInstance = _presentationInstance.CanvasList;
-                    // The first canvas is selected before the list boxes are refilled. Any failure
-                    // here shows the same import error box as a bad file.
+                    // The first canvas is selected before the list boxes are refilled.
                     CanvasListBox.SelectedIndex = 0;
                     PopulateCanvasListBox();
                     PopulateLayerListBox();
+                    RegisterHotkeys();
                     // The renderer still holds the old scene, so it is restarted with the imported
                     // one now, or after the running session ends, as OptionsButton_Click does.
                     if (_ffmpeg == null || !_ffmpeg.IsBusy())

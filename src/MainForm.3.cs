@@ -211,9 +211,23 @@ namespace SolnoVo
 				_restartRendererLater = (short)(Settings.Capture.VideoInput == "SolnoVo" ? 1 : 2);
 			}
 
+			RegisterHotkeys();
+
+			SetVolumeControl();
+
+			// Any grab mode left over is ended before the normal hotkey handlers return.
+			InputListener.AnyKeyMode = false;
+			InputListener.HotkeyDownEvent += HotKeyDown;
+			InputListener.HotkeyUpEvent += HotKeyUp;
+
+			SetWindowState();
+		}
+
+		private void RegisterHotkeys()
+		{
 			// Every key is re-registered from the settings and the canvas hotkeys, because the
-			// options dialog may have changed them. A name that does not parse as Keys gives 0 and
-			// is skipped.
+			// options dialog or an import may have changed them. A name that does not parse as
+			// Keys gives 0 and is skipped.
 			InputListener.UnregisterAllKeys();
 
 			foreach (var hotkey in Settings.HotKeyList)
@@ -270,15 +284,6 @@ namespace SolnoVo
 					}
 				}
 			}
-
-			SetVolumeControl();
-
-			// Any grab mode left over is ended before the normal hotkey handlers return.
-			InputListener.AnyKeyMode = false;
-			InputListener.HotkeyDownEvent += HotKeyDown;
-			InputListener.HotkeyUpEvent += HotKeyUp;
-
-			SetWindowState();
 		}
 
 		private void AutoReconnectTimer_Elapsed(object sender, ElapsedEventArgs e)

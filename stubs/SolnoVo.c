@@ -45,7 +45,7 @@ static int preview_w, preview_h;
 static int selected = -1;
 static int mouse_x = -13370, mouse_y = -13370, mouse_left, mouse_right;
 static int dragging, grab_dx, grab_dy;
-static int ignore_aspect, snapping, allow_resizing = 1, edit_preview = 1;
+static int ignore_aspect, snapping = 1, allow_resizing = 1, edit_preview = 1; /* as the Viewport menu starts */
 static char log_path[4096];
 
 /* ---- log ---- */

@@ -173,6 +173,7 @@ namespace SolnoVo.Controls
                                     break;
                                 }
                             case 2:
+                                layerScreen.SetRegionBoxes(System.Drawing.Rectangle.FromLTRB(layer.Left, layer.Top, layer.Right, layer.Bot));
                                 layerScreen.CaptureTop = layer.Top;
                                 layerScreen.CaptureBottom = layer.Bot;
                                 layerScreen.CaptureLeft = layer.Left;

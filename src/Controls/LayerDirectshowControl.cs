@@ -101,7 +101,7 @@ namespace SolnoVo.Controls
 
         /// <summary>
         /// Reselects the device first, which refills every list, then picks the stored format,
-        /// resolution and frame rate. Resolution and frame rate are matched by substring.
+        /// resolution and frame rate. Resolution and frame rate are matched by their whole text.
         /// </summary>
         public void SelectBoxes(string name, int width, int height, int fps, string colorspace)
         {
@@ -123,7 +123,7 @@ namespace SolnoVo.Controls
 
                 foreach (var res in resolutionComboBox.Items)
                 {
-                    if (res.ToString().Contains(width + " x " + height))
+                    if (res.ToString() == width + " x " + height)
                     {
                         resolutionComboBox.SelectedItem = res;
                         break;
@@ -132,7 +132,7 @@ namespace SolnoVo.Controls
 
                 foreach (var fr in framerateComboBox.Items)
                 {
-                    if (fr.ToString().Contains(fps.ToString()))
+                    if (fr.ToString() == fps.ToString())
                     {
                         framerateComboBox.SelectedItem = fr;
                         break;

@@ -143,6 +143,21 @@ namespace SolnoVo.Controls
         }
 
         /// <summary>
+        /// Shows a region in the x, y, width and height boxes. UpdateLayer is held off while the
+        /// four text boxes change. Each TextChanged handler would otherwise push a half-updated
+        /// rectangle, such as a new x with the old width.
+        /// </summary>
+        public void SetRegionBoxes(Rectangle rect)
+        {
+            _layerValid = false;
+            xTextBox.Text = rect.X.ToString();
+            yTextBox.Text = rect.Y.ToString();
+            widthTextBox.Text = rect.Width.ToString();
+            heightTextBox.Text = rect.Height.ToString();
+            _layerValid = true;
+        }
+
+        /// <summary>
         /// Change window selection
         /// </summary>
         /// <param name="s"></param>
@@ -289,14 +304,7 @@ namespace SolnoVo.Controls
             // Index into _screenList by the combo position, so it relies on _screenList having the
             // same order as monitorComboBox.Items from LoadControl.
             var rect = _screenList[monitorComboBox.SelectedIndex];
-            // Hold UpdateLayer off while the four text boxes change. Each TextChanged handler
-            // would otherwise push a half-updated rectangle, such as a new x with the old width.
-            _layerValid = false;
-            xTextBox.Text = rect.X.ToString();
-            yTextBox.Text = rect.Y.ToString();
-            widthTextBox.Text = rect.Width.ToString();
-            heightTextBox.Text = rect.Height.ToString();
-            _layerValid = true;
+            SetRegionBoxes(rect);
             // The edges are set again from the rectangle after the text boxes change. This is
             // needed because the width and height handlers add to whatever CaptureLeft and
             // CaptureTop held when they ran.
@@ -320,12 +328,7 @@ namespace SolnoVo.Controls
             var rect = form.Selection;
             // Same guard as the monitor path, so the region from the dialog reaches the parent in
             // one update.
-            _layerValid = false;
-            xTextBox.Text = rect.X.ToString();
-            yTextBox.Text = rect.Y.ToString();
-            widthTextBox.Text = rect.Width.ToString();
-            heightTextBox.Text = rect.Height.ToString();
-            _layerValid = true;
+            SetRegionBoxes(rect);
             CaptureTop = rect.Top;
             CaptureBottom = rect.Bottom;
             CaptureLeft = rect.Left;

@@ -94,6 +94,7 @@ namespace PeltaRix.Tests
 
             var edit = Open(layer);
             Assert.True(edit.AddLayerButton.Enabled);
+            Assert.Equal(new[] { "10", "20", "320", "200" }, new[] { "xTextBox", "yTextBox", "widthTextBox", "heightTextBox" }.Select(b => Find<TextBox>(edit, b).Text));
             Find<TextBox>(edit, "LayerNameBox").Text = "Renamed";
             edit.AddLayerButton.PerformClick();
             Assert.Equal("Renamed", MainForm.AddLayer.LayerName);
@@ -185,6 +186,13 @@ namespace PeltaRix.Tests
             formats.SelectedIndex = formats.Items.Count - 1;
             foreach (var res in Find<ComboBox>(dshow, "resolutionComboBox").Items)
                 Assert.Contains(res + " (" + formats.SelectedItem + ")", modes.ToString());
+
+            // A stored 5 fps reopens at 5, not at the first rate whose text holds a 5.
+            Find<ComboBox>(dshow, "framerateComboBox").SelectedItem = 5;
+            lc.AddLayerButton.PerformClick();
+            var edit = Open(MainForm.AddLayer);
+            Assert.Equal(5, Find<ComboBox>(edit, "framerateComboBox").SelectedItem);
+            Assert.Equal(5, ((DirectShowLayer)edit.Layer).SourceFps);
         }
 
         [Fact]

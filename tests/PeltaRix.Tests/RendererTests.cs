@@ -114,10 +114,13 @@ namespace PeltaRix.Tests
                 Drag(100, 500, 100);
                 Assert.Equal(1, layers.SelectedIndex);
                 Assert.InRange(list[1].X, 90, 110);
+                // Snap to Edges starts on: a left edge dropped 5 pixels from the output's snaps to it.
+                Drag(300, 500, 5 - list[1].X);
+                Assert.Equal(0, list[1].X);
                 Field<CheckBox>(form, "LayerLockButton").Checked = true;
                 Drag(300, 500, 100);
                 Assert.Equal(1, layers.SelectedIndex);
-                Assert.InRange(list[1].X, 90, 110);
+                Assert.Equal(0, list[1].X);
                 AssertInStep(form, "small", "big");
             });
         }
@@ -145,7 +148,7 @@ namespace PeltaRix.Tests
         }
 
         [Fact]
-        public void CanvasRenameStoresTheNewNameAndImportHandsTheLayersToTheRenderer()
+        public void CanvasRenameStoresTheNewNameAndImportHandsTheLayersAndHotkeysOnUnlessItFails()
         {
             WithMainForm(new List<Canvas>(), form =>
             {
@@ -159,11 +162,19 @@ namespace PeltaRix.Tests
                 var file = Path.GetFullPath("import.xml");
                 using (var writer = new StreamWriter(file))
                     new System.Xml.Serialization.XmlSerializer(typeof(Presentation)).Serialize(writer, new Presentation
-                        { CanvasList = new List<Canvas> { new Canvas { CanvasName = "imported", LayerList = new List<BaseLayer> { Text("E", 0.25f, 0.5f), Text("F", 0.5f, 0.25f) } } } });
+                        { CanvasList = new List<Canvas> { new Canvas { CanvasName = "imported", Hotkey = new Hotkey { Key = "F7" }, LayerList = new List<BaseLayer> { Text("E", 0.25f, 0.5f), Text("F", 0.5f, 0.25f) } } } });
                 Answer(form, "importPresentationToolStripMenuItem1", "DialogForm", ChooseFile(file));
                 AssertInStep(form, "E", "F");
                 Assert.Equal(640, Field<List<BaseLayer>>(form, "_layerListInstance")[1].X);
-            });
+                Assert.Contains((int)Keys.F7, InputListener.RegisteredKeys);
+
+                // A presentation without canvases shows the import error and keeps the scene.
+                using (var writer = new StreamWriter(file))
+                    new System.Xml.Serialization.XmlSerializer(typeof(Presentation)).Serialize(writer, new Presentation { CanvasList = new List<Canvas>() });
+                Answer(form, "importPresentationToolStripMenuItem1", "DialogForm", ChooseFile(file));
+                Assert.Equal("imported", Field<List<Canvas>>(form, "_canvasListInstance")[0].CanvasName);
+                AssertInStep(form, "E", "F");
+            }, "DialogBox Error!");
         }
 
         [Fact]
