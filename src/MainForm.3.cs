@@ -225,9 +225,9 @@ namespace SolnoVo
 
 		private void RegisterHotkeys()
 		{
-			// Every key is re-registered from the settings and the canvas hotkeys, because the
-			// options dialog or an import may have changed them. A name that does not parse as
-			// Keys gives 0 and is skipped.
+			// Every key is registered afresh from the settings and the canvas hotkeys: at start,
+			// and after the options dialog or an import may have changed them. A name that does
+			// not parse as Keys gives 0 and is skipped.
 			InputListener.UnregisterAllKeys();
 
 			foreach (var hotkey in Settings.HotKeyList)

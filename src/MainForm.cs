@@ -300,48 +300,7 @@ namespace SolnoVo
 
             SetWindowState();
             
-            foreach (var hotkey in PeltaRix.Settings.HotKeyList)
-            {
-                int keyCode = 0;
-                int altKeyCode = 0;
-
-                Keys key;
-                // Names that fail to parse leave the code at 0 and are not registered. The same
-                // applies to the alternate key and to canvas hotkeys below.
-                if (Enum.TryParse(hotkey.Key, out key))
-                    keyCode = (int) key;
-
-                if (Enum.TryParse(hotkey.AltKey, out key))
-                    altKeyCode = (int)key;
-
-                if (keyCode != 0)
-                    InputListener.RegisterKey(keyCode);
-
-                if (altKeyCode != 0)
-                    InputListener.RegisterKey(altKeyCode);
-            }
-
-            foreach (var canvas in _canvasListInstance)
-            {
-                if (canvas.Hotkey != null)
-                {
-                    int keyCode = 0;
-                    int altKeyCode = 0;
-
-                    Keys key;
-                    if (Enum.TryParse(canvas.Hotkey.Key, out key))
-                        keyCode = (int)key;
-
-                    if (Enum.TryParse(canvas.Hotkey.AltKey, out key))
-                        altKeyCode = (int)key;
-
-                    if (keyCode != 0)
-                        InputListener.RegisterKey(keyCode);
-
-                    if (altKeyCode != 0)
-                        InputListener.RegisterKey(altKeyCode);
-                }
-            }
+            RegisterHotkeys();
 
             // The main hotkey handlers are attached only now that the keys are registered.
             InputListener.HotkeyDownEvent += HotKeyDown;
