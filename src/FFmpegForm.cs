@@ -49,15 +49,22 @@ namespace SolnoVo
 				return;
 
 			//Check md5hash matches 
-			HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(new Uri("http://www.download-server.example/downloads/ffmpeg/bin/md5"));
-			using (HttpWebResponse webResp = (HttpWebResponse)webReq.GetResponse())
+			HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(new Uri("https://www.download-server.example/downloads/ffmpeg/bin/md5"));
+			try
 			{
-				using (StreamReader reader = new StreamReader(webResp.GetResponseStream()))
+				using (HttpWebResponse webResp = (HttpWebResponse)webReq.GetResponse())
 				{
-					string md5hash = reader.ReadToEnd ();
-					if (GetMD5HashFromFile (Location) == md5hash)
-						sameversion = true;
+					using (StreamReader reader = new StreamReader(webResp.GetResponseStream()))
+					{
+						string md5hash = reader.ReadToEnd ();
+						if (GetMD5HashFromFile (Location) == md5hash)
+							sameversion = true;
+					}
 				}
+			}
+			catch (WebException)
+			{
+				// Without the server the file is not known to be the same version.
 			}
 
 			//Check FFMPEG for built in x264 and mp3 libraries...
@@ -79,7 +86,7 @@ namespace SolnoVo
 
 		private string GetMD5HashFromFile(string fileName)
 		{
-			using (var file = new FileStream(fileName, FileMode.Open))
+			using (var file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 			{
 				var md5 = new MD5CryptoServiceProvider();
 				byte[] retVal = md5.ComputeHash (file);
@@ -104,7 +111,7 @@ namespace SolnoVo
 			{
 				client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(Completed);
 				client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(ProgressChanged);
-				client.DownloadFileAsync(new Uri ("http://www.download-server.example/downloads/ffmpeg/bin/ffmpeg.zip"), FileName);
+				client.DownloadFileAsync(new Uri ("https://www.download-server.example/downloads/ffmpeg/bin/ffmpeg.zip"), FileName);
 			}
 		}
 
@@ -117,24 +124,29 @@ namespace SolnoVo
 		{
 			Boolean hasError = false;
 			//Check file size matches the server
-			HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(new Uri("http://www.download-server.example/downloads/ffmpeg/bin/ffmpeg.zip"));
+			HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(new Uri("https://www.download-server.example/downloads/ffmpeg/bin/ffmpeg.zip"));
 			webReq.Method="HEAD";
-			using (HttpWebResponse webResp = (HttpWebResponse)webReq.GetResponse ())
+			try
 			{
-				long fileSize = webResp.ContentLength;
-				if (fileSize == 0) {
-					richTextBox1.AppendText("Failed to locate files. Please try again later or contact PeltaRix support.");
-					hasError = true;
-				}
-				if (File.Exists (FileName))
+				using (HttpWebResponse webResp = (HttpWebResponse)webReq.GetResponse ())
 				{
+					long fileSize = webResp.ContentLength;
+					if (fileSize == 0) {
+						richTextBox1.AppendText("Failed to locate files. Please try again later or contact PeltaRix support.");
+						hasError = true;
+					}
 					FileInfo fi = new FileInfo (FileName);
-					if (fi.Length != fileSize) 
+					if (e.Error != null || !fi.Exists || fi.Length != fileSize)
 					{
 						richTextBox1.AppendText("Failed to download files. Please try again later or contact PeltaRix support.");
 						hasError = true;
 					}
 				}
+			}
+			catch (WebException)
+			{
+				richTextBox1.AppendText("Failed to locate files. Please try again later or contact PeltaRix support.");
+				hasError = true;
 			}
 
 			//Unzip the build...

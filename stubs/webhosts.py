@@ -14,8 +14,8 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-TLS_HOSTS = ["api.twitch.tv", "www.gamers-live.net"]
-HOSTS = TLS_HOSTS + ["www.download-server.example", "www.streamcaster.example"]
+TLS_HOSTS = ["api.twitch.tv", "www.gamers-live.net", "www.download-server.example"]
+HOSTS = TLS_HOSTS + ["www.streamcaster.example"]
 
 p = argparse.ArgumentParser(description="stand-in for the program's outside web hosts (an HTTP proxy)")
 p.add_argument("--port", type=int, default=3128)
@@ -32,10 +32,14 @@ p.add_argument("--make-cert", action="store_true", help="only make the certifica
 args = p.parse_args()
 
 cert, key = os.path.join(args.cert_dir, "cert.pem"), os.path.join(args.cert_dir, "key.pem")
-if not os.path.exists(cert):
+# A certificate made before a host joined TLS_HOSTS is made again, under a name of its own (cert-sync
+# keeps one certificate a name).
+names = subprocess.run(["openssl", "x509", "-in", cert, "-noout", "-ext", "subjectAltName"],
+                       capture_output=True, text=True).stdout if os.path.exists(cert) else ""
+if any("DNS:" + h not in names for h in TLS_HOSTS):
     os.makedirs(args.cert_dir, exist_ok=True)
     subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650", "-keyout", key,
-                    "-out", cert, "-subj", "/CN=webhosts stand-in",
+                    "-out", cert, "-subj", "/CN=webhosts stand-in " + secrets.token_hex(4),
                     "-addext", "subjectAltName=" + ",".join("DNS:" + h for h in TLS_HOSTS)],
                    check=True, stderr=subprocess.DEVNULL)
 if args.make_cert:

@@ -86,17 +86,11 @@ namespace PeltaRix.Tests
                 Assert.True(newer.UpdateAvailable);
 
             // A site that cannot be reached counts as no update.
-            var proxy = WebRequest.DefaultWebProxy;
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
-            try
+            Offline(() =>
             {
                 using (var failed = new UpdateForm(false))
                     Assert.False(failed.UpdateAvailable);
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = proxy;
-            }
+            });
         }
 
         [Fact]
@@ -115,13 +109,37 @@ namespace PeltaRix.Tests
                 var form = new FFmpegForm();
                 Assert.False(form.Exist);
                 form.Show();
-                ((Button)form.Controls.Find("AcceptButton", true)[0]).PerformClick();
+                var accept = (Button)form.Controls.Find("AcceptButton", true)[0];
+
+                // With the server out of reach the form offers Retry and Cancel.
+                Offline(() =>
+                {
+                    accept.PerformClick();
+                    for (var until = DateTime.Now.AddSeconds(15); !accept.Enabled && DateTime.Now < until; Thread.Sleep(10))
+                        Application.DoEvents();
+                });
+                Assert.Equal("Retry", accept.Text);
+                Assert.True(form.Controls.Find("CancelButton", true)[0].Enabled);
+
+                accept.PerformClick();
                 for (var until = DateTime.Now.AddSeconds(30); !form.IsDisposed && DateTime.Now < until; Thread.Sleep(10))
                     Application.DoEvents();
                 Assert.True(form.IsDisposed, "the form did not close after the download");
                 Assert.True(form.Exist);
-                Assert.Equal(File.ReadAllBytes(_hosts.FFmpeg), File.ReadAllBytes(Path.Combine(dir, "ffmpeg", "bin", "ffmpeg.exe")));
+                var ffmpeg = Path.Combine(dir, "ffmpeg", "bin", "ffmpeg.exe");
+                Assert.Equal(File.ReadAllBytes(_hosts.FFmpeg), File.ReadAllBytes(ffmpeg));
                 Assert.False(File.Exists(Path.Combine(dir, "ffmpeg.zip")));
+
+                // The Options check of an ffmpeg that can only be read (here: held open for reading).
+                Process.Start(new ProcessStartInfo("chmod", $"+x \"{ffmpeg}\"") { UseShellExecute = false }).WaitForExit();
+                var check = new FFmpegForm();
+                using (new FileStream(ffmpeg, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    check.CheckFile(ffmpeg);
+                Assert.True(check.sameversion && check.libx264);
+                // Offline it still finds the libraries, only not the version.
+                var offline = new FFmpegForm();
+                Offline(() => offline.CheckFile(ffmpeg));
+                Assert.True(!offline.sameversion && offline.libx264);
             }
             finally
             {
@@ -129,6 +147,23 @@ namespace PeltaRix.Tests
                 SolnoVo.Classes.PeltaRix.Settings = settings;
                 Environment.CurrentDirectory = cwd;
                 Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action with the web hosts out of reach.
+        /// </summary>
+        private static void Offline(Action action)
+        {
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
             }
         }
 
