@@ -152,18 +152,22 @@ namespace SolnoVo.Classes
 									throw x;
 							}
 
-							if (statusCode != 304) {
-								using (BinaryReader cont = new BinaryReader (res.GetResponseStream ())) {
-									using (FileStream lf = File.Create (LocalFileLocation)) {
-										try {
-											cont.BaseStream.CopyTo(lf);
-										} catch {
+							using (res) {
+								if (statusCode != 304) {
+									using (BinaryReader cont = new BinaryReader (res.GetResponseStream ())) {
+										using (FileStream lf = File.Create (LocalFileLocation)) {
+											try {
+												cont.BaseStream.CopyTo(lf);
+											} catch {
+												// A broken copy is not current: the next round fetches the whole file again.
+												LastModifiedTime = DateTime.MinValue;
+												throw;
+											}
+											LastModifiedTime = DateTime.Now;
 										}
-										LastModifiedTime = DateTime.Now;
 									}
 								}
 							}
-							res.Dispose();
 						} catch (WebException e) {
 							if ((HttpWebResponse)e.Response != null)
 								MessageBox.Show ("Failed to retrieve file from remote location.\n" +
@@ -182,6 +186,9 @@ namespace SolnoVo.Classes
 							"URL: " + Location + "\n", "Warning!",
 							MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							Stop = true;
+						} catch (IOException) {
+							// The local file is held by a reader or the copy broke off: a refreshed file is
+							// fetched again in the next round.
 						}
 					} else if (Type == RemoteType.SMB) {
 						Stop = true;

@@ -258,6 +258,15 @@ namespace PeltaRix.Tests
                 Assert.DoesNotContain(RemoteFileFetcher.RemoteFileList, f => f.Location == cancelled);
             }
 
+            // A round that finds the local copy held by a reader leaves the refreshing on.
+            var copy = RemoteFileFetcher.RemoteFileList.First(f => f.Location == urls[0]).LocalFileLocation;
+            using (new FileStream(copy, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Thread.Sleep(2500);
+            File.Delete(copy);
+            for (var i = 0; i < 50 && !File.Exists(copy); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(copy), "the copy was not fetched again");
+
             foreach (var url in urls)
                 RemoteFileFetcher.Remove(url);
             Thread.Sleep(2500); // the fetchers' last round
