@@ -24,11 +24,13 @@ namespace SolnoVo.Classes
             os.Write(bytes, 0, bytes.Length);
             os.Close();
 
-            var resp = await req.GetResponseAsync();
-            if (resp == null) return null;
-            var sr = new StreamReader(resp.GetResponseStream());
-            // Surrounding whitespace is trimmed from the response body.
-            return sr.ReadToEnd().Trim();
+            using (var resp = await req.GetResponseAsync())
+            {
+                if (resp == null) return null;
+                // Surrounding whitespace is trimmed from the response body.
+                using (var sr = new StreamReader(resp.GetResponseStream()))
+                    return sr.ReadToEnd().Trim();
+            }
         }
     }
 }

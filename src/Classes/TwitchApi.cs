@@ -39,11 +39,13 @@ namespace SolnoVo.Classes
             get
             {
                 System.Diagnostics.Process.Start(BaseUrl + Oauth + CodeUrl);
-                var n = new DialogBox("Twitch Authorize", "Enter the authorization code.\n\n\n\n", MessageBoxButtons.OKCancel, false, true);
-                if (n.ShowDialog() == DialogResult.OK)
+                using (var n = new DialogBox("Twitch Authorize", "Enter the authorization code.\n\n\n\n", MessageBoxButtons.OKCancel, false, true))
                 {
-                    _securityCode = n.UserText;
-                    return n.UserText;
+                    if (n.ShowDialog() == DialogResult.OK)
+                    {
+                        _securityCode = n.UserText;
+                        return n.UserText;
+                    }
                 }
                 return null;
             }
@@ -80,8 +82,8 @@ namespace SolnoVo.Classes
             }
             catch (Exception ex)
             {
-                var n = new DialogBox("Error!", $"Security Code incorrect!\n{ex.Message}", MessageBoxButtons.OK, false, false);
-                n.ShowDialog();
+                using (var n = new DialogBox("Error!", $"Security Code incorrect!\n{ex.Message}", MessageBoxButtons.OK, false, false))
+                    n.ShowDialog();
                 // Callers must compare against this literal, since the stored token is left as it
                 // was on failure.
                 return "FAIL";
@@ -97,10 +99,12 @@ namespace SolnoVo.Classes
             try
             {
                 // Sent without the Authorization header, unlike Get.
-                var webClient = new WebClient();
-                var res = await webClient.DownloadStringTaskAsync(thisUri);
-                var chan = Jss.Deserialize<ChannelsObject>(res);
-                return chan.stream?.viewers ?? 0;
+                using (var webClient = new WebClient())
+                {
+                    var res = await webClient.DownloadStringTaskAsync(thisUri);
+                    var chan = Jss.Deserialize<ChannelsObject>(res);
+                    return chan.stream?.viewers ?? 0;
+                }
             }
             catch (Exception ex)
             {
@@ -117,11 +121,13 @@ namespace SolnoVo.Classes
                 Log.Add("No Security Token");
                 return null;
             }
-            var webClient = new WebClient();
-            webClient.Headers.Add("Accept: application / vnd.twitchtv.v2 + json");
-            webClient.Headers.Add("Authorization: OAuth " + _token);
-            var res = await webClient.DownloadStringTaskAsync(url);
-            return res;
+            using (var webClient = new WebClient())
+            {
+                webClient.Headers.Add("Accept: application / vnd.twitchtv.v2 + json");
+                webClient.Headers.Add("Authorization: OAuth " + _token);
+                var res = await webClient.DownloadStringTaskAsync(url);
+                return res;
+            }
         }
     }
     public class ChannelObject
