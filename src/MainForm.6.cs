@@ -42,7 +42,7 @@ namespace SolnoVo
                         AutoReconnectTimer.Enabled = false;
                         if (_ffmpeg.Info.StreamDelay > TimeSpan.FromSeconds(1))
                         {
-                            sessionTextBox.AppendText(@"Stopping in " + _ffmpeg.Info.StreamDelay.Seconds + "s", Color.DodgerBlue);
+                            sessionTextBox.AppendText(@"Stopping in " + (int)_ffmpeg.Info.StreamDelay.TotalSeconds + "s", Color.DodgerBlue);
                         }
                         else
                         {
@@ -216,8 +216,10 @@ namespace SolnoVo
                     sessionTextBox.SelectedText = @"Status:		Stopped" + Environment.NewLine;
                     AutoReconnectTimer.Enabled = false;
                 }
-                else if (_ffmpeg.FailFlag)
+                else
                 {
+                    // An end without stop or kill is a failure, even before the session has set
+                    // its FailFlag.
                     sessionTextBox.SelectedText = @"Status:		Failed" + Environment.NewLine;
                     AutoReconnectTimer.Enabled = false;
                     // A failed encoder is killed here because the loop has already left and
@@ -344,10 +346,10 @@ namespace SolnoVo
                 // make sure FFmpeg processes are dead
                 var proceesses = Process.GetProcesses().Where(process => { try { return process.ProcessName.ToLower() == "ffmpeg"; } catch { return false; } });
                 // Ends every process named ffmpeg on the machine, not only the one this session
-                // started; a process that exits meanwhile (its name then throws) is skipped.
+                // started; a process that exits meanwhile or cannot be ended is skipped.
                 foreach (var process in proceesses)
                 {
-                    process.Kill();
+                    try { process.Kill(); } catch { }
                 }
 
                 // re-start

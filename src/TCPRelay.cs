@@ -29,7 +29,7 @@ namespace SolnoVo
             else
             {
 				address = url.Substring(7, url.Length - 7).Substring(0, url.Substring(7, url.Length - 7).IndexOf(":"));
-				port = Convert.ToInt16(url.Substring(7, url.Length - 7).Substring((url.Substring(7, url.Length - 7).IndexOf(":") + 1), (url.Substring(7, url.Length - 7).IndexOf("/") - url.Substring(7, url.Length - 7).IndexOf(":") - 1)));
+				port = Convert.ToInt32(url.Substring(7, url.Length - 7).Substring((url.Substring(7, url.Length - 7).IndexOf(":") + 1), (url.Substring(7, url.Length - 7).IndexOf("/") - url.Substring(7, url.Length - 7).IndexOf(":") - 1)));
 			}
 			path = url.Substring(7, url.Length - 7).Substring(url.Substring(7, url.Length - 7).IndexOf("/"), url.Substring(7, url.Length - 7).Length - url.Substring(7, url.Length - 7).IndexOf("/"));
 
@@ -41,12 +41,18 @@ namespace SolnoVo
 				randomport = random.Next(((multiplier + 4) * 1000), ((multiplier + 5) * 1000));
 				IPGlobalProperties iPGlobalProperties = IPGlobalProperties.GetIPGlobalProperties();
 				TcpConnectionInformation[] tcpConnInfoArray = iPGlobalProperties.GetActiveTcpConnections();
-				if (!tcpConnInfoArray.Any())
+				IPEndPoint[] tcpListenerArray = iPGlobalProperties.GetActiveTcpListeners();
+				if (!tcpConnInfoArray.Any() && !tcpListenerArray.Any())
 					break;
 				portisfree = true;
 				foreach (TcpConnectionInformation tcpi in tcpConnInfoArray)
 				{
 					if (tcpi.LocalEndPoint.Port == randomport)
+						portisfree = false;
+				}
+				foreach (IPEndPoint listener in tcpListenerArray)
+				{
+					if (listener.Port == randomport)
 						portisfree = false;
 				}
 			}
@@ -72,6 +78,16 @@ namespace SolnoVo
 			Log.Add("Waiting for local client...");
 			TcpListener mylistener = new TcpListener(IPAddress.Any, randomport);
 			mylistener.Start();
+			// Waits for the local client while watching for Disconnect, which a blocking accept would not see.
+			while (!mylistener.Pending())
+			{
+				if (backgroundRelay.CancellationPending)
+				{
+					mylistener.Stop();
+					return;
+				}
+				Thread.Sleep(100);
+			}
 			TcpClient localclient = mylistener.AcceptTcpClient();
 			Log.Add("Local client connected");
 			NetworkStream localstream = localclient.GetStream();
@@ -181,9 +197,9 @@ namespace SolnoVo
 					break;
 				if (this._ListenSocket.Available > 0)
 				{
-					int num = this._ListenNetworkStream.Read(buffer, 0, this._ListenSocket.Available);
 					try
 					{
+						int num = this._ListenNetworkStream.Read(buffer, 0, this._ListenSocket.Available);
 						this._SendingNetworkStream.Write(buffer, 0, num);
 						this._SendingNetworkStream.Flush();
 					}
@@ -192,6 +208,11 @@ namespace SolnoVo
 						SolnoVo.Classes.Log.Add(_Thread.Name + ": Connection interrupted: " + ex.Message + ".");
 						this.stop = true;
 					}
+				}
+				else if (this._ListenSocket.Client.Poll(0, SelectMode.SelectRead) && this._ListenSocket.Available == 0)
+				{
+					// Readable with nothing to read: the peer has closed the connection.
+					this.stop = true;
 				}
 				else
 				{

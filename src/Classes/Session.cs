@@ -321,10 +321,14 @@ namespace SolnoVo.Classes
         private async void RunStreamer() //PELTARIX TO RTMP
         {
             // The streamer starts Delay-5 seconds after the encoder, so a delay of 5 or less adds
-            // no wait.
+            // no wait. A stop while waiting closes the relays, as the streamer never starts.
             if (Delay > 5) for (int i = 0; i < Delay - 5; i++)
                 {
-                    if (StopFlag) return;
+                    if (StopFlag)
+                    {
+                        foreach (TCPRelay r in RelayList) r.Disconnect();
+                        return;
+                    }
                     await Task.Delay(1000);
                 }
             pout.StartInfo.FileName = FFmpegLocation;

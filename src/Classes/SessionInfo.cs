@@ -157,10 +157,10 @@ namespace SolnoVo.Classes
                     {
                         // Throttles the pipe when delay exceeds the target by more than one
                         // second, e.g. 5 s against a target of 3 gives 2, so it turns on.
-                        DllHook.PipeThrottle(StreamDelay.Seconds - TargetStreamDelay > 1);
+                        DllHook.PipeThrottle((int)StreamDelay.TotalSeconds - TargetStreamDelay > 1);
 
-                        if(StreamDelay.Seconds - TargetStreamDelay > 1)
-                            Log.Add("Jitter: " + (StreamDelay.Seconds - TargetStreamDelay) + " seconds");
+                        if((int)StreamDelay.TotalSeconds - TargetStreamDelay > 1)
+                            Log.Add("Jitter: " + ((int)StreamDelay.TotalSeconds - TargetStreamDelay) + " seconds");
                     }
 
                     TimeSpan timedifference = TimeSpan.Parse(outputtime) - TimeSpan.Parse(oldtime);

@@ -38,6 +38,16 @@ namespace PeltaRix.Tests
             return session;
         }
 
+        // An encoder that runs until the test ends it (a session ended on its own).
+        private static Process Encoder(Session session)
+        {
+            var encoder = Process.Start(new ProcessStartInfo("sleep", "30") { UseShellExecute = false });
+            typeof(Session).GetField("pin", Any).SetValue(session, encoder);
+            typeof(Session).GetField("pout", Any).SetValue(session, new Process());
+            typeof(Session).GetField("EncoderFlag", Any).SetValue(session, true);
+            return encoder;
+        }
+
         [Fact]
         public void StatsPanelShowsTheProgressOfALiveSessionThenPutsTheStartButtonBack()
         {
@@ -65,10 +75,12 @@ namespace PeltaRix.Tests
                     start.Text = "Kill";
                     start.Enabled = false;
                     var timer = Field<System.Timers.Timer>(form, "AutoReconnectTimer");
-                    StartStats(form, NewSession(info));
-                    Pump(() => Field<Session>(form, "_ffmpeg") == null);
-
                     var box = Field<SessionTextBox>(form, "sessionTextBox");
+                    var session = NewSession(info);
+                    var encoder = Encoder(session);
+                    StartStats(form, session);
+                    Pump(() => box.Text.StartsWith("Status:\t\tLive"));
+
                     Assert.Equal("Status:\t\tLive\nEncode Quality:\tLow\nLength:\t\t3s\nBandwidth Used:\t500 KB\n" +
                                  "Frames Dropped:\t3 (3.6%)\nFrame Rate:\t27\nBit Rate:\t\t1600.0 kb/s\n\n" +
                                  "Avg Frame Rate:\t28\nAvg Bit Rate:\t1333.3 kb/s", box.Text.Replace("\r", ""));
@@ -77,6 +89,13 @@ namespace PeltaRix.Tests
                     Assert.Equal(Color.YellowGreen.ToArgb(), ColourOf(box, "3 (3.6%)"));
                     Assert.Equal(box.ForeColor.ToArgb(), ColourOf(box, "Length"));
                     Assert.True(timer.Enabled);
+
+                    // The encoder ends with no stop or kill: the session has failed and the
+                    // watchdog stops with it.
+                    encoder.Kill();
+                    Pump(() => Field<Session>(form, "_ffmpeg") == null);
+                    Assert.StartsWith("Status:\t\tFailed\n", box.Text.Replace("\r", ""));
+                    Assert.False(timer.Enabled);
                     Assert.Equal("Start", start.Text);
                     Assert.True(start.Enabled);
                 }
@@ -94,9 +113,7 @@ namespace PeltaRix.Tests
             var saved = Prx.Settings;
             Prx.Settings = new SettingClass { Session = new SessionSettings { RtmpDelay = 7 } };
             var session = NewSession(new SessionInfo(new List<string>()));
-            var encoder = Process.Start(new ProcessStartInfo("sleep", "30") { UseShellExecute = false });
-            typeof(Session).GetField("pin", Any).SetValue(session, encoder);
-            typeof(Session).GetField("EncoderFlag", Any).SetValue(session, true);
+            var encoder = Encoder(session);
 
             using (var form = new MainForm())
             {

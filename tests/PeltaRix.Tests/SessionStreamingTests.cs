@@ -169,6 +169,21 @@ namespace PeltaRix.Tests
         }
 
         [Fact]
+        public void StopDuringTheDelayClosesTheRelays()
+        {
+            var dir = TempDir();
+            RunSession(Settings(dir, false, 15, "rtmp://127.0.0.1:19352/live/KEY"), dir, s =>
+            {
+                var relay = ((List<TCPRelay>)typeof(Session).GetField("RelayList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(s)).Single();
+                bool Listening() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Port == relay.randomport);
+                Assert.True(Listening());
+                // The streamer is still waiting out the delay, so no local client has come.
+                s.Stop();
+                Assert.True(WaitFor(() => !Listening(), 5), "relay still listening");
+            });
+        }
+
+        [Fact]
         public void KillEndsBothProcesses()
         {
             var dir = TempDir();
@@ -208,6 +223,34 @@ namespace PeltaRix.Tests
             // The stream key is masked in the logged streamer output.
             info.StreamerErrorReceived(null, Line("Output #0, flv, to 'rtmp://127.0.0.1:4321/live/SECRET':"));
             Assert.Contains("Output #0, flv, to 'rtmp://127.0.0.1:4321/******':", Log.LogList.Select(l => l.Message).ToList());
+        }
+
+        [Fact]
+        public void RelayClientForwardsDataAndStopsWhenItsPeerCloses()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            using (var peer = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+            using (var listen = listener.AcceptTcpClient())
+            using (var target = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+            using (var sink = listener.AcceptTcpClient())
+            {
+                var client = new Client("Test") { _ListenSocket = listen, _ListenNetworkStream = listen.GetStream(), _SendingNetworkStream = target.GetStream() };
+                client.Start();
+                try
+                {
+                    peer.GetStream().Write(new byte[] { 1, 2, 3 }, 0, 3);
+                    Assert.Equal(3, sink.GetStream().Read(new byte[8], 0, 8));
+                    peer.Close();
+                    Assert.True(WaitFor(() => client.isStop, 5), "relay thread never saw the close");
+                }
+                finally
+                {
+                    client.Dispose();
+                    listener.Stop();
+                }
+            }
         }
 
         [Fact]
