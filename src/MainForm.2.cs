@@ -332,7 +332,8 @@ namespace SolnoVo
             // A hidden layer is drawn as the eye icon with a diagonal white strike through it.
             if (!_layerListInstance[e.Index].Visible)
             {
-                e.Graphics.DrawLine(new Pen(Color.White, 2), visibilityRec.Left, visibilityRec.Bottom, visibilityRec.Right, visibilityRec.Top);
+                using (var pen = new Pen(Color.White, 2))
+                    e.Graphics.DrawLine(pen, visibilityRec.Left, visibilityRec.Bottom, visibilityRec.Right, visibilityRec.Top);
             }
         }
 
@@ -782,8 +783,8 @@ namespace SolnoVo
 
         private void DeleteCanvas()
         {
-            // At least one canvas always remains.
-            if (_canvasListInstance.Count <= 1) { return; }
+            // At least one canvas always remains, and nothing is deleted while none is selected.
+            if (_canvasListInstance.Count <= 1 || CanvasListBox.SelectedIndex == -1) { return; }
 
             var deleteThisCanvas = CanvasListBox.SelectedIndex;
             _canvasListInstance.RemoveAt(deleteThisCanvas);
@@ -875,7 +876,7 @@ namespace SolnoVo
 
         private void SendCanvasTo(int index, int to)
         {
-            if (to == -1 || to >= _canvasListInstance.Count || index == to) { return; }
+            if (to == -1 || index == -1 || to >= _canvasListInstance.Count || index == to) { return; }
 
             var currentCanvasList = _canvasListInstance;
             var selectedCanvas = currentCanvasList[index];
@@ -903,6 +904,7 @@ namespace SolnoVo
 
         private void duplicateCanvasMenu_Click(object sender, EventArgs e)
         {
+            if (CanvasListBox.SelectedIndex == -1) { return; }
             // The engine canvas is created and made the edit target before the layers are
             // rendered, so Render adds them to the new canvas.
             DllHook.AddCanvas(_canvasListInstance.Count);

@@ -806,7 +806,7 @@ namespace SolnoVo
 				modifierKey1 = mod;
 				modifierKey2 = altMod;
 
-				if ((key1 == keyState.key && key1 != 0) || modifierKey1 == 0 || (modifierKey1 == 16 && !keyState.shiftKey) || (modifierKey1 == 17 && !keyState.controlKey) || (modifierKey1 == 18 && !keyState.altKey) || (modifierKey1 == 0x5B && !keyState.winKey) || (key2 == keyState.key && key2 != 0) || modifierKey2 == 0 || (modifierKey2 == 16 && !keyState.shiftKey) || (modifierKey2 == 17 && !keyState.controlKey) || (modifierKey2 == 18 && !keyState.altKey) || modifierKey2 == 0x5B && !keyState.winKey)
+				if ((key1 == keyState.key && key1 != 0) || (modifierKey1 == 16 && !keyState.shiftKey) || (modifierKey1 == 17 && !keyState.controlKey) || (modifierKey1 == 18 && !keyState.altKey) || (modifierKey1 == 0x5B && !keyState.winKey) || (key2 == keyState.key && key2 != 0) || (modifierKey2 == 16 && !keyState.shiftKey) || (modifierKey2 == 17 && !keyState.controlKey) || (modifierKey2 == 18 && !keyState.altKey) || modifierKey2 == 0x5B && !keyState.winKey)
 				{
 					var hotkeyID = hotkey.Id;
 					if (hotkeyID == 5 && Settings.Capture.PushToTalk)
@@ -961,9 +961,11 @@ namespace SolnoVo
 			muteOutButton.Enabled = Settings.Capture.AudioInput == "Default Windows Playback Device";
 			MicVolumeSlider.Enabled = Settings.Capture.MicInput != "None";
 			// With push-to-talk the mic starts muted, and the mute button is disabled because the
-			// hotkey drives it.
+			// hotkey drives it. Otherwise a mute the user set on the enabled button stays, and one
+			// left by push-to-talk is lifted.
+			var userMuted = muteMicButton.Enabled && muteMicButton.Checked;
 			muteMicButton.Enabled = Settings.Capture.MicInput != "None" && Settings.Capture.PushToTalk == false;
-			muteMicButton.Checked = Settings.Capture.PushToTalk;
+			muteMicButton.Checked = Settings.Capture.PushToTalk || userMuted;
 		}
 
 		private void MainVolumeSlider_ValueChanged(object? sender, EventArgs e)

@@ -109,8 +109,11 @@ namespace SolnoVo {
 
 			LayerRadioButton.Enabled = flag;
 			// When the source is not SolnoVo and the layer view was showing, this switches to
-			// stream stats. When the source is SolnoVo, this unchecks the stats button instead.
-			StreamStatsRadioButton.Checked = !flag && LayerRadioButton.Checked;
+			// stream stats. Otherwise the view the user chose stays.
+			if (!flag && LayerRadioButton.Checked)
+			{
+				StreamStatsRadioButton.Checked = true;
+			}
 
 			importPresentationToolStripMenuItem1.Enabled = flag;
 			exportPresentationToolStripMenuItem1.Enabled = flag;

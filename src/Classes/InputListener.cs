@@ -56,19 +56,22 @@ namespace SolnoVo.Classes
         /// </summary>
         public static void RegisterKey(int key)
         {
-            if (!RegisteredKeys.Contains(key))
-                RegisteredKeys.Add(key);
+            lock (RegisteredKeys)
+                if (!RegisteredKeys.Contains(key))
+                    RegisteredKeys.Add(key);
         }
 
         public static void UnregisterKey(int key)
         {
-            if (RegisteredKeys.Contains(key))
-                RegisteredKeys.Remove(key);
+            lock (RegisteredKeys)
+                if (RegisteredKeys.Contains(key))
+                    RegisteredKeys.Remove(key);
         }
 
         public static void UnregisterAllKeys()
         {
-            RegisteredKeys.Clear();
+            lock (RegisteredKeys)
+                RegisteredKeys.Clear();
         }
 
         /// <summary>
@@ -107,9 +110,12 @@ namespace SolnoVo.Classes
                     // Only the left Windows key is checked for the Win modifier.
                     short KeyPressedWin = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.LWin);
 
-                    // RegisteredKeys is read from the worker thread while other code may change
-                    // it, so edits during a pass can break the enumeration.
-                    foreach (int key in RegisteredKeys)
+                    // RegisteredKeys is changed by other threads, so each pass walks a copy taken
+                    // under its lock.
+                    int[] keys;
+                    lock (RegisteredKeys)
+                        keys = RegisteredKeys.ToArray();
+                    foreach (int key in keys)
                     {
                         var KeyPressed = DllHook.GetAsyncKeyState(key);
 

@@ -241,7 +241,7 @@ namespace SolnoVo.Classes
                     }
                     // A new Font is created for every control, including children that would
                     // otherwise inherit their parent's font.
-                    c.Font = new Font(c.Font.FontFamily, (float)((c.Font.Size*96f) / graphics.DpiX));
+                    c.Font = new Font(c.Font.FontFamily, (float)((c.Font.Size*96f) / graphics.DpiX), c.Font.Style, c.Font.Unit);
                 }
             }
         }

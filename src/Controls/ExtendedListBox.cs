@@ -129,7 +129,7 @@ namespace SolnoVo.Controls
                 var rect = new Rectangle
                 {
                     X = 2,
-                    Y = (Bounds.Bottom) - font.Height,
+                    Y = (ClientRectangle.Bottom) - font.Height,
                     Height = font.Height,
                     Width = Width
                 };
@@ -168,7 +168,7 @@ namespace SolnoVo.Controls
 
             // The TextBox is added as a child of this control, so its position is then measured
             // from the control's own top-left.
-            Point point = Location;
+            Point point = Point.Empty;
             var tb = new TextBox
             {
                 Location = point,

@@ -16,12 +16,20 @@ namespace PeltaRix.Tests
         private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
         [Fact]
-        public void AfterOptionsOkAVolumeChangeAndTheExitStillWriteTheRegistry()
+        public void OptionsOkKeepsTheMicMuteAndTheStatsViewAndAVolumeChangeAndTheExitStillWriteTheRegistry()
         {
             var volume = 0;
             WithMainForm(new List<Canvas>(), form =>
             {
+                Prx.Settings.Capture.MicInput = "PeltaRix Microphone Device";
+                Call(form, "SetVolumeControl");
+                var mic = Field<CheckBox>(form, "muteMicButton");
+                mic.Checked = true;
+                var stats = Field<RadioButton>(form, "StreamStatsRadioButton");
+                stats.Checked = true;
                 Answer(form, "OptionsButton", "SmartForm", f => Find<Button>(f, "OkButton").PerformClick());
+                Assert.True(mic.Checked);
+                Assert.True(stats.Checked);
                 var slider = Field<TrackBar>(form, "MainVolumeSlider");
                 slider.Value = slider.Value == 2 ? 3 : 2;
                 volume = 100 + slider.Value * 10;

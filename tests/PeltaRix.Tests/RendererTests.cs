@@ -82,6 +82,13 @@ namespace PeltaRix.Tests
                 AssertInStep(form, "D");
                 canvasList.SelectedIndex = 1;
                 AssertInStep(form, "A", "C");
+
+                // The canvas menu with no canvas selected changes nothing.
+                canvasList.SelectedIndex = -1;
+                Call(form, "moveCanvasDownMenu_Click", null, null);
+                Call(form, "deleteCanvasMenu_Click", null, null);
+                Call(form, "duplicateCanvasMenu_Click", null, null);
+                Assert.Equal(new[] { "two", "one" }, Field<List<Canvas>>(form, "_canvasListInstance").Select(c => c.CanvasName));
             });
         }
 
@@ -126,7 +133,7 @@ namespace PeltaRix.Tests
         }
 
         [Fact]
-        public void ControlHotkeyPressedOnTheXDisplaySwitchesTheCanvas()
+        public void HotkeysPressedOnTheXDisplaySwitchTheCanvasAndHoldPushToTalk()
         {
             var canvases = new List<Canvas>
             {
@@ -135,6 +142,19 @@ namespace PeltaRix.Tests
             };
             WithMainForm(canvases, form =>
             {
+                // Keys registered and unregistered on another thread meanwhile leave the listener running.
+                var churn = new Thread(() =>
+                {
+                    var watch = Stopwatch.StartNew();
+                    while (watch.ElapsedMilliseconds < 500)
+                    {
+                        InputListener.RegisterKey((int)Keys.F12);
+                        InputListener.UnregisterKey((int)Keys.F12);
+                    }
+                });
+                churn.Start();
+                Pump(() => !churn.IsAlive);
+
                 var canvasList = Field<ListBox>(form, "CanvasListBox");
                 Xdotool("keydown F8");
                 Pump(() => false, 300);
@@ -144,6 +164,24 @@ namespace PeltaRix.Tests
                 Pump(() => canvasList.SelectedIndex == 1);
                 Xdotool("keyup F8 Control_R");
                 Assert.Equal(1, canvasList.SelectedIndex);
+
+                // Push-to-talk on F9: another hotkey's key released while talking leaves the mic on.
+                Prx.Settings.Capture.PushToTalk = true;
+                Prx.Settings.HotKeyList.Add(new Hotkey { Id = 5, Key = "F9" });
+                Call(form, "RegisterHotkeys");
+                var mic = Field<CheckBox>(form, "muteMicButton");
+                mic.Checked = true;
+                Xdotool("keydown F9");
+                Pump(() => !mic.Checked);
+                Assert.False(mic.Checked);
+                Xdotool("keydown F8");
+                Pump(() => false, 300);
+                Xdotool("keyup F8");
+                Pump(() => false, 300);
+                Assert.False(mic.Checked);
+                Xdotool("keyup F9");
+                Pump(() => mic.Checked);
+                Assert.True(mic.Checked);
             });
         }
 
