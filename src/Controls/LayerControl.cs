@@ -343,23 +343,23 @@ namespace SolnoVo.Controls
                 if (OldLayer.LayerType == "Text")
                 {
                     // Text - check remote file
-                    var t = OldLayer as TextLayer;
-                    // The old type decides the check, but the file removed is the one held by the
-                    // current AddLayer, the remote copy made during this edit.
+                    var t = Layer as TextLayer;
+                    // The edited layer's own type decides the check, and the file removed is the
+                    // remote copy made during this edit. OldLayer.Edit below fetches its own again.
                     if (t.TextType == 2)
                     {
                         //remote file, delete it!
-                        RemoteFileFetcher.Remove((MainForm.AddLayer as TextLayer).FileLocation);
+                        RemoteFileFetcher.Remove(t.FileLocation);
                     }
                 }
                 else if (OldLayer.LayerType == "Image")
                 {
                     // Image - check remote file
-                    var i = OldLayer as ImageLayer;
+                    var i = Layer as ImageLayer;
                     if (i.ImageType == 2)
                     {
                         //remote file, delete it!
-                        RemoteFileFetcher.Remove((MainForm.AddLayer as ImageLayer).FileLocation);
+                        RemoteFileFetcher.Remove(i.FileLocation);
                     }
                 }
 

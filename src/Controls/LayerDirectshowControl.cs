@@ -269,7 +269,8 @@ namespace SolnoVo.Controls
 
             foreach (DirectShow foo in _dShowList)
             {
-                if (foo.Name == directshowSourceComboBox.SelectedItem.ToString())
+                // Only the selected pixel format's modes count, so each rate is listed once.
+                if (foo.Name == directshowSourceComboBox.SelectedItem.ToString() && foo.ColorSpace == SourceColorSpace)
                 {
                     string[] track = resolutionComboBox.SelectedItem.ToString().Split(' ');
                     if (track[0] == foo.Width.ToString() && track[2] == foo.Height.ToString())

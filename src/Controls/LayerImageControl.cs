@@ -133,6 +133,7 @@ namespace SolnoVo.Controls
                 _parent.LayerName = "New Image Layer: " + sourceTextBox.Text.Substring(sourceTextBox.Text.LastIndexOf('\\') + 1);
                 UpdateLayer();
             }
+            open.Dispose();
         }
 
         private void ignoreAlphaCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -181,10 +182,11 @@ namespace SolnoVo.Controls
         private void updateTextBox_TextChanged(object sender, EventArgs e)
         {
             // Text that does not parse is replaced with "1". That change raises this event once
-            // more, and the second pass parses 1.
+            // more, and the second pass parses 1. An empty box is left for the user to type in,
+            // and reads as 1.
             int n;
 	        var isNumeric = int.TryParse(updateTextBox.Text, out n);
-            UpdateInterval = isNumeric ? n : 1;
+            if (updateTextBox.Text != "") UpdateInterval = isNumeric ? n : 1;
             switch (Type)
             {
         	        case 1:

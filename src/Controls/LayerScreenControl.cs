@@ -134,7 +134,8 @@ namespace SolnoVo.Controls
 
             foreach (var item in monitorComboBox.Items)
             {
-                if (item.ToString().Contains(name))
+                // Monitors on one adapter share its description, so the bounds pick the one meant.
+                if (item.ToString().Contains(name) && _screenList[monitorComboBox.Items.IndexOf(item)] == screen.Bounds)
                 {
                     monitorComboBox.SelectedItem = item.ToString();
                     break;
@@ -301,6 +302,7 @@ namespace SolnoVo.Controls
         /// </summary>
         private void monitorComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (monitorComboBox.SelectedIndex == -1) return;
             // Index into _screenList by the combo position, so it relies on _screenList having the
             // same order as monitorComboBox.Items from LoadControl.
             var rect = _screenList[monitorComboBox.SelectedIndex];
@@ -366,9 +368,12 @@ namespace SolnoVo.Controls
         private void windowComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Both values are read by index from _windowList, which runs parallel to the combo
-            // items.
-            WindowClass = _windowList[windowComboBox.SelectedIndex].Class;
-            WindowName = _windowList[windowComboBox.SelectedIndex].Name;
+            // items. With no window chosen they keep the last one.
+            if (windowComboBox.SelectedIndex != -1)
+            {
+                WindowClass = _windowList[windowComboBox.SelectedIndex].Class;
+                WindowName = _windowList[windowComboBox.SelectedIndex].Name;
+            }
             SetCaptureType(3);
 			UpdateLayer();
             // This runs after UpdateLayer, so it decides the add button state from the window
@@ -415,10 +420,12 @@ namespace SolnoVo.Controls
             captureLayeredCheckBox.Enabled = Classes.Aero.Supported;
 
             // Capture Values
-            var w = Convert.ToInt32(widthTextBox.Text.ToString());
-            var h = Convert.ToInt32(heightTextBox.Text.ToString());
-            var x = Convert.ToInt32(xTextBox.Text.ToString());
-            var y = Convert.ToInt32(yTextBox.Text.ToString());
+            // An empty or non-numeric box counts as 0.
+            int w, h, x, y;
+            int.TryParse(widthTextBox.Text.ToString(), out w);
+            int.TryParse(heightTextBox.Text.ToString(), out h);
+            int.TryParse(xTextBox.Text.ToString(), out x);
+            int.TryParse(yTextBox.Text.ToString(), out y);
             CaptureLeft = x;
             CaptureTop = y;
             // The edges come from position plus size. For example, x 10 and w 300 give right 310.
@@ -484,6 +491,8 @@ namespace SolnoVo.Controls
                 if (x < 0)
                     return;
 
+                // The right edge moves with x, so the width stays as shown.
+                CaptureRight += x - CaptureLeft;
                 CaptureLeft = x;
                 UpdateLayer();
             }
@@ -497,6 +506,7 @@ namespace SolnoVo.Controls
                 if (y < 0)
                     return;
 
+                CaptureBottom += y - CaptureTop;
                 CaptureTop = y;
                 UpdateLayer();
             }
@@ -510,8 +520,8 @@ namespace SolnoVo.Controls
                 if (value < 0)
                     return;
 
-                // The right edge is fixed when the width is typed. For example, left 100 and width
-                // 640 give right 740, and changing x later does not move it.
+                // The right edge follows the width typed. For example, left 100 and width 640 give
+                // right 740, and changing x to 200 later moves it to 840.
                 CaptureRight = CaptureLeft + value;
                 UpdateLayer();
             }

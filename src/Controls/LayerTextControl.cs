@@ -356,7 +356,7 @@ namespace SolnoVo.Controls
                     file = File.ReadAllText(browser.FileName);
                     this.textField.Text = file;
                 }
-                catch (IOException ex)
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
                     MessageBox.Show("Failed to open the file.\n" +
                          ex.Message + ")\n\nFile: " + browser.FileName + "\n",
@@ -367,6 +367,7 @@ namespace SolnoVo.Controls
                 if (this._parent != null)
                     this._parent.UpdateLayer();
             }
+            browser.Dispose();
         }
         private void refreshButton_Click(object sender, EventArgs e)
         {
@@ -385,7 +386,7 @@ namespace SolnoVo.Controls
                             content = File.ReadAllText(this.sourceTextBox.Text);
                             this.textField.Text = content;
                         }
-                        catch (IOException ex)
+                        catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                         {
                             MessageBox.Show("Failed to open the file.\n" +
                                  ex.Message + ")\n\nFile: " + this.sourceTextBox.Text + "\n",
@@ -453,6 +454,7 @@ namespace SolnoVo.Controls
                 if (this._parent != null)
                     this._parent.UpdateLayer();
             }
+            colorPicker.Dispose();
         }
         private void outlineColorButton_Click(object sender, EventArgs e)
         {
@@ -464,6 +466,7 @@ namespace SolnoVo.Controls
                 if (this._parent != null)
                     this._parent.UpdateLayer();
             }
+            colorPicker.Dispose();
         }
         private void outlineSizeNumericUpDown_ValueChanged(object sender, EventArgs e)
         {
@@ -665,8 +668,10 @@ namespace SolnoVo.Controls
                 i = 1;
             // Setting the box to a different value re-enters this handler. An equal value raises
             // no event, so the recursion stops after one pass. This keeps updateTextBox holding an
-            // integer: empty, non-numeric or overflowing text such as "99999999999" becomes "1".
-            this.UpdateInterval = i;
+            // integer: non-numeric or overflowing text such as "99999999999" becomes "1". An empty
+            // box is left for the user to type in, and reads as 1.
+            if (this.updateTextBox.Text != "")
+                this.UpdateInterval = i;
 
             if (this.Type == 1)
             {
@@ -711,9 +716,14 @@ namespace SolnoVo.Controls
                     Classes.RemoteFileFetcher.RemoteFileLoad(
                         this.sourceTextBox.Text, this.UpdateInterval * 1000);
                 this._remoteUrlLast = this.sourceTextBox.Text;
-                if (this.RemoteSourceInLocal != null)
+                // An address that can't be fetched gives no local copy, so there is nothing to add.
+                if (!string.IsNullOrEmpty(this.RemoteSourceInLocal))
+                {
                     if (this._parent != null)
                         this._parent.UpdateLayer();
+                }
+                else if (this._parent != null)
+                    this._parent.AddLayerButton.Enabled = false;
             }
         }
     }

@@ -81,8 +81,11 @@ namespace PeltaRix.Tests
             Assert.Equal(3, ((CaptureLayer)lc.Layer).CaptureType);
             Assert.True(lc.AddLayerButton.Enabled);
 
+            // Region chosen with a box left empty, then the size typed before the position: the
+            // position moves the far edges with it.
+            Find<TextBox>(screen, "xTextBox").Text = "";
             Find<RadioButton>(screen, "regionRadioButton").Checked = true;
-            foreach (var box in new[] { "xTextBox=10", "yTextBox=20", "widthTextBox=320", "heightTextBox=200" })
+            foreach (var box in new[] { "widthTextBox=320", "heightTextBox=200", "xTextBox=10", "yTextBox=20" })
                 Find<TextBox>(screen, box.Split('=')[0]).Text = box.Split('=')[1];
             layer = (CaptureLayer)lc.Layer;
             Assert.Equal(new[] { 2, 10, 20, 330, 220 }, new[] { layer.CaptureType, layer.Left, layer.Top, layer.Right, layer.Bot });
@@ -221,13 +224,17 @@ namespace PeltaRix.Tests
 
             foreach (var kind in new[] { "Image", "Text" })
             {
-                Func<string, LayerControl> newRemote = url =>
+                // A new remote layer, or (with edit) that layer's edit turned to this address.
+                Func<string, BaseLayer, LayerControl> newRemote = (url, edit) =>
                 {
-                    var lc = Open();
-                    Choose(lc, kind);
+                    var lc = Open(edit);
+                    if (edit == null)
+                        Choose(lc, kind);
                     var panel = lc.Controls.Find("layer" + kind, true)[0];
                     Find<RadioButton>(panel, "urlRadioButton").Checked = true;
-                    Find<TextBox>(panel, "updateTextBox").Text = "2";
+                    var interval = Find<TextBox>(panel, "updateTextBox");
+                    interval.Clear(); // emptied and typed into, as a user does
+                    interval.AppendText("2");
                     Find<CheckBox>(panel, "updateCheckBox").Checked = true;
                     var source = Find<TextBox>(panel, "sourceTextBox");
                     source.Text = url;
@@ -236,7 +243,12 @@ namespace PeltaRix.Tests
                     return lc;
                 };
                 var own = urls.First(u => u.EndsWith(kind));
-                newRemote(own).AddLayerButton.PerformClick();
+                // An address that can't be fetched leaves nothing to add.
+                var bad = newRemote("not an address", null);
+                Assert.False(bad.AddLayerButton.Enabled);
+                Find<Button>(bad, "cancelButton").PerformClick();
+
+                newRemote(own, null).AddLayerButton.PerformClick();
                 var local = (string)MainForm.AddLayer.GetType().GetProperty("RemoteFileLocation").GetValue(MainForm.AddLayer);
                 string content = null;
                 for (var i = 0; i < 50 && content != "remote body"; i++, Thread.Sleep(100))
@@ -254,8 +266,20 @@ namespace PeltaRix.Tests
                 edit.AddLayerButton.PerformClick();
 
                 var cancelled = own + "?cancelled";
-                Find<Button>(newRemote(cancelled), "cancelButton").PerformClick();
+                Find<Button>(newRemote(cancelled, null), "cancelButton").PerformClick();
                 Assert.DoesNotContain(RemoteFileFetcher.RemoteFileList, f => f.Location == cancelled);
+
+                // A local layer turned remote in an edit, then cancelled, drops the copy fetched for it.
+                var localFile = Path.GetFullPath(kind + ".txt");
+                File.WriteAllText(localFile, "local");
+                var localLayer = kind == "Image" ? new ImageLayer { ImageType = 1, FileLocation = localFile } : (BaseLayer)new TextLayer { TextType = 1, FileLocation = localFile };
+                localLayer.LayerType = kind;
+                localLayer.LayerName = "local";
+                var turned = own + "?turned";
+                var editLocal = newRemote(turned, localLayer);
+                Assert.Contains(RemoteFileFetcher.RemoteFileList, f => f.Location == turned);
+                Find<Button>(editLocal, "cancelButton").PerformClick();
+                Assert.DoesNotContain(RemoteFileFetcher.RemoteFileList, f => f.Location == turned);
             }
 
             foreach (var url in urls)
