@@ -277,7 +277,8 @@ namespace SolnoVo.SmartControls
                 }
                 else
                 {
-                    ServiceProfileBox.SelectedItem = _serviceProfileList[index].ProfileName;
+                    // Set by index: selecting by name would jump to the first profile of that name.
+                    ServiceProfileBox.Items[index] = _serviceProfileList[index].ProfileName;
                 }
 
                 // StreamingService
@@ -724,7 +725,7 @@ namespace SolnoVo.SmartControls
 
                     //Verify
                     twitchAuthBox.Message = "Verifying RTMP.";
-                    VerifyRtmpThread.RunWorkerAsync();
+                    VerifyRtmpThread.RunWorkerAsync(rtmpBox.Text);
                     while (VerifyRtmpThread.IsBusy)
                     {
                         await Task.Delay(100);
@@ -800,11 +801,25 @@ namespace SolnoVo.SmartControls
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = byteArray.Length;
 
-                Stream dataStream = request.GetRequestStream();
-                dataStream.Write(byteArray, 0, byteArray.Length);
-                dataStream.Close();
+                Stream dataStream;
+                WebResponse response;
+                try
+                {
+                    dataStream = request.GetRequestStream();
+                    dataStream.Write(byteArray, 0, byteArray.Length);
+                    dataStream.Close();
 
-                WebResponse response = request.GetResponse();
+                    response = request.GetResponse();
+                }
+                catch (WebException ex)
+                {
+                    // An unreachable site or an error status is reported; an error response is
+                    // released.
+                    if (ex.Response != null) ex.Response.Close();
+                    var errorBox = new DialogBox("Error!", "Could not retrieve the key: " + ex.Message, MessageBoxButtons.OK);
+                    errorBox.ShowDialog();
+                    return;
+                }
                 Log.Add(((HttpWebResponse)response).StatusDescription, false);
 
                 dataStream = response.GetResponseStream();
@@ -951,6 +966,7 @@ namespace SolnoVo.SmartControls
                 finally
                 {
                     success.Close();
+                    tcpClientPort.Close();
                 }
 
                 s.Stop();
@@ -982,7 +998,7 @@ namespace SolnoVo.SmartControls
             VerifyRtmpButton.Enabled = false;
             VerifyRtmpButton.Text = @"Please Wait...";
 
-            VerifyRtmpThread.RunWorkerAsync();
+            VerifyRtmpThread.RunWorkerAsync(rtmpBox.Text);
         }
 
         /// <summary>
@@ -1001,8 +1017,9 @@ namespace SolnoVo.SmartControls
                 {
                     process.StartInfo.FileName = _ffmpegLocation;
                     // Sends zero seconds of silent generated audio, with no video, as FLV to the
-                    // URL. Quotes are stripped so the URL stays one quoted argument.
-                    process.StartInfo.Arguments = "-y -t 0 -f lavfi -i aevalsrc=0 -vn -f flv \"" + rtmpBox.Text.Replace("\"", "") + "\"";
+                    // URL, read from the RTMP box on the UI thread and passed as the worker's
+                    // argument. Quotes are stripped so the URL stays one quoted argument.
+                    process.StartInfo.Arguments = "-y -t 0 -f lavfi -i aevalsrc=0 -vn -f flv \"" + ((string)e.Argument).Replace("\"", "") + "\"";
                     process.StartInfo.CreateNoWindow = true;
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.RedirectStandardError = true;

@@ -39,6 +39,17 @@ namespace PeltaRix.Tests
             Field<TextBox>(page, "UserEmailBox").Text = "other";
             Assert.Equal("other", settings.ServiceProfileList[1].UserName);
             Assert.EndsWith("/other?key=keyB", settings.ServiceProfileList[1].Rtmpurl);
+
+            // Named like the first profile by typing, the second one stays selected when chosen
+            // again, and the first keeps its own service and key.
+            ((TextBox)typeof(ComboBox).GetField("textbox_ctrl", Any).GetValue(profiles)).Text = "A";
+            Call(page, "ServiceProfileBox_KeyUp", null, null);
+            profiles.SelectedIndex = 0;
+            profiles.SelectedIndex = 1;
+            Assert.Equal(1, profiles.SelectedIndex);
+            Assert.Equal("Vaughnlive.tv", settings.ServiceProfileList[0].Service);
+            Assert.Equal("keyA", settings.ServiceProfileList[0].StreamKey);
+            Assert.Equal("keyB", settings.ServiceProfileList[1].StreamKey);
         }
 
         [Fact]

@@ -137,7 +137,12 @@ namespace PeltaRix.Tests
                 {
                     var rtmpBox = (System.Windows.Forms.TextBox)typeof(SmartServiceConfig).GetField("rtmpBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
                     var doWork = typeof(SmartServiceConfig).GetMethod("VerifyRtmpThread_DoWork", BindingFlags.NonPublic | BindingFlags.Instance);
-                    void Verify() => Assert.True(Task.Run(() => doWork.Invoke(page, new object[] { null, null })).Wait(20000), "test publish never ended");
+                    // The URL goes to the worker as its argument, as the Verify button passes it.
+                    void Verify()
+                    {
+                        var args = new System.ComponentModel.DoWorkEventArgs(rtmpBox.Text);
+                        Assert.True(Task.Run(() => doWork.Invoke(page, new object[] { null, args })).Wait(20000), "test publish never ended");
+                    }
                     rtmpBox.Text = "rtmp://127.0.0.1:19350/live/KEY";
                     Verify();
                     Assert.True(settings.ServiceProfileList[0].Verified);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -160,6 +161,44 @@ namespace PeltaRix.Tests
             _hosts.Set("viewers=42");
             Assert.Equal(42, Call("Viewers", "tester"));
             Assert.Equal(-1, Call("Viewers", "nobody"));
+        }
+
+        [Fact]
+        public void GamersLiveKeyGoesIntoTheProfileAndAnUnreachableSiteIsReported()
+        {
+            var settings = new SettingClass { ServiceProfileList = new System.Collections.Generic.List<ServiceProfile> { new ServiceProfile { ProfileName = "gl", Service = "Gamers-Live-TEMP" } } };
+            var page = new SolnoVo.SmartControls.SmartServiceConfig(settings);
+            MainFormHost.Field<TextBox>(page, "UserEmailBox").Text = "tester@example.com";
+            MainFormHost.Field<TextBox>(page, "PasswordBox").Text = "secret";
+            var shown = new System.Collections.Generic.List<string>();
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.OfType<DialogBox>().Where(f => f.Modal).ToList())
+                {
+                    shown.Add(box.Text);
+                    box.Close();
+                }
+            };
+            answer.Start();
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                MainFormHost.Call(page, "GetKeyButton_Click", null, null);
+                Assert.Equal(new[] { "Error!" }, shown);
+                Assert.Null(settings.ServiceProfileList[0].StreamKey);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                answer.Dispose();
+            }
+
+            MainFormHost.Call(page, "GetKeyButton_Click", null, null);
+            var key = settings.ServiceProfileList[0].StreamKey;
+            Assert.Matches("^[0-9a-f]{20}$", key);
+            Assert.Equal("rtmp://gamers-live.net/" + key, settings.ServiceProfileList[0].Rtmpurl);
         }
 
         [Fact]
