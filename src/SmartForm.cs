@@ -164,14 +164,13 @@ namespace SolnoVo
 
         private void SaveRegistry()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("PELTARIX Overlay Filter", true);
+            // Opened by its full path, so no handle on the Software key is left open.
+            RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\PELTARIX Overlay Filter", true);
 
             if (key == null)
             {
-                Registry.CurrentUser.CreateSubKey("Software\\PELTARIX Overlay Filter");
-                // CreateSubKey's return value is discarded, so the key is reopened writable;
-                // without the second open, key stays null and the SetValue calls below throw.
-                key = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("PELTARIX Overlay Filter", true);
+                // CreateSubKey returns the new key open for writing.
+                key = Registry.CurrentUser.CreateSubKey("Software\\PELTARIX Overlay Filter");
             }
 
             // The primary encode profile's index must be valid in EncodeProfileList, otherwise
@@ -206,7 +205,9 @@ namespace SolnoVo
 
         private void ApplyButton_Click(object sender, EventArgs e)
         {
-            PeltaRix.Settings = _settingsClass;
+            // A copy becomes the live settings, so edits made after Apply and then cancelled do
+            // not reach them.
+            PeltaRix.Settings = Clone(_settingsClass);
             PeltaRix.SaveSettings(null);
 
             SaveRegistry();

@@ -103,23 +103,24 @@ namespace SolnoVo.SmartControls {
                 }
             } else {
                 // With no endpoints enumerated, only "None" is left, and the fallback below then
-                // selects an item that is not in the list.
+                // selects it.
                 MicBox.Items.Remove(DefaultMic);
             }
 
-            // FindString matches by prefix, so a stored adapter name that starts an existing entry
-            // passes this check even when no entry equals it exactly.
-            if (_captureSettings.VideoAdapter.Length > 0 && videoAdapterComboBox.FindString(_captureSettings.VideoAdapter) != -1) {
+            // A stored name is selected only when an entry equals it; any other name falls back to
+            // the first entry.
+            if (_captureSettings.VideoAdapter.Length > 0 && videoAdapterComboBox.Items.Contains(_captureSettings.VideoAdapter)) {
                 videoAdapterComboBox.SelectedItem = _captureSettings.VideoAdapter;
             } else {
-                // SelectedIndex 0 throws when no adapter names were returned and the combo box is
-                // empty.
-                videoAdapterComboBox.SelectedIndex = 0;
+                // With no adapter names returned the combo box is empty and nothing is selected.
+                if (videoAdapterComboBox.Items.Count > 0) {
+                    videoAdapterComboBox.SelectedIndex = 0;
+                }
                 if (PeltaRix.Settings != null) {
                     PeltaRix.Settings.Capture.VideoAdapter = "";
                 }
             }
-            if (VideoBox.FindString(_captureSettings.VideoInput) != -1) {
+            if (VideoBox.Items.Contains(_captureSettings.VideoInput)) {
                 VideoBox.SelectedItem = _captureSettings.VideoInput;
             } else {
                 VideoBox.SelectedItem = DefaultVideo;
@@ -128,7 +129,7 @@ namespace SolnoVo.SmartControls {
 
                 }
             }
-            if (AudioBox.FindString(_captureSettings.AudioInput) != -1) {
+            if (AudioBox.Items.Contains(_captureSettings.AudioInput)) {
                 AudioBox.SelectedItem = _captureSettings.AudioInput;
             } else {
                 AudioBox.SelectedItem = DefaultAudio;
@@ -138,23 +139,23 @@ namespace SolnoVo.SmartControls {
                 }
             }
 
-            if (MicBox.FindString(_captureSettings.MicInput) != -1) {
+            if (MicBox.Items.Contains(_captureSettings.MicInput)) {
                 MicBox.SelectedItem = _captureSettings.MicInput;
             } else {
-                MicBox.SelectedItem = DefaultMic;
+                // Without endpoints the default device was removed above, so "None" is chosen.
+                MicBox.SelectedItem = MicBox.Items.Contains(DefaultMic) ? DefaultMic : "None";
                 if (PeltaRix.Settings != null) {
-                    PeltaRix.Settings.Capture.MicInput = DefaultMic;
+                    PeltaRix.Settings.Capture.MicInput = MicBox.SelectedItem.ToString();
                     // MicId is the list index, so it depends on the fixed order "None", default
                     // device, then endpoints; inserting or removing entries earlier in the list
                     // shifts every stored id.
                     PeltaRix.Settings.Capture.MicId = MicBox.SelectedIndex;
                     // The registry MicId mirrors the fallback selection so the filter side reads
-                    // the same index; the key is created under the current user's Software key
-                    // when it does not exist yet.
-                    RegistryKey key = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("PELTARIX Overlay Filter", true);
+                    // the same index; the key is opened by its full path, so no handle on the
+                    // Software key is left open, and created when it does not exist yet.
+                    RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\PELTARIX Overlay Filter", true);
                     if (key == null) {
-                        Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("PELTARIX Overlay Filter");
-                        key = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("PELTARIX Overlay Filter", true);
+                        key = Registry.CurrentUser.CreateSubKey("Software\\PELTARIX Overlay Filter");
                     }
                     key.SetValue("MicId", MicBox.SelectedIndex, RegistryValueKind.DWord);
                     // Flushed, not closed, so MainForm's own handle on the key stays usable.

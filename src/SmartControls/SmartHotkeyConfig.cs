@@ -85,9 +85,12 @@ namespace SolnoVo.SmartControls
             _grabbedKey = "";
 
             // The listener is reset before the handlers are attached, so a key that is already
-            // held does not end the capture at once.
+            // held does not end the capture at once. A capture already pending (a double click
+            // and then Bind) keeps one pair of handlers, so the key binds once.
             InputListener.ResetStates();
             InputListener.AnyKeyMode = true;
+            InputListener.HotkeyDownEvent -= GrabHotkey_KeyDown;
+            InputListener.HotkeyUpEvent -= GrabHotkey_KeyUp;
             InputListener.HotkeyDownEvent += GrabHotkey_KeyDown;
             InputListener.HotkeyUpEvent += GrabHotkey_KeyUp;
         }
@@ -119,11 +122,10 @@ namespace SolnoVo.SmartControls
         /// </summary>
         void GrabHotkey_KeyDown(object sender, EventArgs e)
         {
-            _grabbedKey = "";
-
             var key = (InputListener.KeyState)sender;
             if (key.key == (int)Keys.LButton || key.key == (int)Keys.RButton)
                 return;
+            _grabbedKey = "";
             // Key codes 160 to 165 are stored as the modifier. Every other code is stored as the
             // main key.
             if (key.key > 159 && key.key < 166)
@@ -166,9 +168,9 @@ namespace SolnoVo.SmartControls
             InputListener.ResetStates();
 
 
-            // Escape cancels the capture and leaves the existing binding unchanged; only the
-            // status text and the grid are refreshed.
-            if (_grabbedKey != Keys.Escape.ToString())
+            // Escape, or a selected cell outside the Hotkey and Alternate columns, leaves the
+            // existing binding unchanged; only the status text and the grid are refreshed.
+            if (_grabbedKey != Keys.Escape.ToString() && (_selectedColumn == 1 || _selectedColumn == 2))
             {
 
                 string stringKey;
@@ -315,6 +317,17 @@ namespace SolnoVo.SmartControls
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Closing the dialog destroys the handle (disposing it does too), so a capture still
+        /// pending ends here and later key releases do not bind into the settings.
+        /// </summary>
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            InputListener.HotkeyDownEvent -= GrabHotkey_KeyDown;
+            InputListener.HotkeyUpEvent -= GrabHotkey_KeyUp;
+            base.OnHandleDestroyed(e);
         }
 
         private void InitializeComponent()

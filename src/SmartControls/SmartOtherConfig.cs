@@ -149,14 +149,14 @@ namespace SolnoVo.SmartControls
 
         /// <summary>
         /// The list is rebuilt on every click so that service profiles added since Populate appear.
-        /// Setting index 0 selects "(Primary)", and that raises TextChanged, which stores it as the
-        /// record profile name.
+        /// The stored record profile name is put back afterwards, so a click that only opens the
+        /// list keeps it; setting Text selects the entry of that name.
         /// </summary>
         private void RecordProfileNameBox_Click(object sender, EventArgs e)
         {
+            var recordProfileName = _mainSettings.RecordProfileName;
             RecordProfileNameBox.Items.Clear();
             RecordProfileNameBox.Items.Add("(Primary)");
-            RecordProfileNameBox.SelectedIndex = 0;
             if (_settingClass.ServiceProfileList != null)
             {
                 foreach (ServiceProfile v in _settingClass.ServiceProfileList)
@@ -164,6 +164,7 @@ namespace SolnoVo.SmartControls
                     RecordProfileNameBox.Items.Add(v.ProfileName);
                 }
             }
+            RecordProfileNameBox.Text = recordProfileName;
         }
 
         private void RecordProfileNameBox_TextChanged(object sender, EventArgs e)
@@ -448,7 +449,7 @@ namespace SolnoVo.SmartControls
             // RecordDateFormatBox
             // 
             RecordDateFormatBox.FormattingEnabled = true;
-            RecordDateFormatBox.Items.AddRange(new object[] { "yyyy-MM-dd", "yyyy-dd-MM", "yyyy-mm-dd", "yyyy-dd-mm" });
+            RecordDateFormatBox.Items.AddRange(new object[] { "yyyy-MM-dd", "yyyy-dd-MM", "yyyy-M-d", "yyyy-d-M" });
             RecordDateFormatBox.Location = new System.Drawing.Point(145, 141);
             RecordDateFormatBox.Name = "RecordDateFormatBox";
             RecordDateFormatBox.Size = new System.Drawing.Size(111, 21);

@@ -106,7 +106,8 @@ namespace SolnoVo.SmartControls
 
         private void sessionEncoderBox_Click(object sender, EventArgs e)
         {
-            sessionEncoderBox.SelectedIndex = 0;
+            // Only a box with nothing chosen gets the first profile; a chosen profile stays.
+            if (sessionEncoderBox.SelectedIndex < 0) sessionEncoderBox.SelectedIndex = 0;
         }
 
         private void sessionEncoderBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -153,10 +154,12 @@ namespace SolnoVo.SmartControls
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process browserProcess = new System.Diagnostics.Process();
-            browserProcess.StartInfo.UseShellExecute = true;
-            browserProcess.StartInfo.FileName = "http://www.speedtest.net";
-            browserProcess.Start();
+            using (System.Diagnostics.Process browserProcess = new System.Diagnostics.Process())
+            {
+                browserProcess.StartInfo.UseShellExecute = true;
+                browserProcess.StartInfo.FileName = "http://www.speedtest.net";
+                browserProcess.Start();
+            }
         }
 
     }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SolnoVo;
 using SolnoVo.Classes;
+using SolnoVo.SmartControls;
 using Xunit;
 using static PeltaRix.Tests.MainFormHost;
 using Prx = SolnoVo.Classes.PeltaRix;
@@ -31,7 +33,7 @@ namespace PeltaRix.Tests
         }
 
         [Fact]
-        public void SessionPageShowsTheStoredDelayAndStoresTheChosenEncoderProfile()
+        public void SessionPageShowsTheStoredDelayAndStoresTheChosenEncoderProfileAndCancelDropsEditsAfterApply()
         {
             var cwd = Environment.CurrentDirectory;
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
@@ -45,18 +47,59 @@ namespace PeltaRix.Tests
                 {
                     options.Show();
                     Assert.Equal(15, Find<NumericUpDown>(options, "delayBox").Value);
-                    Find<ComboBox>(options, "sessionEncoderBox").SelectedIndex = 1;
+                    var encoderBox = Find<ComboBox>(options, "sessionEncoderBox");
+                    encoderBox.SelectedIndex = 1;
+                    // A click that only opens and closes the list keeps the chosen profile.
+                    Call(encoderBox, "OnClick", EventArgs.Empty);
                     Find<Button>(options, "OkButton").PerformClick();
                 }
                 Assert.Equal(1, Prx.Settings.Session.PrimaryEncodeProfile);
                 Assert.True(Prx.LoadSettings());
                 Assert.Equal((1, 15), (Prx.Settings.Session.PrimaryEncodeProfile, Prx.Settings.Session.RtmpDelay));
+
+                using (var options = new SmartForm())
+                {
+                    options.Show();
+                    var delayBox = Find<NumericUpDown>(options, "delayBox");
+                    delayBox.Value = 20;
+                    Find<Button>(options, "ApplyButton").PerformClick();
+                    delayBox.Value = 30;
+                    Find<Button>(options, "ExitButton").PerformClick();
+                }
+                Assert.Equal(20, Prx.Settings.Session.RtmpDelay);
             }
             finally
             {
                 Prx.Settings = null;
                 Environment.CurrentDirectory = cwd;
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void HotkeyCaptureStartedByDoubleClickAndThenBindBindsTheKeyOnce()
+        {
+            Prx.Settings = MainFormHost.Settings(new List<Canvas>(), "");
+            Prx.Settings.HotKeyList = null;
+            try
+            {
+                using (var options = new SmartForm())
+                {
+                    options.Show();
+                    Call(options, "ShowHotkeyTab");
+                    var grid = Find<DataGridView>(options, "HotKeyGrid");
+                    Call(Find<SmartHotkeyConfig>(options, "SmartHotkeyConfig"), "HotKeyGrid_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, 0));
+                    Find<Button>(options, "BindButton").PerformClick();
+                    // The key as the listener reports it: pressed, then released.
+                    foreach (var name in new[] { "HotkeyDownEvent", "HotkeyUpEvent" })
+                        ((EventHandler<EventArgs>)typeof(InputListener).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                            .Invoke(new InputListener.KeyState((int)Keys.F5, false, false, false, false), EventArgs.Empty);
+                    Assert.Equal("F5", grid.Rows[0].Cells[1].Value);
+                }
+            }
+            finally
+            {
+                Prx.Settings = null;
             }
         }
     }
