@@ -311,7 +311,7 @@ namespace SolnoVo
 						{
 							if (Settings.Main.RecordProfileName == "(Primary)")
 							{
-								recordingFolder += Settings.Session.PrimaryServiceProfile + "\\";
+								recordingFolder += Settings.ServiceProfileList[Settings.Session.PrimaryServiceProfile].ProfileName + "\\";
 							}
 							else
 							{

@@ -143,7 +143,7 @@ namespace SolnoVo.Classes
                 if (settings.Main.RecordByProfile)
                 {
                     if (settings.Main.RecordProfileName=="(Primary)")
-                        outputFolder += settings.Session.PrimaryServiceProfile + "\\";
+                        outputFolder += p.ProfileName + "\\";
                     else
                         outputFolder += settings.Main.RecordProfileName + "\\";
                 }
