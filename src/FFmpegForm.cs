@@ -86,7 +86,7 @@ namespace SolnoVo
 
 		private string GetMD5HashFromFile(string fileName)
 		{
-			using (var file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+			using (var file = new FileStream(fileName, FileMode.Open))
 			{
 				var md5 = new MD5CryptoServiceProvider();
 				byte[] retVal = md5.ComputeHash (file);

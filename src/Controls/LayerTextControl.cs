@@ -386,7 +386,7 @@ namespace SolnoVo.Controls
                             content = File.ReadAllText(this.sourceTextBox.Text);
                             this.textField.Text = content;
                         }
-                        catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                        catch (IOException ex)
                         {
                             MessageBox.Show("Failed to open the file.\n" +
                                  ex.Message + ")\n\nFile: " + this.sourceTextBox.Text + "\n",

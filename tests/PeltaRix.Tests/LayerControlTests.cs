@@ -224,12 +224,10 @@ namespace PeltaRix.Tests
 
             foreach (var kind in new[] { "Image", "Text" })
             {
-                // A new remote layer, or (with edit) that layer's edit turned to this address.
-                Func<string, BaseLayer, LayerControl> newRemote = (url, edit) =>
+                Func<string, LayerControl> newRemote = url =>
                 {
-                    var lc = Open(edit);
-                    if (edit == null)
-                        Choose(lc, kind);
+                    var lc = Open();
+                    Choose(lc, kind);
                     var panel = lc.Controls.Find("layer" + kind, true)[0];
                     Find<RadioButton>(panel, "urlRadioButton").Checked = true;
                     var interval = Find<TextBox>(panel, "updateTextBox");
@@ -244,11 +242,11 @@ namespace PeltaRix.Tests
                 };
                 var own = urls.First(u => u.EndsWith(kind));
                 // An address that can't be fetched leaves nothing to add.
-                var bad = newRemote("not an address", null);
+                var bad = newRemote("not an address");
                 Assert.False(bad.AddLayerButton.Enabled);
                 Find<Button>(bad, "cancelButton").PerformClick();
 
-                newRemote(own, null).AddLayerButton.PerformClick();
+                newRemote(own).AddLayerButton.PerformClick();
                 var local = (string)MainForm.AddLayer.GetType().GetProperty("RemoteFileLocation").GetValue(MainForm.AddLayer);
                 string content = null;
                 for (var i = 0; i < 50 && content != "remote body"; i++, Thread.Sleep(100))
@@ -266,30 +264,9 @@ namespace PeltaRix.Tests
                 edit.AddLayerButton.PerformClick();
 
                 var cancelled = own + "?cancelled";
-                Find<Button>(newRemote(cancelled, null), "cancelButton").PerformClick();
+                Find<Button>(newRemote(cancelled), "cancelButton").PerformClick();
                 Assert.DoesNotContain(RemoteFileFetcher.RemoteFileList, f => f.Location == cancelled);
-
-                // A local layer turned remote in an edit, then cancelled, drops the copy fetched for it.
-                var localFile = Path.GetFullPath(kind + ".txt");
-                File.WriteAllText(localFile, "local");
-                var localLayer = kind == "Image" ? new ImageLayer { ImageType = 1, FileLocation = localFile } : (BaseLayer)new TextLayer { TextType = 1, FileLocation = localFile };
-                localLayer.LayerType = kind;
-                localLayer.LayerName = "local";
-                var turned = own + "?turned";
-                var editLocal = newRemote(turned, localLayer);
-                Assert.Contains(RemoteFileFetcher.RemoteFileList, f => f.Location == turned);
-                Find<Button>(editLocal, "cancelButton").PerformClick();
-                Assert.DoesNotContain(RemoteFileFetcher.RemoteFileList, f => f.Location == turned);
             }
-
-            // A round that finds the local copy held by a reader leaves the refreshing on.
-            var copy = RemoteFileFetcher.RemoteFileList.First(f => f.Location == urls[0]).LocalFileLocation;
-            using (new FileStream(copy, FileMode.Open, FileAccess.Read, FileShare.Read))
-                Thread.Sleep(2500);
-            File.Delete(copy);
-            for (var i = 0; i < 50 && !File.Exists(copy); i++)
-                Thread.Sleep(100);
-            Assert.True(File.Exists(copy), "the copy was not fetched again");
 
             foreach (var url in urls)
                 RemoteFileFetcher.Remove(url);

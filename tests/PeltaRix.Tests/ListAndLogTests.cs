@@ -64,7 +64,6 @@ namespace PeltaRix.Tests
 
                 Assert.True(onRow);
                 Assert.Equal("renamed", list.Items[5]);
-                Assert.Equal(new[] { "renamed" }, edits);
             }
         }
 

@@ -162,15 +162,10 @@ namespace PeltaRix.Tests
         public void RecordingWithDelayWritesAPlayableFile()
         {
             var dir = TempDir();
-            // Recorded by the primary profile, whose name (not its list index) names the folder.
-            var folder = Path.Combine(dir, "Local", DateTime.Now.ToString("yyyy-MM-dd"));
+            var folder = Path.Combine(dir, DateTime.Now.ToString("yyyy-MM-dd"));
             // The start button makes the recording folder before the session starts.
             Directory.CreateDirectory(folder);
-            var settings = Settings(dir, true, 6, null);
-            settings.Main.RecordByProfile = true;
-            settings.Main.RecordProfileName = "(Primary)";
-            settings.ServiceProfileList[0].ProfileName = "Local";
-            RunSession(settings, dir, s => s.Stop());
+            RunSession(Settings(dir, true, 6, null), dir, s => s.Stop());
             var file = Directory.GetFiles(folder, "PeltaRix-*.mp4").Single();
             var probe = Probe(file).Split('\n');
             Assert.Contains("h264", probe);

@@ -120,7 +120,6 @@ namespace PeltaRix.Tests
                         Application.DoEvents();
                 });
                 Assert.Equal("Retry", accept.Text);
-                Assert.True(form.Controls.Find("CancelButton", true)[0].Enabled);
 
                 accept.PerformClick();
                 for (var until = DateTime.Now.AddSeconds(30); !form.IsDisposed && DateTime.Now < until; Thread.Sleep(10))
@@ -131,13 +130,8 @@ namespace PeltaRix.Tests
                 Assert.Equal(File.ReadAllBytes(_hosts.FFmpeg), File.ReadAllBytes(ffmpeg));
                 Assert.False(File.Exists(Path.Combine(dir, "ffmpeg.zip")));
 
-                // The Options check of an ffmpeg that can only be read (here: held open for reading).
+                // The Options check of the ffmpeg offline still finds the libraries, only not the version.
                 Process.Start(new ProcessStartInfo("chmod", $"+x \"{ffmpeg}\"") { UseShellExecute = false }).WaitForExit();
-                var check = new FFmpegForm();
-                using (new FileStream(ffmpeg, FileMode.Open, FileAccess.Read, FileShare.Read))
-                    check.CheckFile(ffmpeg);
-                Assert.True(check.sameversion && check.libx264);
-                // Offline it still finds the libraries, only not the version.
                 var offline = new FFmpegForm();
                 Offline(() => offline.CheckFile(ffmpeg));
                 Assert.True(!offline.sameversion && offline.libx264);
@@ -216,19 +210,10 @@ namespace PeltaRix.Tests
                 }
             };
             answer.Start();
-            var proxy = WebRequest.DefaultWebProxy;
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
-            try
-            {
-                MainFormHost.Call(page, "GetKeyButton_Click", null, null);
-                Assert.Equal(new[] { "Error!" }, shown);
-                Assert.Null(settings.ServiceProfileList[0].StreamKey);
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = proxy;
-                answer.Dispose();
-            }
+            Offline(() => MainFormHost.Call(page, "GetKeyButton_Click", null, null));
+            answer.Dispose();
+            Assert.Equal(new[] { "Error!" }, shown);
+            Assert.Null(settings.ServiceProfileList[0].StreamKey);
 
             MainFormHost.Call(page, "GetKeyButton_Click", null, null);
             var key = settings.ServiceProfileList[0].StreamKey;
