@@ -29,7 +29,7 @@ namespace PeltaRix.Tests
         }
 
         [Fact]
-        public void TheEditBoxSitsOnTheRowEscapeKeepsTheOldNameAndReturnCommitsOnce()
+        public void TheEditBoxSitsOnTheRowEscapeKeepsTheOldNameAndReturnCommits()
         {
             using (var form = new Form())
             {
