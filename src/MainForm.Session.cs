@@ -67,7 +67,7 @@ namespace SolnoVo
 			AlphaSlider.ValueChanged += LayerInfoPanelChanged;
 		}
 
-		private void LayerInfoPanelChanged(object? sender, EventArgs e)
+		private void LayerInfoPanelChanged(object sender, EventArgs e)
 		{
 			if (LayerListBox.SelectedIndex == -1)
 			{
@@ -160,7 +160,7 @@ namespace SolnoVo
 			});
 		}
 
-		private void OptionsButton_Click(object? sender, EventArgs e)
+		private void OptionsButton_Click(object sender, EventArgs e)
 		{
 			// Hotkeys are detached while the options dialog is open, so keys pressed in it do not
 			// start, stop or mute anything. They are attached again at the end.
@@ -292,7 +292,7 @@ namespace SolnoVo
 			AutoReconnectTimerTick(sender, e);
 		}
 
-		private void StartButton_Click(object? sender, EventArgs e)
+		private void StartButton_Click(object sender, EventArgs e)
 		{
 			if (StartButton.Text == "Start")
 			{
@@ -483,24 +483,24 @@ namespace SolnoVo
 			}
 		}
 
-		private void TrayIcon_MouseClick(object? sender, MouseEventArgs e)
+		private void TrayIcon_MouseClick(object sender, MouseEventArgs e)
 		{
 			Show();
 			WindowState = FormWindowState.Normal;
 			BringToFront();
 		}
 
-		private void TrayIcon_BalloonTipShown(object? sender, EventArgs e)
+		private void TrayIcon_BalloonTipShown(object sender, EventArgs e)
 		{
 			_balloonshow = true;
 		}
 
-		private void TrayIcon_BalloonTipClosed(object? sender, EventArgs e)
+		private void TrayIcon_BalloonTipClosed(object sender, EventArgs e)
 		{
 			_balloonshow = false;
 		}
 
-		private void TrayIcon_MouseMove(object? sender, MouseEventArgs e)
+		private void TrayIcon_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (!_balloonshow)
 			{
@@ -513,7 +513,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void sessionTextBox_TextChanged(object? sender, EventArgs e)
+		private void sessionTextBox_TextChanged(object sender, EventArgs e)
 		{
 			TrayIcon.BalloonTipText = sessionTextBox.Text;
 		}
@@ -586,7 +586,7 @@ namespace SolnoVo
 			LayerFlag = true;
 		}
 
-		private void HotKeyDown(object? sender, EventArgs e)
+		private void HotKeyDown(object sender, EventArgs e)
 		{
 			if (Settings == null)
 			{
@@ -736,7 +736,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void HotKeyUp(object? sender, EventArgs e)
+		private void HotKeyUp(object sender, EventArgs e)
 		{
 			if (Settings == null)
 			{
@@ -817,7 +817,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void GrabKeyDown(object? sender, EventArgs e)
+		private void GrabKeyDown(object sender, EventArgs e)
 		{
 			_grabbedKey = "";
 			var keyState = (InputListener.KeyState)sender;
@@ -849,7 +849,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void GrabKeyUp(object? sender, EventArgs e)
+		private void GrabKeyUp(object sender, EventArgs e)
 		{
 			var keyState = (InputListener.KeyState)sender;
 
@@ -968,7 +968,7 @@ namespace SolnoVo
 			muteMicButton.Checked = Settings.Capture.PushToTalk || userMuted;
 		}
 
-		private void MainVolumeSlider_ValueChanged(object? sender, EventArgs e)
+		private void MainVolumeSlider_ValueChanged(object sender, EventArgs e)
 		{
 			SetOutVolume();
 		}
@@ -985,7 +985,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void MicVolumeSlider_ValueChanged(object? sender, EventArgs e)
+		private void MicVolumeSlider_ValueChanged(object sender, EventArgs e)
 		{
 			SetMicVolume();
 		}
@@ -1001,7 +1001,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void muteOutButton_CheckedChanged(object? sender, EventArgs e)
+		private void muteOutButton_CheckedChanged(object sender, EventArgs e)
 		{
 			if (muteOutButton.Checked)
 			{
