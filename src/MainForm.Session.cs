@@ -611,15 +611,10 @@ namespace SolnoVo
 
 			foreach (var hotkey in hotkeyList)
 			{
-				int modifierKey1;
-				int modifierKey2;
-				int key1;
-				int key2;
-
 				var mod = 0;
 				var altMod = 0;
-				key1 = 0;
-				key2 = 0;
+				var key = 0;
+				var altKey = 0;
 
 				if (Enum.TryParse(hotkey.ModKey, out Keys modKeyCode1))
 				{
@@ -628,7 +623,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.Key, out Keys keyCode1))
 				{
-					key1 = (int)keyCode1;
+					key = (int)keyCode1;
 				}
 
 				if (Enum.TryParse(hotkey.AltModKey, out Keys modKeyCode2))
@@ -638,7 +633,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.AltKey, out Keys keyCode2))
 				{
-					key2 = (int)keyCode2;
+					altKey = (int)keyCode2;
 				}
 
 				// Left and right Shift, Control and Alt codes (160..165) are folded into the
@@ -670,10 +665,7 @@ namespace SolnoVo
 					altMod = 18;
 				}
 
-				modifierKey1 = mod;
-				modifierKey2 = altMod;
-
-				if ((key1 == keyState.key && key1 != 0 && (modifierKey1 == 0 || (modifierKey1 == 16 && keyState.shiftKey) || (modifierKey1 == 17 && keyState.controlKey) || (modifierKey1 == 18 && keyState.altKey) || (modifierKey1 == 0x5B && keyState.winKey))) || (key2 == keyState.key && key2 != 0 && (modifierKey2 == 0 || (modifierKey2 == 16 && keyState.shiftKey) || (modifierKey2 == 17 && keyState.controlKey) || (modifierKey2 == 18 && keyState.altKey) || (modifierKey2 == 0x5B && keyState.winKey))))
+				if ((key == keyState.key && key != 0 && (mod == 0 || (mod == 16 && keyState.shiftKey) || (mod == 17 && keyState.controlKey) || (mod == 18 && keyState.altKey) || (mod == 0x5B && keyState.winKey))) || (altKey == keyState.key && altKey != 0 && (altMod == 0 || (altMod == 16 && keyState.shiftKey) || (altMod == 17 && keyState.controlKey) || (altMod == 18 && keyState.altKey) || (altMod == 0x5B && keyState.winKey))))
 				{
 					if (hotkey.Id > 99)
 					{
@@ -747,15 +739,10 @@ namespace SolnoVo
 
 			foreach (var hotkey in Settings.HotKeyList)
 			{
-				int modifierKey1;
-				int modifierKey2;
-				int key1;
-				int key2;
-
 				var mod = 0;
 				var altMod = 0;
-				key1 = 0;
-				key2 = 0;
+				var key = 0;
+				var altKey = 0;
 
 				if (Enum.TryParse(hotkey.ModKey, out Keys modKeyCode1))
 				{
@@ -764,7 +751,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.Key, out Keys keyCode1))
 				{
-					key1 = (int)keyCode1;
+					key = (int)keyCode1;
 				}
 
 				if (Enum.TryParse(hotkey.AltModKey, out Keys modKeyCode2))
@@ -774,7 +761,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.AltKey, out Keys keyCode2))
 				{
-					key2 = (int)keyCode2;
+					altKey = (int)keyCode2;
 				}
 
 				if (mod == 160 || mod == 161)
@@ -803,10 +790,7 @@ namespace SolnoVo
 					altMod = 18;
 				}
 
-				modifierKey1 = mod;
-				modifierKey2 = altMod;
-
-				if ((key1 == keyState.key && key1 != 0) || (modifierKey1 == 16 && !keyState.shiftKey) || (modifierKey1 == 17 && !keyState.controlKey) || (modifierKey1 == 18 && !keyState.altKey) || (modifierKey1 == 0x5B && !keyState.winKey) || (key2 == keyState.key && key2 != 0) || (modifierKey2 == 16 && !keyState.shiftKey) || (modifierKey2 == 17 && !keyState.controlKey) || (modifierKey2 == 18 && !keyState.altKey) || modifierKey2 == 0x5B && !keyState.winKey)
+				if ((key == keyState.key && key != 0) || (mod == 16 && !keyState.shiftKey) || (mod == 17 && !keyState.controlKey) || (mod == 18 && !keyState.altKey) || (mod == 0x5B && !keyState.winKey) || (altKey == keyState.key && altKey != 0) || (altMod == 16 && !keyState.shiftKey) || (altMod == 17 && !keyState.controlKey) || (altMod == 18 && !keyState.altKey) || altMod == 0x5B && !keyState.winKey)
 				{
 					var hotkeyID = hotkey.Id;
 					if (hotkeyID == 5 && Settings.Capture.PushToTalk)
