@@ -792,8 +792,7 @@ namespace SolnoVo
 
 				if ((key == keyState.key && key != 0) || (mod == 16 && !keyState.shiftKey) || (mod == 17 && !keyState.controlKey) || (mod == 18 && !keyState.altKey) || (mod == 0x5B && !keyState.winKey) || (altKey == keyState.key && altKey != 0) || (altMod == 16 && !keyState.shiftKey) || (altMod == 17 && !keyState.controlKey) || (altMod == 18 && !keyState.altKey) || altMod == 0x5B && !keyState.winKey)
 				{
-					var hotkeyID = hotkey.Id;
-					if (hotkeyID == 5 && Settings.Capture.PushToTalk)
+					if (hotkey.Id == 5 && Settings.Capture.PushToTalk)
 					{
 						muteMicButton.Checked = true;
 					}

@@ -258,7 +258,7 @@ namespace SolnoVo
             if (serviceProfile.Service == "Twitch.tv / Justin.tv" && serviceProfile.TwitchCode != null && serviceProfile.UserName != null)
             {
 
-                var viewers  = await TwitchApi.Viewers(serviceProfile.UserName); ;
+                var viewers = await TwitchApi.Viewers(serviceProfile.UserName);
                
                 ViewerCount.Text = @"Viewers: " + viewers;
 

@@ -390,14 +390,14 @@ namespace SolnoVo
                     // Positions are stored as ratios of the output size and turned into pixels for
                     // the current resolution. For example, XRatio 0.25 on a 1280-wide output gives
                     // X 320.
-                    layer.X = (int)Math.Round((double)(layer.XRatio * canvasWidth));
-                    layer.Y = (int)Math.Round((double)(layer.YRatio * canvasHeight));
+                    layer.X = (int)Math.Round(layer.XRatio * canvasWidth);
+                    layer.Y = (int)Math.Round(layer.YRatio * canvasHeight);
 
-                    layer.Width = (int)Math.Round((double)(layer.WRatio * canvasWidth));
+                    layer.Width = (int)Math.Round(layer.WRatio * canvasWidth);
                     // Height comes from width, not canvas height, which keeps each layer's aspect.
                     // For example, WRatio 0.5 at 1280 gives Width 640, and HRatio 0.5625 then
                     // gives Height 360.
-                    layer.Height = (int)Math.Round((double)(layer.HRatio * layer.Width));
+                    layer.Height = (int)Math.Round(layer.HRatio * layer.Width);
 
                     // Options are applied only when Render returns 1.
                     if (layer.Render(0) == 1)
