@@ -296,9 +296,9 @@ namespace SolnoVo
 		{
 			if (StartButton.Text == "Start")
 			{
-				var checkState = Settings.Session.RecordLocal;
+				var hasOutput = Settings.Session.RecordLocal;
 
-				if (checkState)
+				if (hasOutput)
 				{
 					try
 					{
@@ -340,20 +340,20 @@ namespace SolnoVo
 
 				// Without local recording, at least one active stream destination is needed to
 				// start.
-				if (!checkState)
+				if (!hasOutput)
 				{
 					foreach (var serviceProfile in Settings.ServiceProfileList)
 					{
 						if (serviceProfile.Active)
 						{
-							checkState = true;
+							hasOutput = true;
 						}
 					}
 				}
 
-				if (checkState)
+				if (hasOutput)
 				{
-					if (Settings.ServiceProfileList.Any(foo => foo.Active && (foo.Rtmpurl == null || foo.Rtmpurl.Length == 0)))
+					if (Settings.ServiceProfileList.Any(profile => profile.Active && (profile.Rtmpurl == null || profile.Rtmpurl.Length == 0)))
 					{
 						var errorDialog = new DialogBox("Session is invalid", "One or more stream destinations are missing RTMP Url.", MessageBoxButtons.OK, false);
 						errorDialog.ShowDialog();
@@ -362,7 +362,7 @@ namespace SolnoVo
 
 					// Active destinations must be verified, except those whose URL contains
 					// "youtube".
-					if (Settings.ServiceProfileList.Any(foo => foo.Active && !foo.Verified && foo.Rtmpurl.ToLower().IndexOf("youtube", StringComparison.Ordinal) == -1))
+					if (Settings.ServiceProfileList.Any(profile => profile.Active && !profile.Verified && profile.Rtmpurl.ToLower().IndexOf("youtube", StringComparison.Ordinal) == -1))
 					{
 						var errorDialog = new DialogBox("Session is not Verified", "One or more stream destinations could not be verified.", MessageBoxButtons.OK, false);
 						errorDialog.ShowDialog();
@@ -606,8 +606,8 @@ namespace SolnoVo
 			}
 
 			var hotkeyList = Settings.HotKeyList.ToList();
-			hotkeyList.AddRange(_canvasListInstance.Where(foo => foo.Hotkey != null)
-				.Select(foo => foo.Hotkey));
+			hotkeyList.AddRange(_canvasListInstance.Where(canvas => canvas.Hotkey != null)
+				.Select(canvas => canvas.Hotkey));
 
 			foreach (var hotkey in hotkeyList)
 			{
@@ -894,11 +894,11 @@ namespace SolnoVo
 
 		private void LoadVolumeFromRegistry()
 		{
-			var currentUser = Registry.CurrentUser.OpenSubKey("Software");
+			var softwareKey = Registry.CurrentUser.OpenSubKey("Software");
 
-			if (currentUser != null)
+			if (softwareKey != null)
 			{
-				_keyName = currentUser.OpenSubKey("PELTARIX Overlay Filter", true);
+				_keyName = softwareKey.OpenSubKey("PELTARIX Overlay Filter", true);
 			}
 
 			if (_keyName == null)
