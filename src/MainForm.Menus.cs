@@ -645,29 +645,29 @@ namespace SolnoVo
             // another resolution, as duplicateCanvasMenu_Click does.
             var width = Convert.ToInt32(PeltaRix.Settings.EncodeProfileList[PeltaRix.Settings.Session.PrimaryEncodeProfile].Width);
             var height = Convert.ToInt32(PeltaRix.Settings.EncodeProfileList[PeltaRix.Settings.Session.PrimaryEncodeProfile].Height);
-            int lazerX, lazerY, lazerWidth, lazerHeight;
-            bool lazerVisible, lazerLocked;
-            float lazerAlpha;
-            DllHook.GetLayerOptions(index, out lazerX, out lazerY, out lazerWidth, out lazerHeight, out lazerVisible, out lazerLocked, out lazerAlpha);
-            var xRatio = (float)lazerX / width;
-            var yRatio = (float)lazerY / height;
-            var wRatio = (float)lazerWidth / width;
+            int layerX, layerY, layerWidth, layerHeight;
+            bool layerVisible, layerLocked;
+            float layerAlpha;
+            DllHook.GetLayerOptions(index, out layerX, out layerY, out layerWidth, out layerHeight, out layerVisible, out layerLocked, out layerAlpha);
+            var xRatio = (float)layerX / width;
+            var yRatio = (float)layerY / height;
+            var wRatio = (float)layerWidth / width;
             // HRatio is the layer's own height-to-width aspect, not a fraction of the canvas.
             // Example at 1920x1080 with a layer at x 480, w 960, h 540: XRatio 0.25, WRatio 0.5,
             // HRatio 0.5625. These are float divisions, so a zero divisor gives infinity or NaN
             // rather than an exception.
-            var hRatio = (float)lazerHeight / lazerWidth;
-            _layerListInstance[index].X = lazerX;
-            _layerListInstance[index].Y = lazerY;
-            _layerListInstance[index].Width = lazerWidth;
-            _layerListInstance[index].Height = lazerHeight;
+            var hRatio = (float)layerHeight / layerWidth;
+            _layerListInstance[index].X = layerX;
+            _layerListInstance[index].Y = layerY;
+            _layerListInstance[index].Width = layerWidth;
+            _layerListInstance[index].Height = layerHeight;
             _layerListInstance[index].XRatio = xRatio;
             _layerListInstance[index].YRatio = yRatio;
             _layerListInstance[index].WRatio = wRatio;
             _layerListInstance[index].HRatio = hRatio;
-            _layerListInstance[index].Visible = lazerVisible;
-            _layerListInstance[index].Locked = lazerLocked;
-            _layerListInstance[index].Alpha = lazerAlpha;
+            _layerListInstance[index].Visible = layerVisible;
+            _layerListInstance[index].Locked = layerLocked;
+            _layerListInstance[index].Alpha = layerAlpha;
         }
 
         private void LayerChanged_Event(object sender, EventArgs e)
@@ -709,17 +709,17 @@ namespace SolnoVo
         {
             if (CanvasListBox.SelectedIndex == -1) { return; }
             var listMax = CanvasListBox.Items.Count - 1;
-            var selectedLayer = CanvasListBox.SelectedIndex;
+            var selectedCanvas = CanvasListBox.SelectedIndex;
 
-            if (e.KeyCode == Keys.Up && selectedLayer == 0 || e.KeyCode == Keys.Down && listMax == selectedLayer) { return; }
+            if (e.KeyCode == Keys.Up && selectedCanvas == 0 || e.KeyCode == Keys.Down && listMax == selectedCanvas) { return; }
 
             switch (e.KeyCode)
             {
                 case Keys.Up:
-                    SendCanvasTo(selectedLayer, selectedLayer - 1);
+                    SendCanvasTo(selectedCanvas, selectedCanvas - 1);
                     break;
                 case Keys.Down:
-                    SendCanvasTo(selectedLayer, selectedLayer + 1);
+                    SendCanvasTo(selectedCanvas, selectedCanvas + 1);
                     break;
             }
             e.Handled = true;
