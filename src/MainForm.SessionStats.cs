@@ -26,12 +26,12 @@ namespace SolnoVo
         {
             try
             {
-                int DelayCountdown = 0;
+                int delayCountdown = 0;
 
                 // Shows a start countdown for a delay longer than 5 seconds. A delay of 12 gives 7
                 // seconds, held as 70 passes of 100 ms.
                 if (PeltaRix.Settings.Session.RtmpDelay > 5)
-                { DelayCountdown = (PeltaRix.Settings.Session.RtmpDelay - 5) * 10; }
+                { delayCountdown = (PeltaRix.Settings.Session.RtmpDelay - 5) * 10; }
 
                 while (true)
                 {
@@ -67,11 +67,11 @@ namespace SolnoVo
                     {
                         sessionTextBox.AppendText(@"Killing", Color.DodgerBlue);
                     }
-                    else if (DelayCountdown > 0)
+                    else if (delayCountdown > 0)
                     {
                         // The countdown drops by one per 100 ms pass and shows whole seconds,
                         // rounded up, so "Starting in 7s" lasts about a second.
-                        sessionTextBox.AppendText(@"Starting in " + (DelayCountdown-- + 9) / 10 + "s", Color.DodgerBlue);
+                        sessionTextBox.AppendText(@"Starting in " + (delayCountdown-- + 9) / 10 + "s", Color.DodgerBlue);
                     }
                     else if (PeltaRix.Settings.Session.RecordLocal)
                     {
@@ -344,10 +344,10 @@ namespace SolnoVo
                 KillSession();
 
                 // make sure FFmpeg processes are dead
-                var proceesses = Process.GetProcesses().Where(process => { try { return process.ProcessName.ToLower() == "ffmpeg"; } catch { return false; } });
+                var ffmpegProcesses = Process.GetProcesses().Where(process => { try { return process.ProcessName.ToLower() == "ffmpeg"; } catch { return false; } });
                 // Ends every process named ffmpeg on the machine, not only the one this session
                 // started; a process that exits meanwhile or cannot be ended is skipped.
-                foreach (var process in proceesses)
+                foreach (var process in ffmpegProcesses)
                 {
                     try { process.Kill(); } catch { }
                 }
@@ -363,9 +363,9 @@ namespace SolnoVo
                     dialog.Dispose();
                 }
             }
-            catch (Exception exceptione)
+            catch (Exception exception)
             {
-                Log.Add(@"Exception in Auto-Reconnect: " + exceptione);
+                Log.Add(@"Exception in Auto-Reconnect: " + exception);
             }
         }
 
@@ -373,7 +373,7 @@ namespace SolnoVo
 
         /// <summary>
         /// Swaps the normal hotkey handlers for the grab handlers, then waits until AnyKeyMode is
-        /// cleared, which presumably happens in those handlers.
+        /// cleared, which GrabKeyUp does when the key is released.
         /// </summary>
         private async void GrabHotkey(object sender, EventArgs e)
         {
