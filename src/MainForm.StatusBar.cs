@@ -83,50 +83,50 @@ namespace SolnoVo {
 
 			// Each call adds the handlers again, so calling this twice would fire them twice per
 			// hover.
-			foreach (Classes.StatusBarMessage cc in _statusBarMessageList)
+			foreach (Classes.StatusBarMessage statusMessage in _statusBarMessageList)
 			{
-				cc.Control.MouseEnter += StatusMouseEnter;
-				cc.Control.MouseLeave += StatusMouseLeave;
+				statusMessage.Control.MouseEnter += StatusMouseEnter;
+				statusMessage.Control.MouseLeave += StatusMouseLeave;
 			}
 		}
 
 		private void SetWindowState()
 		{
-			bool flag = true;
+			bool solnoVoInput = true;
 			// Before settings are loaded, everything counts as the SolnoVo scene source, so
 			// editing stays enabled.
 			if (PeltaRix.Settings != null)
 			{
-				flag = (PeltaRix.Settings.Capture.VideoInput == "SolnoVo");
+				solnoVoInput = (PeltaRix.Settings.Capture.VideoInput == "SolnoVo");
 			}
 			// The layer buttons also need the panel to be at least 356 wide. Canvas, list and
 			// quick controls depend only on the source and LayerFlag.
-			LayerButtonPanel.Enabled = flag && LayerButtonPanel.Width >= 356 && LayerFlag;
-			CanvasButtonPanel.Enabled = flag && LayerFlag;
-			LayerListBox.Enabled = flag && LayerFlag;
-			CanvasListBox.Enabled = flag && LayerFlag;
-			QuickTopPanel.Enabled = flag && LayerFlag;
+			LayerButtonPanel.Enabled = solnoVoInput && LayerButtonPanel.Width >= 356 && LayerFlag;
+			CanvasButtonPanel.Enabled = solnoVoInput && LayerFlag;
+			LayerListBox.Enabled = solnoVoInput && LayerFlag;
+			CanvasListBox.Enabled = solnoVoInput && LayerFlag;
+			QuickTopPanel.Enabled = solnoVoInput && LayerFlag;
 
-			LayerRadioButton.Enabled = flag;
+			LayerRadioButton.Enabled = solnoVoInput;
 			// When the source is not SolnoVo and the layer view was showing, this switches to
 			// stream stats. Otherwise the view the user chose stays.
-			if (!flag && LayerRadioButton.Checked)
+			if (!solnoVoInput && LayerRadioButton.Checked)
 			{
 				StreamStatsRadioButton.Checked = true;
 			}
 
-			importPresentationToolStripMenuItem1.Enabled = flag;
-			exportPresentationToolStripMenuItem1.Enabled = flag;
-			snapToEdgesToolStripMenuItem.Enabled = flag;
+			importPresentationToolStripMenuItem1.Enabled = solnoVoInput;
+			exportPresentationToolStripMenuItem1.Enabled = solnoVoInput;
+			snapToEdgesToolStripMenuItem.Enabled = solnoVoInput;
 		}
 
 		private void StatusMouseEnter(object sender, EventArgs e)
 		{
 			// Only the first entry for the hovered control is shown. Controls not in the list
 			// never get these handlers.
-			foreach (Classes.StatusBarMessage cc in _statusBarMessageList.Where(c => c.Control == sender))
+			foreach (Classes.StatusBarMessage statusMessage in _statusBarMessageList.Where(c => c.Control == sender))
 			{
-				StatusBarInfoLabel.Text = cc.Message;
+				StatusBarInfoLabel.Text = statusMessage.Message;
 				break;
 			}
 		}
