@@ -571,9 +571,9 @@ namespace SolnoVo
 
         private void NewLayer()
         {
-            // LayerFlag and AllowEditing stay off while the layer editor is open, and
+            // SceneEditingEnabled and AllowEditing stay off while the layer editor is open, and
             // LayerIsDisposed turns them back on when it closes.
-            LayerFlag = false;
+            SceneEditingEnabled = false;
             LayerEdit = false;
             LayerListBox.AllowEditing = false;
             var layerControl = new LayerControl(null) { Dock = DockStyle.Fill };
@@ -587,7 +587,7 @@ namespace SolnoVo
         private void EditLayer()
         {
             if (LayerListBox.SelectedIndex == -1) { return; }
-            LayerFlag = false;
+            SceneEditingEnabled = false;
             // LayerEdit and EditLayerIndex tell LayerChanged_Event to replace this entry instead
             // of inserting a new one.
             LayerEdit = true;
@@ -633,7 +633,7 @@ namespace SolnoVo
         /// </summary>
         private void LayerIsDisposed(object sender, EventArgs e)
         {
-            LayerFlag = true;
+            SceneEditingEnabled = true;
             LayerListBox.AllowEditing = true;
             EditLayerIndex = -1;
             MaintainAspectRatio();
@@ -698,7 +698,7 @@ namespace SolnoVo
             {
                 UpdateLayerData(i);
             }
-            LayerFlag = true;
+            SceneEditingEnabled = true;
             Change = true;
         }
         #endregion

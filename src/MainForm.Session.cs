@@ -520,7 +520,7 @@ namespace SolnoVo
 
 		private void QuickRegionButton_Click(object sender, EventArgs e)
 		{
-			LayerFlag = false;
+			SceneEditingEnabled = false;
 			RegionSelectForm regionSelect = new RegionSelectForm(0);
 
 			if (regionSelect.ShowDialog() == DialogResult.OK)
@@ -539,12 +539,12 @@ namespace SolnoVo
 				PopulateLayerListBox();
 			}
 
-			LayerFlag = true;
+			SceneEditingEnabled = true;
 		}
 
 		private void QuickWindowButton_Click(object sender, EventArgs e)
 		{
-			LayerFlag = false;
+			SceneEditingEnabled = false;
 			RegionSelectForm regionSelect = new RegionSelectForm(1);
 
 			if (regionSelect.ShowDialog() == DialogResult.OK)
@@ -562,12 +562,12 @@ namespace SolnoVo
 				PopulateLayerListBox();
 			}
 
-			LayerFlag = true;
+			SceneEditingEnabled = true;
 		}
 
 		private void QuickTextButton_Click(object sender, EventArgs e)
 		{
-			LayerFlag = false;
+			SceneEditingEnabled = false;
 			DialogBox textBoxDialog = new DialogBox("Quick Text", "", MessageBoxButtons.OKCancel, false, true);
 
 			if (textBoxDialog.ShowDialog() == DialogResult.OK)
@@ -583,7 +583,7 @@ namespace SolnoVo
 				PopulateLayerListBox();
 			}
 
-			LayerFlag = true;
+			SceneEditingEnabled = true;
 		}
 
 		private void HotKeyDown(object sender, EventArgs e)

@@ -100,12 +100,12 @@ namespace SolnoVo {
 				solnoVoInput = (PeltaRix.Settings.Capture.VideoInput == "SolnoVo");
 			}
 			// The layer buttons also need the panel to be at least 356 wide. Canvas, list and
-			// quick controls depend only on the source and LayerFlag.
-			LayerButtonPanel.Enabled = solnoVoInput && LayerButtonPanel.Width >= 356 && LayerFlag;
-			CanvasButtonPanel.Enabled = solnoVoInput && LayerFlag;
-			LayerListBox.Enabled = solnoVoInput && LayerFlag;
-			CanvasListBox.Enabled = solnoVoInput && LayerFlag;
-			QuickTopPanel.Enabled = solnoVoInput && LayerFlag;
+			// quick controls depend only on the source and SceneEditingEnabled.
+			LayerButtonPanel.Enabled = solnoVoInput && LayerButtonPanel.Width >= 356 && SceneEditingEnabled;
+			CanvasButtonPanel.Enabled = solnoVoInput && SceneEditingEnabled;
+			LayerListBox.Enabled = solnoVoInput && SceneEditingEnabled;
+			CanvasListBox.Enabled = solnoVoInput && SceneEditingEnabled;
+			QuickTopPanel.Enabled = solnoVoInput && SceneEditingEnabled;
 
 			LayerRadioButton.Enabled = solnoVoInput;
 			// When the source is not SolnoVo and the layer view was showing, this switches to

@@ -23,7 +23,7 @@ namespace SolnoVo
     public partial class MainForm : Form
     {
         private static bool _rendererRunning;
-        private bool _balloonshow, _layerflag = true;
+        private bool _balloonshow, _sceneEditingEnabled = true;
         private Session _ffmpeg;
         private List<Canvas> _canvasListInstance = new List<Canvas>();
         private RegistryKey _keyName;
@@ -47,12 +47,12 @@ namespace SolnoVo
             MainMenu.Renderer = new StyleRenderer();
         }
 
-        private bool LayerFlag
+        private bool SceneEditingEnabled
         {
-            get { return _layerflag; }
+            get { return _sceneEditingEnabled; }
             set
             {
-                _layerflag = value;
+                _sceneEditingEnabled = value;
                 SetWindowState();
             }
         }
