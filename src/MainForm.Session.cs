@@ -898,43 +898,43 @@ namespace SolnoVo
 
 			if (softwareKey != null)
 			{
-				_keyName = softwareKey.OpenSubKey("PELTARIX Overlay Filter", true);
+				_volumeKey = softwareKey.OpenSubKey("PELTARIX Overlay Filter", true);
 			}
 
-			if (_keyName == null)
+			if (_volumeKey == null)
 			{
 				Registry.CurrentUser.CreateSubKey("Software\\PELTARIX Overlay Filter");
 				var software = Registry.CurrentUser.OpenSubKey("Software");
 
 				if (software != null)
 				{
-					_keyName = software.OpenSubKey("PELTARIX Overlay Filter", true);
+					_volumeKey = software.OpenSubKey("PELTARIX Overlay Filter", true);
 				}
 			}
 
-			if (_keyName == null)
+			if (_volumeKey == null)
 			{
 				return;
 			}
 
 			// If any of the four values is missing, all four are written as defaults: volume 100,
 			// no mute. The sliders keep their current values.
-			if (_keyName.GetValue("Volume") == null || _keyName.GetValue("MicVolume") == null || _keyName.GetValue("Mute") == null || _keyName.GetValue("MicMute") == null)
+			if (_volumeKey.GetValue("Volume") == null || _volumeKey.GetValue("MicVolume") == null || _volumeKey.GetValue("Mute") == null || _volumeKey.GetValue("MicMute") == null)
 			{
-				_keyName.SetValue("Volume", 100, RegistryValueKind.DWord);
-				_keyName.SetValue("MicVolume", 100, RegistryValueKind.DWord);
-				_keyName.SetValue("Mute", false, RegistryValueKind.DWord);
-				_keyName.SetValue("MicMute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Volume", 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicVolume", 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Mute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicMute", false, RegistryValueKind.DWord);
 			}
 			else
 			{
 				// The stored value is 100 + slider * 10, so a stored 150 gives slider 5 and a
 				// stored 70 gives slider -3.
-				MainVolumeSlider.Value = (Convert.ToInt32(_keyName.GetValue("Volume")) - 100) / 10;
-				MicVolumeSlider.Value = (Convert.ToInt32(_keyName.GetValue("MicVolume")) - 100) / 10;
+				MainVolumeSlider.Value = (Convert.ToInt32(_volumeKey.GetValue("Volume")) - 100) / 10;
+				MicVolumeSlider.Value = (Convert.ToInt32(_volumeKey.GetValue("MicVolume")) - 100) / 10;
 
-				muteOutButton.Checked = Convert.ToBoolean(_keyName.GetValue("Mute"));
-				muteMicButton.Checked = Convert.ToBoolean(_keyName.GetValue("MicMute"));
+				muteOutButton.Checked = Convert.ToBoolean(_volumeKey.GetValue("Mute"));
+				muteMicButton.Checked = Convert.ToBoolean(_volumeKey.GetValue("MicMute"));
 			}
 		}
 
@@ -964,7 +964,7 @@ namespace SolnoVo
 			// While muted, the stored Volume stays 0. The slider value is written when unmuting.
 			if (!muteOutButton.Checked)
 			{
-				_keyName.SetValue("Volume", _mainVolume + 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Volume", _mainVolume + 100, RegistryValueKind.DWord);
 			}
 		}
 
@@ -980,7 +980,7 @@ namespace SolnoVo
 
 			if (!muteMicButton.Checked)
 			{
-				_keyName.SetValue("MicVolume", _micVolume + 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicVolume", _micVolume + 100, RegistryValueKind.DWord);
 			}
 		}
 
@@ -989,15 +989,15 @@ namespace SolnoVo
 			if (muteOutButton.Checked)
 			{
 				muteOutButton.Text = "Unmute";
-				_keyName.SetValue("Mute", true, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Mute", true, RegistryValueKind.DWord);
 				// Volume 0 is written alongside the mute flag. Unmuting rewrites it from the
 				// slider through SetOutVolume.
-				_keyName.SetValue("Volume", 0, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Volume", 0, RegistryValueKind.DWord);
 			}
 			else
 			{
 				muteOutButton.Text = "Mute";
-				_keyName.SetValue("Mute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Mute", false, RegistryValueKind.DWord);
 				SetOutVolume();
 			}
 		}

@@ -18,16 +18,16 @@ namespace SolnoVo {
 				// action.
 				muteMicButton.Text = PeltaRix.Settings.Capture.PushToTalk ? "OFF" : "Unmute";
 				// Mute is stored as a DWord flag next to the volume, so both survive a restart.
-				_keyName.SetValue("MicMute", true, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicMute", true, RegistryValueKind.DWord);
 				// Set the base volume of the mic when it's turned off to 0
-				_keyName.SetValue("MicVolume", 0, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicVolume", 0, RegistryValueKind.DWord);
 			}
 			else
 			{
 				muteMicButton.Text = PeltaRix.Settings.Capture.PushToTalk ? "ON" : "Mute";
 				// The mute flag is cleared before the volume is reapplied, so SetMicVolume sees
 				// the unmuted state.
-				_keyName.SetValue("MicMute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicMute", false, RegistryValueKind.DWord);
 				// Restore the mic volume
 				SetMicVolume();
 			}

@@ -26,7 +26,7 @@ namespace SolnoVo
         private bool _balloonshow, _sceneEditingEnabled = true;
         private Session _ffmpeg;
         private List<Canvas> _canvasListInstance = new List<Canvas>();
-        private RegistryKey _keyName;
+        private RegistryKey _volumeKey;
         private List<BaseLayer> _layerListInstance = new List<BaseLayer>();
         private int _mainVolume;
         private Presentation _presentationInstance = new Presentation();
@@ -172,13 +172,13 @@ namespace SolnoVo
                 }
             }
 
-            if (_keyName != null)
+            if (_volumeKey != null)
             {
                 // Volumes are stored offset by 100 so the DWORD stays non-negative for values down
                 // to -100. For example, -20 is stored as 80.
-                _keyName.SetValue("Volume", (_mainVolume + 100), RegistryValueKind.DWord);
-                _keyName.SetValue("MicVolume", (_micVolume + 100), RegistryValueKind.DWord);
-                _keyName.Close();
+                _volumeKey.SetValue("Volume", (_mainVolume + 100), RegistryValueKind.DWord);
+                _volumeKey.SetValue("MicVolume", (_micVolume + 100), RegistryValueKind.DWord);
+                _volumeKey.Close();
             }
 
             if (!Directory.Exists("logs"))
