@@ -27,11 +27,10 @@ namespace SolnoVo
                 {
                     // The live presentation object is serialized, so it includes every canvas and
                     // layer edit made so far.
-                    var presentation = _presentationInstance;
                     var xmlSerializer = new XmlSerializer(typeof(Classes.Presentation));
                     var settings = new XmlWriterSettings { Indent = true };
                     using (var xmlWriter = XmlWriter.Create(saveFileDialog.FileName, settings))
-                        xmlSerializer.Serialize(xmlWriter, presentation);
+                        xmlSerializer.Serialize(xmlWriter, _presentationInstance);
                 }
                 catch (Exception)
                 {
@@ -482,24 +481,23 @@ namespace SolnoVo
             // index ± 1 without checking.
             if (to == -1 || index == -1 || to >= _layerListInstance.Count || index == to) { return; }
 
-            var currentLayerList = _layerListInstance;
-            var selectedLayer = currentLayerList[index];
+            var selectedLayer = _layerListInstance[index];
 
             // Insert comes before remove. When moving up, the insert pushes the original entry one
             // place down, so it is removed at index + 1. Example: A B C D, move 3 to 1: insert at
             // 1 gives A D B C D, remove 4 gives A D B C.
             if (index > to)
             {
-                currentLayerList.Insert(to, selectedLayer);
-                currentLayerList.RemoveAt(index + 1);
+                _layerListInstance.Insert(to, selectedLayer);
+                _layerListInstance.RemoveAt(index + 1);
             }
             else
             {
                 // When moving down, insert one past the target, because removing the earlier
                 // original shifts everything back by one. Example: A B C D, move 1 to 3: insert at
                 // 4 gives A B C D B, remove 1 gives A C D B.
-                currentLayerList.Insert(to + 1, selectedLayer);
-                currentLayerList.RemoveAt(index);
+                _layerListInstance.Insert(to + 1, selectedLayer);
+                _layerListInstance.RemoveAt(index);
             }
             // The list box is rebuilt before the selection is set, so index "to" exists in the new
             // items.
@@ -878,20 +876,19 @@ namespace SolnoVo
         {
             if (to == -1 || index == -1 || to >= _canvasListInstance.Count || index == to) { return; }
 
-            var currentCanvasList = _canvasListInstance;
-            var selectedCanvas = currentCanvasList[index];
+            var selectedCanvas = _canvasListInstance[index];
 
             // Same insert-then-remove order as SendLayerTo: moving up removes at index + 1, moving
             // down inserts at to + 1.
             if (index > to)
             {
-                currentCanvasList.Insert(to, selectedCanvas);
-                currentCanvasList.RemoveAt(index + 1);
+                _canvasListInstance.Insert(to, selectedCanvas);
+                _canvasListInstance.RemoveAt(index + 1);
             }
             else
             {
-                currentCanvasList.Insert(to + 1, selectedCanvas);
-                currentCanvasList.RemoveAt(index);
+                _canvasListInstance.Insert(to + 1, selectedCanvas);
+                _canvasListInstance.RemoveAt(index);
             }
 
             // The engine is swapped before the list box is rebuilt, and the selection is set last
