@@ -139,7 +139,7 @@ namespace SolnoVo {
 		}
 		#endregion
 
-		#region Initialize CanvasLayerList and LayerList
+		#region Initialize CanvasList and LayerList
 
 		private void PopulateLayerListBox()
 		{

@@ -157,14 +157,14 @@ namespace SolnoVo
                     // while the form is closing.
                     _restartRendererLater = 0;
                     StopSession();
-                    var watchDogTimer = DateTime.UtcNow.Ticks;
+                    var waitStartTicks = DateTime.UtcNow.Ticks;
                     while (_ffmpeg != null && _ffmpeg.IsBusy())
                     {
                         Thread.Sleep(1000);
                         // Ticks are 100 ns, so 25*1000*1000 ticks is 2.5 seconds. Once that
                         // deadline passes, KillSession is called on every one-second pass until
                         // the session stops being busy.
-                        if (DateTime.UtcNow.Ticks >= watchDogTimer + (25*1000*1000)) //10000 = 1ms
+                        if (DateTime.UtcNow.Ticks >= waitStartTicks + (25*1000*1000)) //10000 = 1ms
                         {
                             KillSession();
                         }
