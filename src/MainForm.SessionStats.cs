@@ -53,10 +53,9 @@ namespace SolnoVo
                         // stopStartTime was set, so a slow stop cannot be restarted at once.
                         if (stopStartTime != 0)
                         {
-                            var timeNow = DateTime.UtcNow;
                             // TicksPerSecond is 10,000,000, so the limit is stopStartTime plus
                             // 150,000,000 ticks.
-                            if (timeNow.Ticks >= stopStartTime + (TimeSpan.TicksPerSecond * 15))
+                            if (DateTime.UtcNow.Ticks >= stopStartTime + (TimeSpan.TicksPerSecond * 15))
                             {
                                 StartButton.Enabled = true;
                             }
