@@ -23,10 +23,10 @@ namespace SolnoVo
     public partial class MainForm : Form
     {
         private static bool _rendererRunning;
-        private bool _balloonshow, _layerflag = true;
+        private bool _balloonshow, _sceneEditingEnabled = true;
         private Session _ffmpeg;
         private List<Canvas> _canvasListInstance = new List<Canvas>();
-        private RegistryKey _keyName;
+        private RegistryKey _volumeKey;
         private List<BaseLayer> _layerListInstance = new List<BaseLayer>();
         private int _mainVolume;
         private Presentation _presentationInstance = new Presentation();
@@ -47,12 +47,12 @@ namespace SolnoVo
             MainMenu.Renderer = new StyleRenderer();
         }
 
-        private bool LayerFlag
+        private bool SceneEditingEnabled
         {
-            get { return _layerflag; }
+            get { return _sceneEditingEnabled; }
             set
             {
-                _layerflag = value;
+                _sceneEditingEnabled = value;
                 SetWindowState();
             }
         }
@@ -157,14 +157,14 @@ namespace SolnoVo
                     // while the form is closing.
                     _restartRendererLater = 0;
                     StopSession();
-                    var watchDogTimer = DateTime.UtcNow.Ticks;
+                    var waitStartTicks = DateTime.UtcNow.Ticks;
                     while (_ffmpeg != null && _ffmpeg.IsBusy())
                     {
                         Thread.Sleep(1000);
                         // Ticks are 100 ns, so 25*1000*1000 ticks is 2.5 seconds. Once that
                         // deadline passes, KillSession is called on every one-second pass until
                         // the session stops being busy.
-                        if (DateTime.UtcNow.Ticks >= watchDogTimer + (25*1000*1000)) //10000 = 1ms
+                        if (DateTime.UtcNow.Ticks >= waitStartTicks + (25*1000*1000)) //10000 = 1ms
                         {
                             KillSession();
                         }
@@ -172,13 +172,13 @@ namespace SolnoVo
                 }
             }
 
-            if (_keyName != null)
+            if (_volumeKey != null)
             {
                 // Volumes are stored offset by 100 so the DWORD stays non-negative for values down
                 // to -100. For example, -20 is stored as 80.
-                _keyName.SetValue("Volume", (_mainVolume + 100), RegistryValueKind.DWord);
-                _keyName.SetValue("MicVolume", (_micVolume + 100), RegistryValueKind.DWord);
-                _keyName.Close();
+                _volumeKey.SetValue("Volume", (_mainVolume + 100), RegistryValueKind.DWord);
+                _volumeKey.SetValue("MicVolume", (_micVolume + 100), RegistryValueKind.DWord);
+                _volumeKey.Close();
             }
 
             if (!Directory.Exists("logs"))
@@ -390,14 +390,14 @@ namespace SolnoVo
                     // Positions are stored as ratios of the output size and turned into pixels for
                     // the current resolution. For example, XRatio 0.25 on a 1280-wide output gives
                     // X 320.
-                    layer.X = (int)Math.Round((double)(layer.XRatio * canvasWidth));
-                    layer.Y = (int)Math.Round((double)(layer.YRatio * canvasHeight));
+                    layer.X = (int)Math.Round(layer.XRatio * canvasWidth);
+                    layer.Y = (int)Math.Round(layer.YRatio * canvasHeight);
 
-                    layer.Width = (int)Math.Round((double)(layer.WRatio * canvasWidth));
+                    layer.Width = (int)Math.Round(layer.WRatio * canvasWidth);
                     // Height comes from width, not canvas height, which keeps each layer's aspect.
                     // For example, WRatio 0.5 at 1280 gives Width 640, and HRatio 0.5625 then
                     // gives Height 360.
-                    layer.Height = (int)Math.Round((double)(layer.HRatio * layer.Width));
+                    layer.Height = (int)Math.Round(layer.HRatio * layer.Width);
 
                     // Options are applied only when Render returns 1.
                     if (layer.Render(0) == 1)

@@ -67,7 +67,7 @@ namespace SolnoVo
 			AlphaSlider.ValueChanged += LayerInfoPanelChanged;
 		}
 
-		private void LayerInfoPanelChanged(object? sender, EventArgs e)
+		private void LayerInfoPanelChanged(object sender, EventArgs e)
 		{
 			if (LayerListBox.SelectedIndex == -1)
 			{
@@ -160,7 +160,7 @@ namespace SolnoVo
 			});
 		}
 
-		private void OptionsButton_Click(object? sender, EventArgs e)
+		private void OptionsButton_Click(object sender, EventArgs e)
 		{
 			// Hotkeys are detached while the options dialog is open, so keys pressed in it do not
 			// start, stop or mute anything. They are attached again at the end.
@@ -292,13 +292,13 @@ namespace SolnoVo
 			AutoReconnectTimerTick(sender, e);
 		}
 
-		private void StartButton_Click(object? sender, EventArgs e)
+		private void StartButton_Click(object sender, EventArgs e)
 		{
 			if (StartButton.Text == "Start")
 			{
-				var checkState = Settings.Session.RecordLocal;
+				var hasOutput = Settings.Session.RecordLocal;
 
-				if (checkState)
+				if (hasOutput)
 				{
 					try
 					{
@@ -340,20 +340,20 @@ namespace SolnoVo
 
 				// Without local recording, at least one active stream destination is needed to
 				// start.
-				if (!checkState)
+				if (!hasOutput)
 				{
 					foreach (var serviceProfile in Settings.ServiceProfileList)
 					{
 						if (serviceProfile.Active)
 						{
-							checkState = true;
+							hasOutput = true;
 						}
 					}
 				}
 
-				if (checkState)
+				if (hasOutput)
 				{
-					if (Settings.ServiceProfileList.Any(foo => foo.Active && (foo.Rtmpurl == null || foo.Rtmpurl.Length == 0)))
+					if (Settings.ServiceProfileList.Any(profile => profile.Active && (profile.Rtmpurl == null || profile.Rtmpurl.Length == 0)))
 					{
 						var errorDialog = new DialogBox("Session is invalid", "One or more stream destinations are missing RTMP Url.", MessageBoxButtons.OK, false);
 						errorDialog.ShowDialog();
@@ -362,7 +362,7 @@ namespace SolnoVo
 
 					// Active destinations must be verified, except those whose URL contains
 					// "youtube".
-					if (Settings.ServiceProfileList.Any(foo => foo.Active && !foo.Verified && foo.Rtmpurl.ToLower().IndexOf("youtube", StringComparison.Ordinal) == -1))
+					if (Settings.ServiceProfileList.Any(profile => profile.Active && !profile.Verified && profile.Rtmpurl.ToLower().IndexOf("youtube", StringComparison.Ordinal) == -1))
 					{
 						var errorDialog = new DialogBox("Session is not Verified", "One or more stream destinations could not be verified.", MessageBoxButtons.OK, false);
 						errorDialog.ShowDialog();
@@ -483,24 +483,24 @@ namespace SolnoVo
 			}
 		}
 
-		private void TrayIcon_MouseClick(object? sender, MouseEventArgs e)
+		private void TrayIcon_MouseClick(object sender, MouseEventArgs e)
 		{
 			Show();
 			WindowState = FormWindowState.Normal;
 			BringToFront();
 		}
 
-		private void TrayIcon_BalloonTipShown(object? sender, EventArgs e)
+		private void TrayIcon_BalloonTipShown(object sender, EventArgs e)
 		{
 			_balloonshow = true;
 		}
 
-		private void TrayIcon_BalloonTipClosed(object? sender, EventArgs e)
+		private void TrayIcon_BalloonTipClosed(object sender, EventArgs e)
 		{
 			_balloonshow = false;
 		}
 
-		private void TrayIcon_MouseMove(object? sender, MouseEventArgs e)
+		private void TrayIcon_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (!_balloonshow)
 			{
@@ -513,14 +513,14 @@ namespace SolnoVo
 			}
 		}
 
-		private void sessionTextBox_TextChanged(object? sender, EventArgs e)
+		private void sessionTextBox_TextChanged(object sender, EventArgs e)
 		{
 			TrayIcon.BalloonTipText = sessionTextBox.Text;
 		}
 
 		private void QuickRegionButton_Click(object sender, EventArgs e)
 		{
-			LayerFlag = false;
+			SceneEditingEnabled = false;
 			RegionSelectForm regionSelect = new RegionSelectForm(0);
 
 			if (regionSelect.ShowDialog() == DialogResult.OK)
@@ -539,12 +539,12 @@ namespace SolnoVo
 				PopulateLayerListBox();
 			}
 
-			LayerFlag = true;
+			SceneEditingEnabled = true;
 		}
 
 		private void QuickWindowButton_Click(object sender, EventArgs e)
 		{
-			LayerFlag = false;
+			SceneEditingEnabled = false;
 			RegionSelectForm regionSelect = new RegionSelectForm(1);
 
 			if (regionSelect.ShowDialog() == DialogResult.OK)
@@ -562,12 +562,12 @@ namespace SolnoVo
 				PopulateLayerListBox();
 			}
 
-			LayerFlag = true;
+			SceneEditingEnabled = true;
 		}
 
 		private void QuickTextButton_Click(object sender, EventArgs e)
 		{
-			LayerFlag = false;
+			SceneEditingEnabled = false;
 			DialogBox textBoxDialog = new DialogBox("Quick Text", "", MessageBoxButtons.OKCancel, false, true);
 
 			if (textBoxDialog.ShowDialog() == DialogResult.OK)
@@ -583,10 +583,10 @@ namespace SolnoVo
 				PopulateLayerListBox();
 			}
 
-			LayerFlag = true;
+			SceneEditingEnabled = true;
 		}
 
-		private void HotKeyDown(object? sender, EventArgs e)
+		private void HotKeyDown(object sender, EventArgs e)
 		{
 			if (Settings == null)
 			{
@@ -606,20 +606,15 @@ namespace SolnoVo
 			}
 
 			var hotkeyList = Settings.HotKeyList.ToList();
-			hotkeyList.AddRange(_canvasListInstance.Where(foo => foo.Hotkey != null)
-				.Select(foo => foo.Hotkey));
+			hotkeyList.AddRange(_canvasListInstance.Where(canvas => canvas.Hotkey != null)
+				.Select(canvas => canvas.Hotkey));
 
 			foreach (var hotkey in hotkeyList)
 			{
-				int modifierKey1;
-				int modifierKey2;
-				int key1;
-				int key2;
-
 				var mod = 0;
 				var altMod = 0;
-				key1 = 0;
-				key2 = 0;
+				var key = 0;
+				var altKey = 0;
 
 				if (Enum.TryParse(hotkey.ModKey, out Keys modKeyCode1))
 				{
@@ -628,7 +623,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.Key, out Keys keyCode1))
 				{
-					key1 = (int)keyCode1;
+					key = (int)keyCode1;
 				}
 
 				if (Enum.TryParse(hotkey.AltModKey, out Keys modKeyCode2))
@@ -638,7 +633,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.AltKey, out Keys keyCode2))
 				{
-					key2 = (int)keyCode2;
+					altKey = (int)keyCode2;
 				}
 
 				// Left and right Shift, Control and Alt codes (160..165) are folded into the
@@ -670,10 +665,7 @@ namespace SolnoVo
 					altMod = 18;
 				}
 
-				modifierKey1 = mod;
-				modifierKey2 = altMod;
-
-				if ((key1 == keyState.key && key1 != 0 && (modifierKey1 == 0 || (modifierKey1 == 16 && keyState.shiftKey) || (modifierKey1 == 17 && keyState.controlKey) || (modifierKey1 == 18 && keyState.altKey) || (modifierKey1 == 0x5B && keyState.winKey))) || (key2 == keyState.key && key2 != 0 && (modifierKey2 == 0 || (modifierKey2 == 16 && keyState.shiftKey) || (modifierKey2 == 17 && keyState.controlKey) || (modifierKey2 == 18 && keyState.altKey) || (modifierKey2 == 0x5B && keyState.winKey))))
+				if ((key == keyState.key && key != 0 && (mod == 0 || (mod == 16 && keyState.shiftKey) || (mod == 17 && keyState.controlKey) || (mod == 18 && keyState.altKey) || (mod == 0x5B && keyState.winKey))) || (altKey == keyState.key && altKey != 0 && (altMod == 0 || (altMod == 16 && keyState.shiftKey) || (altMod == 17 && keyState.controlKey) || (altMod == 18 && keyState.altKey) || (altMod == 0x5B && keyState.winKey))))
 				{
 					if (hotkey.Id > 99)
 					{
@@ -736,7 +728,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void HotKeyUp(object? sender, EventArgs e)
+		private void HotKeyUp(object sender, EventArgs e)
 		{
 			if (Settings == null)
 			{
@@ -747,15 +739,10 @@ namespace SolnoVo
 
 			foreach (var hotkey in Settings.HotKeyList)
 			{
-				int modifierKey1;
-				int modifierKey2;
-				int key1;
-				int key2;
-
 				var mod = 0;
 				var altMod = 0;
-				key1 = 0;
-				key2 = 0;
+				var key = 0;
+				var altKey = 0;
 
 				if (Enum.TryParse(hotkey.ModKey, out Keys modKeyCode1))
 				{
@@ -764,7 +751,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.Key, out Keys keyCode1))
 				{
-					key1 = (int)keyCode1;
+					key = (int)keyCode1;
 				}
 
 				if (Enum.TryParse(hotkey.AltModKey, out Keys modKeyCode2))
@@ -774,7 +761,7 @@ namespace SolnoVo
 
 				if (Enum.TryParse(hotkey.AltKey, out Keys keyCode2))
 				{
-					key2 = (int)keyCode2;
+					altKey = (int)keyCode2;
 				}
 
 				if (mod == 160 || mod == 161)
@@ -803,13 +790,9 @@ namespace SolnoVo
 					altMod = 18;
 				}
 
-				modifierKey1 = mod;
-				modifierKey2 = altMod;
-
-				if ((key1 == keyState.key && key1 != 0) || (modifierKey1 == 16 && !keyState.shiftKey) || (modifierKey1 == 17 && !keyState.controlKey) || (modifierKey1 == 18 && !keyState.altKey) || (modifierKey1 == 0x5B && !keyState.winKey) || (key2 == keyState.key && key2 != 0) || (modifierKey2 == 16 && !keyState.shiftKey) || (modifierKey2 == 17 && !keyState.controlKey) || (modifierKey2 == 18 && !keyState.altKey) || modifierKey2 == 0x5B && !keyState.winKey)
+				if ((key == keyState.key && key != 0) || (mod == 16 && !keyState.shiftKey) || (mod == 17 && !keyState.controlKey) || (mod == 18 && !keyState.altKey) || (mod == 0x5B && !keyState.winKey) || (altKey == keyState.key && altKey != 0) || (altMod == 16 && !keyState.shiftKey) || (altMod == 17 && !keyState.controlKey) || (altMod == 18 && !keyState.altKey) || altMod == 0x5B && !keyState.winKey)
 				{
-					var hotkeyID = hotkey.Id;
-					if (hotkeyID == 5 && Settings.Capture.PushToTalk)
+					if (hotkey.Id == 5 && Settings.Capture.PushToTalk)
 					{
 						muteMicButton.Checked = true;
 					}
@@ -817,7 +800,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void GrabKeyDown(object? sender, EventArgs e)
+		private void GrabKeyDown(object sender, EventArgs e)
 		{
 			_grabbedKey = "";
 			var keyState = (InputListener.KeyState)sender;
@@ -849,7 +832,7 @@ namespace SolnoVo
 			}
 		}
 
-		private void GrabKeyUp(object? sender, EventArgs e)
+		private void GrabKeyUp(object sender, EventArgs e)
 		{
 			var keyState = (InputListener.KeyState)sender;
 
@@ -911,47 +894,47 @@ namespace SolnoVo
 
 		private void LoadVolumeFromRegistry()
 		{
-			var currentUser = Registry.CurrentUser.OpenSubKey("Software");
+			var softwareKey = Registry.CurrentUser.OpenSubKey("Software");
 
-			if (currentUser != null)
+			if (softwareKey != null)
 			{
-				_keyName = currentUser.OpenSubKey("PELTARIX Overlay Filter", true);
+				_volumeKey = softwareKey.OpenSubKey("PELTARIX Overlay Filter", true);
 			}
 
-			if (_keyName == null)
+			if (_volumeKey == null)
 			{
 				Registry.CurrentUser.CreateSubKey("Software\\PELTARIX Overlay Filter");
 				var software = Registry.CurrentUser.OpenSubKey("Software");
 
 				if (software != null)
 				{
-					_keyName = software.OpenSubKey("PELTARIX Overlay Filter", true);
+					_volumeKey = software.OpenSubKey("PELTARIX Overlay Filter", true);
 				}
 			}
 
-			if (_keyName == null)
+			if (_volumeKey == null)
 			{
 				return;
 			}
 
 			// If any of the four values is missing, all four are written as defaults: volume 100,
 			// no mute. The sliders keep their current values.
-			if (_keyName.GetValue("Volume") == null || _keyName.GetValue("MicVolume") == null || _keyName.GetValue("Mute") == null || _keyName.GetValue("MicMute") == null)
+			if (_volumeKey.GetValue("Volume") == null || _volumeKey.GetValue("MicVolume") == null || _volumeKey.GetValue("Mute") == null || _volumeKey.GetValue("MicMute") == null)
 			{
-				_keyName.SetValue("Volume", 100, RegistryValueKind.DWord);
-				_keyName.SetValue("MicVolume", 100, RegistryValueKind.DWord);
-				_keyName.SetValue("Mute", false, RegistryValueKind.DWord);
-				_keyName.SetValue("MicMute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Volume", 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicVolume", 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Mute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicMute", false, RegistryValueKind.DWord);
 			}
 			else
 			{
 				// The stored value is 100 + slider * 10, so a stored 150 gives slider 5 and a
 				// stored 70 gives slider -3.
-				MainVolumeSlider.Value = (Convert.ToInt32(_keyName.GetValue("Volume")) - 100) / 10;
-				MicVolumeSlider.Value = (Convert.ToInt32(_keyName.GetValue("MicVolume")) - 100) / 10;
+				MainVolumeSlider.Value = (Convert.ToInt32(_volumeKey.GetValue("Volume")) - 100) / 10;
+				MicVolumeSlider.Value = (Convert.ToInt32(_volumeKey.GetValue("MicVolume")) - 100) / 10;
 
-				muteOutButton.Checked = Convert.ToBoolean(_keyName.GetValue("Mute"));
-				muteMicButton.Checked = Convert.ToBoolean(_keyName.GetValue("MicMute"));
+				muteOutButton.Checked = Convert.ToBoolean(_volumeKey.GetValue("Mute"));
+				muteMicButton.Checked = Convert.ToBoolean(_volumeKey.GetValue("MicMute"));
 			}
 		}
 
@@ -968,7 +951,7 @@ namespace SolnoVo
 			muteMicButton.Checked = Settings.Capture.PushToTalk || userMuted;
 		}
 
-		private void MainVolumeSlider_ValueChanged(object? sender, EventArgs e)
+		private void MainVolumeSlider_ValueChanged(object sender, EventArgs e)
 		{
 			SetOutVolume();
 		}
@@ -981,11 +964,11 @@ namespace SolnoVo
 			// While muted, the stored Volume stays 0. The slider value is written when unmuting.
 			if (!muteOutButton.Checked)
 			{
-				_keyName.SetValue("Volume", _mainVolume + 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Volume", _mainVolume + 100, RegistryValueKind.DWord);
 			}
 		}
 
-		private void MicVolumeSlider_ValueChanged(object? sender, EventArgs e)
+		private void MicVolumeSlider_ValueChanged(object sender, EventArgs e)
 		{
 			SetMicVolume();
 		}
@@ -997,24 +980,24 @@ namespace SolnoVo
 
 			if (!muteMicButton.Checked)
 			{
-				_keyName.SetValue("MicVolume", _micVolume + 100, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicVolume", _micVolume + 100, RegistryValueKind.DWord);
 			}
 		}
 
-		private void muteOutButton_CheckedChanged(object? sender, EventArgs e)
+		private void muteOutButton_CheckedChanged(object sender, EventArgs e)
 		{
 			if (muteOutButton.Checked)
 			{
 				muteOutButton.Text = "Unmute";
-				_keyName.SetValue("Mute", true, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Mute", true, RegistryValueKind.DWord);
 				// Volume 0 is written alongside the mute flag. Unmuting rewrites it from the
 				// slider through SetOutVolume.
-				_keyName.SetValue("Volume", 0, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Volume", 0, RegistryValueKind.DWord);
 			}
 			else
 			{
 				muteOutButton.Text = "Mute";
-				_keyName.SetValue("Mute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("Mute", false, RegistryValueKind.DWord);
 				SetOutVolume();
 			}
 		}

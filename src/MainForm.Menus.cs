@@ -27,11 +27,10 @@ namespace SolnoVo
                 {
                     // The live presentation object is serialized, so it includes every canvas and
                     // layer edit made so far.
-                    var presentation = _presentationInstance;
                     var xmlSerializer = new XmlSerializer(typeof(Classes.Presentation));
                     var settings = new XmlWriterSettings { Indent = true };
                     using (var xmlWriter = XmlWriter.Create(saveFileDialog.FileName, settings))
-                        xmlSerializer.Serialize(xmlWriter, presentation);
+                        xmlSerializer.Serialize(xmlWriter, _presentationInstance);
                 }
                 catch (Exception)
                 {
@@ -482,24 +481,23 @@ namespace SolnoVo
             // index ± 1 without checking.
             if (to == -1 || index == -1 || to >= _layerListInstance.Count || index == to) { return; }
 
-            var currentLayerList = _layerListInstance;
-            var selectedLayer = currentLayerList[index];
+            var selectedLayer = _layerListInstance[index];
 
             // Insert comes before remove. When moving up, the insert pushes the original entry one
             // place down, so it is removed at index + 1. Example: A B C D, move 3 to 1: insert at
             // 1 gives A D B C D, remove 4 gives A D B C.
             if (index > to)
             {
-                currentLayerList.Insert(to, selectedLayer);
-                currentLayerList.RemoveAt(index + 1);
+                _layerListInstance.Insert(to, selectedLayer);
+                _layerListInstance.RemoveAt(index + 1);
             }
             else
             {
                 // When moving down, insert one past the target, because removing the earlier
                 // original shifts everything back by one. Example: A B C D, move 1 to 3: insert at
                 // 4 gives A B C D B, remove 1 gives A C D B.
-                currentLayerList.Insert(to + 1, selectedLayer);
-                currentLayerList.RemoveAt(index);
+                _layerListInstance.Insert(to + 1, selectedLayer);
+                _layerListInstance.RemoveAt(index);
             }
             // The list box is rebuilt before the selection is set, so index "to" exists in the new
             // items.
@@ -571,9 +569,9 @@ namespace SolnoVo
 
         private void NewLayer()
         {
-            // LayerFlag and AllowEditing stay off while the layer editor is open, and
+            // SceneEditingEnabled and AllowEditing stay off while the layer editor is open, and
             // LayerIsDisposed turns them back on when it closes.
-            LayerFlag = false;
+            SceneEditingEnabled = false;
             LayerEdit = false;
             LayerListBox.AllowEditing = false;
             var layerControl = new LayerControl(null) { Dock = DockStyle.Fill };
@@ -587,7 +585,7 @@ namespace SolnoVo
         private void EditLayer()
         {
             if (LayerListBox.SelectedIndex == -1) { return; }
-            LayerFlag = false;
+            SceneEditingEnabled = false;
             // LayerEdit and EditLayerIndex tell LayerChanged_Event to replace this entry instead
             // of inserting a new one.
             LayerEdit = true;
@@ -633,7 +631,7 @@ namespace SolnoVo
         /// </summary>
         private void LayerIsDisposed(object sender, EventArgs e)
         {
-            LayerFlag = true;
+            SceneEditingEnabled = true;
             LayerListBox.AllowEditing = true;
             EditLayerIndex = -1;
             MaintainAspectRatio();
@@ -645,29 +643,29 @@ namespace SolnoVo
             // another resolution, as duplicateCanvasMenu_Click does.
             var width = Convert.ToInt32(PeltaRix.Settings.EncodeProfileList[PeltaRix.Settings.Session.PrimaryEncodeProfile].Width);
             var height = Convert.ToInt32(PeltaRix.Settings.EncodeProfileList[PeltaRix.Settings.Session.PrimaryEncodeProfile].Height);
-            int lazerX, lazerY, lazerWidth, lazerHeight;
-            bool lazerVisible, lazerLocked;
-            float lazerAlpha;
-            DllHook.GetLayerOptions(index, out lazerX, out lazerY, out lazerWidth, out lazerHeight, out lazerVisible, out lazerLocked, out lazerAlpha);
-            var xRatio = (float)lazerX / width;
-            var yRatio = (float)lazerY / height;
-            var wRatio = (float)lazerWidth / width;
+            int layerX, layerY, layerWidth, layerHeight;
+            bool layerVisible, layerLocked;
+            float layerAlpha;
+            DllHook.GetLayerOptions(index, out layerX, out layerY, out layerWidth, out layerHeight, out layerVisible, out layerLocked, out layerAlpha);
+            var xRatio = (float)layerX / width;
+            var yRatio = (float)layerY / height;
+            var wRatio = (float)layerWidth / width;
             // HRatio is the layer's own height-to-width aspect, not a fraction of the canvas.
             // Example at 1920x1080 with a layer at x 480, w 960, h 540: XRatio 0.25, WRatio 0.5,
             // HRatio 0.5625. These are float divisions, so a zero divisor gives infinity or NaN
             // rather than an exception.
-            var hRatio = (float)lazerHeight / lazerWidth;
-            _layerListInstance[index].X = lazerX;
-            _layerListInstance[index].Y = lazerY;
-            _layerListInstance[index].Width = lazerWidth;
-            _layerListInstance[index].Height = lazerHeight;
+            var hRatio = (float)layerHeight / layerWidth;
+            _layerListInstance[index].X = layerX;
+            _layerListInstance[index].Y = layerY;
+            _layerListInstance[index].Width = layerWidth;
+            _layerListInstance[index].Height = layerHeight;
             _layerListInstance[index].XRatio = xRatio;
             _layerListInstance[index].YRatio = yRatio;
             _layerListInstance[index].WRatio = wRatio;
             _layerListInstance[index].HRatio = hRatio;
-            _layerListInstance[index].Visible = lazerVisible;
-            _layerListInstance[index].Locked = lazerLocked;
-            _layerListInstance[index].Alpha = lazerAlpha;
+            _layerListInstance[index].Visible = layerVisible;
+            _layerListInstance[index].Locked = layerLocked;
+            _layerListInstance[index].Alpha = layerAlpha;
         }
 
         private void LayerChanged_Event(object sender, EventArgs e)
@@ -698,7 +696,7 @@ namespace SolnoVo
             {
                 UpdateLayerData(i);
             }
-            LayerFlag = true;
+            SceneEditingEnabled = true;
             Change = true;
         }
         #endregion
@@ -709,17 +707,17 @@ namespace SolnoVo
         {
             if (CanvasListBox.SelectedIndex == -1) { return; }
             var listMax = CanvasListBox.Items.Count - 1;
-            var selectedLayer = CanvasListBox.SelectedIndex;
+            var selectedCanvas = CanvasListBox.SelectedIndex;
 
-            if (e.KeyCode == Keys.Up && selectedLayer == 0 || e.KeyCode == Keys.Down && listMax == selectedLayer) { return; }
+            if (e.KeyCode == Keys.Up && selectedCanvas == 0 || e.KeyCode == Keys.Down && listMax == selectedCanvas) { return; }
 
             switch (e.KeyCode)
             {
                 case Keys.Up:
-                    SendCanvasTo(selectedLayer, selectedLayer - 1);
+                    SendCanvasTo(selectedCanvas, selectedCanvas - 1);
                     break;
                 case Keys.Down:
-                    SendCanvasTo(selectedLayer, selectedLayer + 1);
+                    SendCanvasTo(selectedCanvas, selectedCanvas + 1);
                     break;
             }
             e.Handled = true;
@@ -878,20 +876,19 @@ namespace SolnoVo
         {
             if (to == -1 || index == -1 || to >= _canvasListInstance.Count || index == to) { return; }
 
-            var currentCanvasList = _canvasListInstance;
-            var selectedCanvas = currentCanvasList[index];
+            var selectedCanvas = _canvasListInstance[index];
 
             // Same insert-then-remove order as SendLayerTo: moving up removes at index + 1, moving
             // down inserts at to + 1.
             if (index > to)
             {
-                currentCanvasList.Insert(to, selectedCanvas);
-                currentCanvasList.RemoveAt(index + 1);
+                _canvasListInstance.Insert(to, selectedCanvas);
+                _canvasListInstance.RemoveAt(index + 1);
             }
             else
             {
-                currentCanvasList.Insert(to + 1, selectedCanvas);
-                currentCanvasList.RemoveAt(index);
+                _canvasListInstance.Insert(to + 1, selectedCanvas);
+                _canvasListInstance.RemoveAt(index);
             }
 
             // The engine is swapped before the list box is rebuilt, and the selection is set last

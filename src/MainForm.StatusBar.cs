@@ -18,16 +18,16 @@ namespace SolnoVo {
 				// action.
 				muteMicButton.Text = PeltaRix.Settings.Capture.PushToTalk ? "OFF" : "Unmute";
 				// Mute is stored as a DWord flag next to the volume, so both survive a restart.
-				_keyName.SetValue("MicMute", true, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicMute", true, RegistryValueKind.DWord);
 				// Set the base volume of the mic when it's turned off to 0
-				_keyName.SetValue("MicVolume", 0, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicVolume", 0, RegistryValueKind.DWord);
 			}
 			else
 			{
 				muteMicButton.Text = PeltaRix.Settings.Capture.PushToTalk ? "ON" : "Mute";
 				// The mute flag is cleared before the volume is reapplied, so SetMicVolume sees
 				// the unmuted state.
-				_keyName.SetValue("MicMute", false, RegistryValueKind.DWord);
+				_volumeKey.SetValue("MicMute", false, RegistryValueKind.DWord);
 				// Restore the mic volume
 				SetMicVolume();
 			}
@@ -83,50 +83,50 @@ namespace SolnoVo {
 
 			// Each call adds the handlers again, so calling this twice would fire them twice per
 			// hover.
-			foreach (Classes.StatusBarMessage cc in _statusBarMessageList)
+			foreach (Classes.StatusBarMessage statusMessage in _statusBarMessageList)
 			{
-				cc.Control.MouseEnter += StatusMouseEnter;
-				cc.Control.MouseLeave += StatusMouseLeave;
+				statusMessage.Control.MouseEnter += StatusMouseEnter;
+				statusMessage.Control.MouseLeave += StatusMouseLeave;
 			}
 		}
 
 		private void SetWindowState()
 		{
-			bool flag = true;
+			bool solnoVoInput = true;
 			// Before settings are loaded, everything counts as the SolnoVo scene source, so
 			// editing stays enabled.
 			if (PeltaRix.Settings != null)
 			{
-				flag = (PeltaRix.Settings.Capture.VideoInput == "SolnoVo");
+				solnoVoInput = (PeltaRix.Settings.Capture.VideoInput == "SolnoVo");
 			}
 			// The layer buttons also need the panel to be at least 356 wide. Canvas, list and
-			// quick controls depend only on the source and LayerFlag.
-			LayerButtonPanel.Enabled = flag && LayerButtonPanel.Width >= 356 && LayerFlag;
-			CanvasButtonPanel.Enabled = flag && LayerFlag;
-			LayerListBox.Enabled = flag && LayerFlag;
-			CanvasListBox.Enabled = flag && LayerFlag;
-			QuickTopPanel.Enabled = flag && LayerFlag;
+			// quick controls depend only on the source and SceneEditingEnabled.
+			LayerButtonPanel.Enabled = solnoVoInput && LayerButtonPanel.Width >= 356 && SceneEditingEnabled;
+			CanvasButtonPanel.Enabled = solnoVoInput && SceneEditingEnabled;
+			LayerListBox.Enabled = solnoVoInput && SceneEditingEnabled;
+			CanvasListBox.Enabled = solnoVoInput && SceneEditingEnabled;
+			QuickTopPanel.Enabled = solnoVoInput && SceneEditingEnabled;
 
-			LayerRadioButton.Enabled = flag;
+			LayerRadioButton.Enabled = solnoVoInput;
 			// When the source is not SolnoVo and the layer view was showing, this switches to
 			// stream stats. Otherwise the view the user chose stays.
-			if (!flag && LayerRadioButton.Checked)
+			if (!solnoVoInput && LayerRadioButton.Checked)
 			{
 				StreamStatsRadioButton.Checked = true;
 			}
 
-			importPresentationToolStripMenuItem1.Enabled = flag;
-			exportPresentationToolStripMenuItem1.Enabled = flag;
-			snapToEdgesToolStripMenuItem.Enabled = flag;
+			importPresentationToolStripMenuItem1.Enabled = solnoVoInput;
+			exportPresentationToolStripMenuItem1.Enabled = solnoVoInput;
+			snapToEdgesToolStripMenuItem.Enabled = solnoVoInput;
 		}
 
 		private void StatusMouseEnter(object sender, EventArgs e)
 		{
 			// Only the first entry for the hovered control is shown. Controls not in the list
 			// never get these handlers.
-			foreach (Classes.StatusBarMessage cc in _statusBarMessageList.Where(c => c.Control == sender))
+			foreach (Classes.StatusBarMessage statusMessage in _statusBarMessageList.Where(c => c.Control == sender))
 			{
-				StatusBarInfoLabel.Text = cc.Message;
+				StatusBarInfoLabel.Text = statusMessage.Message;
 				break;
 			}
 		}
@@ -139,7 +139,7 @@ namespace SolnoVo {
 		}
 		#endregion
 
-		#region Initialize CanvasLayerList and LayerList
+		#region Initialize CanvasList and LayerList
 
 		private void PopulateLayerListBox()
 		{
