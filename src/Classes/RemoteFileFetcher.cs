@@ -49,7 +49,7 @@ namespace SolnoVo.Classes
 				return "";
 		
 			try {
-				HttpWebRequest req = (HttpWebRequest)WebRequest.Create (remoteLocation);
+				WebRequest.Create (remoteLocation);
 			} catch (UriFormatException) {
 				return "";
 			}
@@ -64,9 +64,7 @@ namespace SolnoVo.Classes
 			if (updateInterval >= 1)
 				Remove (remoteLocation);
 
-			RemoteFile newFile;
-		
-			newFile = new RemoteFile (remoteLocation, RemoteFile.RemoteType.HTTP);
+			RemoteFile newFile = new RemoteFile (remoteLocation, RemoteFile.RemoteType.HTTP);
 			String retVal = newFile.LocalFileLocation;
 
 			newFile.UpdateInterval = 0;
@@ -122,9 +120,9 @@ namespace SolnoVo.Classes
 			if (Location == null || Type == RemoteType.UNDEFINED)
 				return;
 
-			BackgroundWorker backgroundiConfigurationMonitor = new BackgroundWorker();
+			BackgroundWorker monitorWorker = new BackgroundWorker();
 			Stop = false;
-			backgroundiConfigurationMonitor.DoWork += delegate(object sender, DoWorkEventArgs eventArgs)
+			monitorWorker.DoWork += delegate(object sender, DoWorkEventArgs eventArgs)
 			{
 				while (true) {
 					LastUpdateTime = Stopwatch.GetTimestamp ();
@@ -169,7 +167,7 @@ namespace SolnoVo.Classes
 								}
 							}
 						} catch (WebException e) {
-							if ((HttpWebResponse)e.Response != null)
+							if (e.Response != null)
 								MessageBox.Show ("Failed to retrieve file from remote location.\n" +
 								"Status Code: " + ((int)((HttpWebResponse)e.Response).StatusCode) + " (" + ((HttpWebResponse)e.Response).StatusDescription + ")\n\n" +
 								"URL: " + Location + "\n", "Warning!",
@@ -202,7 +200,7 @@ namespace SolnoVo.Classes
 					Thread.Sleep(UpdateInterval);
 				}
 			};
-			backgroundiConfigurationMonitor.RunWorkerAsync();
+			monitorWorker.RunWorkerAsync();
 		}
 		#endregion
 
