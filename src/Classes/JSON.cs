@@ -33,12 +33,10 @@ namespace SolnoVo.Classes
         /// </summary>
         public static string Find(string keyname, IEnumerable<KeyValuePair<string, string>> list)
         {
-            var keylist = new List<string>();
-
-            foreach(var keyv in list)
+            foreach(var pair in list)
             {
-                if(keyv.Key == keyname)
-                    return keyv.Value;
+                if(pair.Key == keyname)
+                    return pair.Value;
             }
 
             return null;

@@ -20,12 +20,12 @@ namespace SolnoVo.Classes
 
         public static void Add(string message, bool error = false)
         {
-            var LogTime = DateTime.Now.ToString("HH:mm:ss");
+            var logTime = DateTime.Now.ToString("HH:mm:ss");
 
             // Method that called this function
             string source = new StackFrame(1).GetMethod().Name;
 
-            var log = new LogEntry { LogTime = LogTime, Source = source, Message = message, Error = error };
+            var log = new LogEntry { LogTime = logTime, Source = source, Message = message, Error = error };
 
             LogList.Add(log);
         }
