@@ -28,32 +28,32 @@ namespace SolnoVo.Classes
         {
             Record = settings.Session.RecordLocal;
 
-            EncodeProfile e = settings.EncodeProfileList[settings.Session.PrimaryEncodeProfile];
-            ServiceProfile p = settings.ServiceProfileList[settings.Session.PrimaryServiceProfile];
+            EncodeProfile encodeProfile = settings.EncodeProfileList[settings.Session.PrimaryEncodeProfile];
+            ServiceProfile primaryService = settings.ServiceProfileList[settings.Session.PrimaryServiceProfile];
 
-            DllHook.PipeStart(Convert.ToInt32(e.Width),Convert.ToInt32(e.Height));
+            DllHook.PipeStart(Convert.ToInt32(encodeProfile.Width),Convert.ToInt32(encodeProfile.Height));
 
             StringBuilder sb = new StringBuilder(1024);
             DllHook.GetAudioCaptureEndpoints(sb);
-            String[] AudioCaptureDevices = sb.ToString().Split('\n');
+            String[] audioCaptureDevices = sb.ToString().Split('\n');
             // An empty entry in the endpoint list forces the mic input to "None", so the mic
             // branch below adds no dshow input for it.
-            foreach(String device in AudioCaptureDevices) if (device=="") {settings.Capture.MicInput="None"; break;}
+            foreach(String device in audioCaptureDevices) if (device=="") {settings.Capture.MicInput="None"; break;}
 
             sb = new StringBuilder(1024);
             DllHook.GetDirectShowAudioDeviceNames(sb);
-            String[] AudioDevices = sb.ToString().Split('\n');
-            foreach (String device in AudioDevices) if (device == "") { settings.Capture.AudioInput = "None"; break; }
+            String[] audioDevices = sb.ToString().Split('\n');
+            foreach (String device in audioDevices) if (device == "") { settings.Capture.AudioInput = "None"; break; }
 
             // Embedded quotes are escaped because each device name is placed inside a quoted dshow
             // argument.
-            string vin = settings.Capture.VideoInput.Replace("\"", "\\\"");
-            string ain = settings.Capture.AudioInput.Replace("\"", "\\\"");
-            string min = settings.Capture.MicInput.Replace("\"", "\\\"");
+            string videoInput = settings.Capture.VideoInput.Replace("\"", "\\\"");
+            string audioInput = settings.Capture.AudioInput.Replace("\"", "\\\"");
+            string micInput = settings.Capture.MicInput.Replace("\"", "\\\"");
 
             // Audio inputs are delayed by two frame periods on top of their own shift; at 30 fps
             // this is 1000/30*2 = 66 ms, and at 60 fps it is 33 ms.
-            int audelay = (int)(1000f / Convert.ToInt32(e.Framerate) * 2f);
+            int audioDelay = (int)(1000f / Convert.ToInt32(encodeProfile.Framerate) * 2f);
 
 
             //ENCODER CODE
@@ -63,59 +63,59 @@ namespace SolnoVo.Classes
             // Capture shifts are held in milliseconds and -itsoffset takes seconds, so 250 becomes
             // 0.25.
             Encoder += " -itsoffset " + (Convert.ToSingle(settings.Capture.VideoShift) / 1000f);
-            Encoder += " -f dshow -i video=\"" + vin + "\"";
+            Encoder += " -f dshow -i video=\"" + videoInput + "\"";
             // This -itsoffset applies to whichever audio input follows; if the audio input is
             // "None" it applies to the next input instead.
-            Encoder += " -itsoffset " + (Convert.ToSingle(settings.Capture.AudioShift + audelay) / 1000f);
-            if (ain == "Default Windows Playback Device")
+            Encoder += " -itsoffset " + (Convert.ToSingle(settings.Capture.AudioShift + audioDelay) / 1000f);
+            if (audioInput == "Default Windows Playback Device")
                 Encoder += " -f dshow -i audio=\"DirectSound Capture Device\"";
-            else if (ain != "None")
-                Encoder += " -f dshow -i audio=\"" + ain + "\"";
+            else if (audioInput != "None")
+                Encoder += " -f dshow -i audio=\"" + audioInput + "\"";
             // Two audio sources are mixed into one track, and amix ends with the first input (the
             // desktop audio).
-            if (min != "None" && ain != "None")
+            if (micInput != "None" && audioInput != "None")
             {
-                Encoder += " -itsoffset " + (Convert.ToSingle(settings.Capture.MicShift + audelay) / 1000f);
+                Encoder += " -itsoffset " + (Convert.ToSingle(settings.Capture.MicShift + audioDelay) / 1000f);
                 Encoder += " -f dshow -i audio=\"PeltaRix Microphone Device\" -filter_complex amix=inputs=2:duration=first:dropout_transition=2";
             }
-            else if (min != "None")
+            else if (micInput != "None")
                 Encoder += " -f dshow -i audio=\"PeltaRix Microphone Device\"";
             // The size is forced only for real capture devices; the SolnoVo input is already
             // sized by PipeStart above.
-            if (vin != "SolnoVo")
-                Encoder += " -s " + e.Width + "x" + e.Height;
-            if (e.EncodePreset == "Default") Encoder += " -vcodec libx264 -preset veryfast";
-            else Encoder += " -vcodec libx264 -preset " + e.EncodePreset.ToLower();
+            if (videoInput != "SolnoVo")
+                Encoder += " -s " + encodeProfile.Width + "x" + encodeProfile.Height;
+            if (encodeProfile.EncodePreset == "Default") Encoder += " -vcodec libx264 -preset veryfast";
+            else Encoder += " -vcodec libx264 -preset " + encodeProfile.EncodePreset.ToLower();
             // minrate, maxrate and bufsize all take the target bitrate, so rate control has a
             // one-second buffer at that bitrate.
-            Encoder += " -minrate " + e.VideoBitrate + "k";
-            Encoder += " -maxrate " + e.VideoBitrate + "k";
-            Encoder += " -bufsize " + e.VideoBitrate + "k";
-            if (e.BitrateMode == "CBR")
+            Encoder += " -minrate " + encodeProfile.VideoBitrate + "k";
+            Encoder += " -maxrate " + encodeProfile.VideoBitrate + "k";
+            Encoder += " -bufsize " + encodeProfile.VideoBitrate + "k";
+            if (encodeProfile.BitrateMode == "CBR")
             {
-                Encoder += " -b " + e.VideoBitrate + "k";
+                Encoder += " -b " + encodeProfile.VideoBitrate + "k";
                 Encoder += " -x264opts nal-hrd=cbr";
             }
             string audioopts = String.Empty;
-            if (min != "None" || ain != "None")
+            if (micInput != "None" || audioInput != "None")
             {
-                if (e.AudioFormat == "AAC") audioopts += " -acodec aac -strict experimental";
-                else if (e.AudioFormat == "MP3") audioopts += " -acodec libmp3lame";
+                if (encodeProfile.AudioFormat == "AAC") audioopts += " -acodec aac -strict experimental";
+                else if (encodeProfile.AudioFormat == "MP3") audioopts += " -acodec libmp3lame";
             }
             // The bitrate, channel and sample-rate options are appended even without an audio
             // codec, and the same string is reused for the streamer outputs.
-            audioopts += " -ab " + e.AudioBitrate + "k";
-            if (e.Channels == "Stereo") audioopts += " -ac 2"; else audioopts += " -ac 1";
+            audioopts += " -ab " + encodeProfile.AudioBitrate + "k";
+            if (encodeProfile.Channels == "Stereo") audioopts += " -ac 2"; else audioopts += " -ac 1";
             audioopts += " -ar 44100";
             Encoder += audioopts;
             // The keyframe interval is two seconds of frames; 30 fps gives -g 60.
-            Encoder += " -g " + (Convert.ToInt32(e.Framerate) * 2).ToString();
-            if (e.BitrateMode == "VBR")
-                Encoder += " -crf " + (33 - Convert.ToInt16(e.Quality));
-            if (e.ExpertMode)
-                if (e.FFmpegOptions != null && e.FFmpegOptions.Length != 0)
-                    Encoder += " " + e.FFmpegOptions;
-            Encoder += " -vsync cfr -r " + e.Framerate;
+            Encoder += " -g " + (Convert.ToInt32(encodeProfile.Framerate) * 2).ToString();
+            if (encodeProfile.BitrateMode == "VBR")
+                Encoder += " -crf " + (33 - Convert.ToInt16(encodeProfile.Quality));
+            if (encodeProfile.ExpertMode)
+                if (encodeProfile.FFmpegOptions != null && encodeProfile.FFmpegOptions.Length != 0)
+                    Encoder += " " + encodeProfile.FFmpegOptions;
+            Encoder += " -vsync cfr -r " + encodeProfile.Framerate;
             // The encoder writes MPEG-TS into the named pipe, and the streamer reads it back from
             // the matching OUT pipe.
             Encoder += " -f mpegts \\\\.\\pipe\\midpipeIN";
@@ -134,16 +134,16 @@ namespace SolnoVo.Classes
                 // When recording, the file output comes first in the streamer command, ahead of
                 // every RTMP output, and copies the video stream.
                 Streamer += " -vcodec copy";
-                if (e.AudioFormat == "AAC") Streamer += audioopts;
+                if (encodeProfile.AudioFormat == "AAC") Streamer += audioopts;
                 else Streamer += " -acodec copy";
-                Streamer += " -vsync cfr -r " + e.Framerate;
+                Streamer += " -vsync cfr -r " + encodeProfile.Framerate;
                 if (settings.Main.FileFormat == "MKV") Streamer += " -f matroska \"";
                 else Streamer += " -f " + settings.Main.FileFormat.ToLower() + " \"";
                 string outputFolder = settings.Main.LocalRecordingFolder + "\\";
                 if (settings.Main.RecordByProfile)
                 {
                     if (settings.Main.RecordProfileName=="(Primary)")
-                        outputFolder += p.ProfileName + "\\";
+                        outputFolder += primaryService.ProfileName + "\\";
                     else
                         outputFolder += settings.Main.RecordProfileName + "\\";
                 }
@@ -156,27 +156,27 @@ namespace SolnoVo.Classes
             }
 
             // GLOBAL FRAME THROTTLER
-            PeltaRix.DisableThrottler = !e.DropFrames;
+            PeltaRix.DisableThrottler = !encodeProfile.DropFrames;
             if (PeltaRix.DisableThrottler)
                 Log.Add("Frame Throttler: Disabled", false);
             else
                 Log.Add("Frame Throttler: Enabled", false);
 
             //BUILD STREAM HERE
-            foreach (ServiceProfile p2 in settings.ServiceProfileList)
+            foreach (ServiceProfile serviceProfile in settings.ServiceProfileList)
             {
-                if (p2.Active)
+                if (serviceProfile.Active)
                 {
                     // Each relay gets its index as an id, and RelayList.Last() below is the relay
                     // just added.
-                    RelayList.Add(new TCPRelay(p2.Rtmpurl, RelayList.Count));
+                    RelayList.Add(new TCPRelay(serviceProfile.Rtmpurl, RelayList.Count));
                     // 0 gives video and audio, 1 gives video only, and 2 gives audio only; any
                     // other value adds no stream options.
-                    switch (p2.OutputType)
+                    switch (serviceProfile.OutputType)
                     {
                         case 0:
                             Streamer += " -vcodec copy";
-                            if (e.AudioFormat == "AAC") Streamer += audioopts;
+                            if (encodeProfile.AudioFormat == "AAC") Streamer += audioopts;
                             else Streamer += " -acodec copy";
                             break;
                         case 1:
@@ -184,7 +184,7 @@ namespace SolnoVo.Classes
                             break;
                         case 2:
                             Streamer += " -vn";
-                            if (e.AudioFormat == "AAC") Streamer += audioopts;
+                            if (encodeProfile.AudioFormat == "AAC") Streamer += audioopts;
                             else Streamer += " -acodec copy";
                             break;
                     }
@@ -194,12 +194,12 @@ namespace SolnoVo.Classes
                 }
             }
 
-            List<String> TargetPaths = new List<string>();
-            foreach (TCPRelay i in RelayList) TargetPaths.Add(i.path);
+            List<String> targetPaths = new List<string>();
+            foreach (TCPRelay relay in RelayList) targetPaths.Add(relay.path);
             // The SessionInfo target list follows the relay order, which is the order of the
             // active service profiles.
-            Info = new SessionInfo(TargetPaths);
-            Info.TargetFrameRate = Convert.ToInt16(e.Framerate);
+            Info = new SessionInfo(targetPaths);
+            Info.TargetFrameRate = Convert.ToInt16(encodeProfile.Framerate);
             Info.TargetStreamDelay = Delay;
 
 
@@ -214,7 +214,7 @@ namespace SolnoVo.Classes
             Log.Add("STARTING SESSION", false);
             // RunEncoder and RunStreamer are async void, so Start returns once each reaches its
             // first await.
-            foreach (TCPRelay i in RelayList) i.Connect();
+            foreach (TCPRelay relay in RelayList) relay.Connect();
             RunEncoder();
             RunStreamer();
         }
@@ -326,7 +326,7 @@ namespace SolnoVo.Classes
                 {
                     if (StopFlag)
                     {
-                        foreach (TCPRelay r in RelayList) r.Disconnect();
+                        foreach (TCPRelay relay in RelayList) relay.Disconnect();
                         return;
                     }
                     await Task.Delay(1000);
@@ -363,8 +363,8 @@ namespace SolnoVo.Classes
 
             // The relays are torn down only after the streamer exits, because they carry its
             // output.
-            foreach (TCPRelay i in RelayList)
-                i.Disconnect();
+            foreach (TCPRelay relay in RelayList)
+                relay.Disconnect();
 
             if (!StopFlag && !KillFlag) FailFlag = true;
         }
