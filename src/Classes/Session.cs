@@ -21,7 +21,7 @@ namespace SolnoVo.Classes
         private bool EncoderFlag = false;
         private bool StreamerFlag = false;
         private List<TCPRelay> RelayList = new List<TCPRelay>();
-        private Process pin = new Process(), pout = new Process();
+        private Process EncoderProcess = new Process(), StreamerProcess = new Process();
 
 
         public Session(SettingClass settings)
@@ -242,7 +242,7 @@ namespace SolnoVo.Classes
             }
             try
             {
-                pin.Kill();
+                EncoderProcess.Kill();
             }
             catch (InvalidOperationException be)
             {
@@ -254,7 +254,7 @@ namespace SolnoVo.Classes
             }
             try
             {
-                pout.Kill();
+                StreamerProcess.Kill();
             }
             catch (InvalidOperationException be)
             {
@@ -270,40 +270,40 @@ namespace SolnoVo.Classes
         {
             // HasExited is checked only after a start has succeeded, because it throws for a
             // process that never started.
-            if (EncoderFlag && !pin.HasExited) return true;
-            if (StreamerFlag && !pout.HasExited) return true;
+            if (EncoderFlag && !EncoderProcess.HasExited) return true;
+            if (StreamerFlag && !StreamerProcess.HasExited) return true;
             return false;
         }
 
         private async void RunEncoder() //PIN TO PELTARIX
         {
-            pin.StartInfo.FileName = FFmpegLocation;
-            pin.StartInfo.Arguments = Encoder;
-            pin.StartInfo.CreateNoWindow = true;
-            pin.StartInfo.UseShellExecute = false;
-            pin.StartInfo.RedirectStandardInput = true;
-            pin.StartInfo.RedirectStandardError = true;
-            pin.ErrorDataReceived += new DataReceivedEventHandler(Info.EncoderErrorReceived);
-            pin.StartInfo.Verb = "runas";
+            EncoderProcess.StartInfo.FileName = FFmpegLocation;
+            EncoderProcess.StartInfo.Arguments = Encoder;
+            EncoderProcess.StartInfo.CreateNoWindow = true;
+            EncoderProcess.StartInfo.UseShellExecute = false;
+            EncoderProcess.StartInfo.RedirectStandardInput = true;
+            EncoderProcess.StartInfo.RedirectStandardError = true;
+            EncoderProcess.ErrorDataReceived += new DataReceivedEventHandler(Info.EncoderErrorReceived);
+            EncoderProcess.StartInfo.Verb = "runas";
             try
             {
-                pin.Start();
-                pin.PriorityClass = ProcessPriorityClass.AboveNormal;
-                pin.BeginErrorReadLine();
+                EncoderProcess.Start();
+                EncoderProcess.PriorityClass = ProcessPriorityClass.AboveNormal;
+                EncoderProcess.BeginErrorReadLine();
                 Log.Add("ENCODER STARTED", false);
                 EncoderFlag = true;
                 // The loop polls once a second, so a stop or kill takes effect up to one second
                 // late.
-                while (!pin.HasExited)
+                while (!EncoderProcess.HasExited)
                 {
                     if (KillFlag)
                     {
                         Log.Add("KILLING ENCODER", false);
-                        pin.Kill();
+                        EncoderProcess.Kill();
                     }
                     // 'q' is FFmpeg's console quit key and is sent again each second until the
                     // encoder exits.
-                    if (StopFlag) pin.StandardInput.Write('q');
+                    if (StopFlag) EncoderProcess.StandardInput.Write('q');
                     await Task.Delay(1000);
                 }
             }
@@ -331,26 +331,26 @@ namespace SolnoVo.Classes
                     }
                     await Task.Delay(1000);
                 }
-            pout.StartInfo.FileName = FFmpegLocation;
-            pout.StartInfo.Arguments = Streamer;
-            pout.StartInfo.CreateNoWindow = true;
-            pout.StartInfo.UseShellExecute = false;
-            pout.StartInfo.RedirectStandardError = true;
-            pout.ErrorDataReceived += new DataReceivedEventHandler(Info.StreamerErrorReceived);
-            pout.StartInfo.Verb = "runas";
+            StreamerProcess.StartInfo.FileName = FFmpegLocation;
+            StreamerProcess.StartInfo.Arguments = Streamer;
+            StreamerProcess.StartInfo.CreateNoWindow = true;
+            StreamerProcess.StartInfo.UseShellExecute = false;
+            StreamerProcess.StartInfo.RedirectStandardError = true;
+            StreamerProcess.ErrorDataReceived += new DataReceivedEventHandler(Info.StreamerErrorReceived);
+            StreamerProcess.StartInfo.Verb = "runas";
             try
             {
-                pout.Start();
-                pout.PriorityClass = ProcessPriorityClass.AboveNormal;
-                pout.BeginErrorReadLine();
+                StreamerProcess.Start();
+                StreamerProcess.PriorityClass = ProcessPriorityClass.AboveNormal;
+                StreamerProcess.BeginErrorReadLine();
                 Log.Add("STREAMER STARTED", false);
                 StreamerFlag = true;
-                while (!pout.HasExited)
+                while (!StreamerProcess.HasExited)
                 {
                     if (KillFlag)
                     {
                         Log.Add("KILLING STREAMER", false);
-                        pout.Kill();
+                        StreamerProcess.Kill();
                     }
                     await Task.Delay(1000);
                 }

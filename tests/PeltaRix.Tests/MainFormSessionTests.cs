@@ -42,8 +42,8 @@ namespace PeltaRix.Tests
         private static Process Encoder(Session session)
         {
             var encoder = Process.Start(new ProcessStartInfo("sleep", "30") { UseShellExecute = false });
-            typeof(Session).GetField("pin", Any).SetValue(session, encoder);
-            typeof(Session).GetField("pout", Any).SetValue(session, new Process());
+            typeof(Session).GetField("EncoderProcess", Any).SetValue(session, encoder);
+            typeof(Session).GetField("StreamerProcess", Any).SetValue(session, new Process());
             typeof(Session).GetField("EncoderFlag", Any).SetValue(session, true);
             return encoder;
         }
