@@ -50,9 +50,9 @@ namespace SolnoVo.Classes
         string _lastoutput;
         string _lastlastoutput;
 
-        public SessionInfo(List<string> IgnoreStringList)
+        public SessionInfo(List<string> ignoreStringList)
         {
-            _ignoreList = IgnoreStringList;
+            _ignoreList = ignoreStringList;
         }
 
         /// <summary>
@@ -210,9 +210,9 @@ namespace SolnoVo.Classes
                 return Bandwidth.ToString() + " KB";
 
             if(Bandwidth < 1024 * 1024) // 1 MB
-                return (Bandwidth / Convert.ToSingle(1024)).ToString("#.##") + " MB";
+                return (Bandwidth / 1024f).ToString("#.##") + " MB";
 
-            return (Bandwidth / Convert.ToSingle(1024 * 1024)).ToString("#.##") + " GB";
+            return (Bandwidth / (1024f * 1024)).ToString("#.##") + " GB";
         }
 
         public string PrintLength()
