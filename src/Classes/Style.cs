@@ -107,14 +107,14 @@ namespace SolnoVo.Classes
         /// </summary>
         private static List<Control> GetAllControls(Control form)
         {
-            List<Control> how =
+            List<Control> allControls =
                 new List<Control>();
             foreach (Control control in form.Controls)
             {
-                how.AddRange(GetAllControls(control));
-                how.Add(control);
+                allControls.AddRange(GetAllControls(control));
+                allControls.Add(control);
             }
-            return how;
+            return allControls;
         }
 
         /// <summary>
@@ -174,13 +174,13 @@ namespace SolnoVo.Classes
             {
                 c.ForeColor = ForeColor;
             }
-            var litelabels = GetControlsByType(control, typeof(LightLabel));
-            foreach (LightLabel c in litelabels)
+            var lightLabels = GetControlsByType(control, typeof(LightLabel));
+            foreach (LightLabel c in lightLabels)
             {
                 c.BackColor = LightBackColor;
             }
-            var davelabels = GetControlsByType(control, typeof(DarkLabel));
-            foreach (DarkLabel c in davelabels)
+            var darkLabels = GetControlsByType(control, typeof(DarkLabel));
+            foreach (DarkLabel c in darkLabels)
             {
                 c.BackColor = DarkBackColor;
             }
@@ -195,8 +195,8 @@ namespace SolnoVo.Classes
                 c.FlatAppearance.MouseOverBackColor = LightBackColor;
                 c.FlatAppearance.CheckedBackColor = LightBackColor;
             }
-            var sttextboxes = GetControlsByType(control, typeof(SolnoVo.Controls.SessionTextBox));
-            foreach (SolnoVo.Controls.SessionTextBox c in sttextboxes)
+            var sessionTextBoxes = GetControlsByType(control, typeof(SolnoVo.Controls.SessionTextBox));
+            foreach (SolnoVo.Controls.SessionTextBox c in sessionTextBoxes)
             {
                 c.BackColor = DarkBackColor;
                 c.ForeColor = ForeColor;
@@ -207,8 +207,8 @@ namespace SolnoVo.Classes
                 c.BackColor = DarkBackColor;
                 c.ForeColor = ForeColor;
             }
-            var textbars = GetControlsByType(control, typeof(SolnoVo.Controls.ExtendedListBox));
-            foreach (SolnoVo.Controls.ExtendedListBox c in textbars)
+            var listBoxes = GetControlsByType(control, typeof(SolnoVo.Controls.ExtendedListBox));
+            foreach (SolnoVo.Controls.ExtendedListBox c in listBoxes)
             {
                 c.BackColor = DarkBackColor;
                 c.ForeColor = ForeColor;
@@ -241,7 +241,7 @@ namespace SolnoVo.Classes
                     }
                     // A new Font is created for every control, including children that would
                     // otherwise inherit their parent's font.
-                    c.Font = new Font(c.Font.FontFamily, (float)((c.Font.Size*96f) / graphics.DpiX), c.Font.Style, c.Font.Unit);
+                    c.Font = new Font(c.Font.FontFamily, (c.Font.Size*96f) / graphics.DpiX, c.Font.Style, c.Font.Unit);
                 }
             }
         }
