@@ -82,7 +82,7 @@ namespace SolnoVo.Classes
             for (int key = 0; key < 256; key++)
             {
                 // Read the key as well, so that it won't still appear to be down when released
-                var state = DllHook.GetAsyncKeyState(key);
+                DllHook.GetAsyncKeyState(key);
                 KeyStates[key] = false;
             }
         }
@@ -104,11 +104,11 @@ namespace SolnoVo.Classes
                     // otherwise it's released
 
                     // Check if the user is pressing any of Shift/Control/Alt/Win when the hotkey is pressed
-                    short KeyPressedShift = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.ShiftKey);
-                    short KeyPressedControl = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.ControlKey);
-                    short KeyPressedAlt = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.Menu);
+                    short shiftState = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.ShiftKey);
+                    short controlState = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.ControlKey);
+                    short altState = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.Menu);
                     // Only the left Windows key is checked for the Win modifier.
-                    short KeyPressedWin = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.LWin);
+                    short winState = DllHook.GetAsyncKeyState((int)System.Windows.Forms.Keys.LWin);
 
                     // RegisteredKeys is changed by other threads, so each pass walks a copy taken
                     // under its lock.
@@ -117,23 +117,23 @@ namespace SolnoVo.Classes
                         keys = RegisteredKeys.ToArray();
                     foreach (int key in keys)
                     {
-                        var KeyPressed = DllHook.GetAsyncKeyState(key);
+                        var state = DllHook.GetAsyncKeyState(key);
 
                         // Key Pressed
-                        if ((KeyPressed & 0x8000) != 0 && KeyStates[key] == false)
+                        if ((state & 0x8000) != 0 && KeyStates[key] == false)
                         {
                             KeyStates[key] = true;
-                            KeyState keyState = new KeyState(key, (KeyPressedShift & 0x8000) != 0, (KeyPressedControl & 0x8000) != 0, (KeyPressedAlt & 0x8000) != 0, (KeyPressedWin & 0x8000) != 0);
+                            KeyState keyState = new KeyState(key, (shiftState & 0x8000) != 0, (controlState & 0x8000) != 0, (altState & 0x8000) != 0, (winState & 0x8000) != 0);
                             // Handlers are marshalled through MainForm.AsyncOp so they run on its
                             // context, not on this worker.
                             if (HotkeyDownEvent != null)
                                 MainForm.AsyncOp.Post(obj => { HotkeyDownEvent(keyState, new EventArgs()); }, null);
                         }
                         // Key Released
-                        else if ((KeyPressed & 0x8000) == 0 && KeyStates[key] == true)
+                        else if ((state & 0x8000) == 0 && KeyStates[key] == true)
                         {
                             KeyStates[key] = false;
-                            KeyState keyState = new KeyState(key, (KeyPressedShift & 0x8000) != 0, (KeyPressedControl & 0x8000) != 0, (KeyPressedAlt & 0x8000) != 0, (KeyPressedWin & 0x8000) != 0);
+                            KeyState keyState = new KeyState(key, (shiftState & 0x8000) != 0, (controlState & 0x8000) != 0, (altState & 0x8000) != 0, (winState & 0x8000) != 0);
                             if (HotkeyUpEvent != null)
                                 MainForm.AsyncOp.Post(obj => { HotkeyUpEvent(keyState, new EventArgs()); }, null);
                         }
@@ -144,10 +144,10 @@ namespace SolnoVo.Classes
                     // Stops at 255; KeyStates entries above that are never used here.
                     for (int key = 1; key < 256; key++)
                     {
-                        var KeyPressed = DllHook.GetAsyncKeyState(key);
+                        var state = DllHook.GetAsyncKeyState(key);
 
                         // Key Pressed
-                        if ((KeyPressed & 0x8000) != 0 && KeyStates[key] == false)
+                        if ((state & 0x8000) != 0 && KeyStates[key] == false)
                         {
                             KeyStates[key] = true;
                             KeyState keyState = new KeyState(key, false, false, false, false);
@@ -155,7 +155,7 @@ namespace SolnoVo.Classes
                                 MainForm.AsyncOp.Post(obj => { HotkeyDownEvent(keyState, new EventArgs()); }, null);
                         }
                         // Key Released
-                        else if ((KeyPressed & 0x8000) == 0 && KeyStates[key] == true)
+                        else if ((state & 0x8000) == 0 && KeyStates[key] == true)
                         {
                             KeyStates[key] = false;
                             KeyState keyState = new KeyState(key, false, false, false, false);
