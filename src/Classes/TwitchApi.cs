@@ -39,12 +39,12 @@ namespace SolnoVo.Classes
             get
             {
                 System.Diagnostics.Process.Start(BaseUrl + Oauth + CodeUrl);
-                using (var n = new DialogBox("Twitch Authorize", "Enter the authorization code.\n\n\n\n", MessageBoxButtons.OKCancel, false, true))
+                using (var dialog = new DialogBox("Twitch Authorize", "Enter the authorization code.\n\n\n\n", MessageBoxButtons.OKCancel, false, true))
                 {
-                    if (n.ShowDialog() == DialogResult.OK)
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        _securityCode = n.UserText;
-                        return n.UserText;
+                        _securityCode = dialog.UserText;
+                        return dialog.UserText;
                     }
                 }
                 return null;
@@ -57,8 +57,7 @@ namespace SolnoVo.Classes
                 // Get returns null when no token is held, so deserializing that throws here and
                 // lands in the catch below.
                 string ans = await Get(new Uri(BaseUrl + Channel));
-                ChannelObject answer = Jss.Deserialize<ChannelObject>(ans);
-                _channelInfo = answer;
+                _channelInfo = Jss.Deserialize<ChannelObject>(ans);
                 return _channelInfo;
             }
             catch (Exception ex)
@@ -82,8 +81,8 @@ namespace SolnoVo.Classes
             }
             catch (Exception ex)
             {
-                using (var n = new DialogBox("Error!", $"Security Code incorrect!\n{ex.Message}", MessageBoxButtons.OK, false, false))
-                    n.ShowDialog();
+                using (var dialog = new DialogBox("Error!", $"Security Code incorrect!\n{ex.Message}", MessageBoxButtons.OK, false, false))
+                    dialog.ShowDialog();
                 // Callers must compare against this literal, since the stored token is left as it
                 // was on failure.
                 return "FAIL";
@@ -125,8 +124,7 @@ namespace SolnoVo.Classes
             {
                 webClient.Headers.Add("Accept: application / vnd.twitchtv.v2 + json");
                 webClient.Headers.Add("Authorization: OAuth " + _token);
-                var res = await webClient.DownloadStringTaskAsync(url);
-                return res;
+                return await webClient.DownloadStringTaskAsync(url);
             }
         }
     }
