@@ -660,7 +660,7 @@ namespace SolnoVo.Classes
         public override int Render(int index)
         {
             int flags = 0;
-            var speedY = ScrollSpeedX;
+            var scrollSpeed = ScrollSpeedX;
 
             if (BackAndForth)
                 flags += 4;
@@ -671,7 +671,7 @@ namespace SolnoVo.Classes
             if (ScrollSpeedY != 0)
             {
                 flags += 2;
-                speedY = ScrollSpeedY;
+                scrollSpeed = ScrollSpeedY;
             }
 
             var text = Source;
@@ -708,7 +708,7 @@ namespace SolnoVo.Classes
                 Width,
                 Height,
                 flags,
-                (float)speedY,
+                (float)scrollSpeed,
                 HoldTime,
                 text,
                 FontName,
@@ -731,7 +731,7 @@ namespace SolnoVo.Classes
         public override int Edit(int index)
         {
             int flags = 0;
-            var speedY = ScrollSpeedX;
+            var scrollSpeed = ScrollSpeedX;
 
             if (BackAndForth)
                 flags += 4;
@@ -742,7 +742,7 @@ namespace SolnoVo.Classes
             if (ScrollSpeedY != 0)
             {
                 flags += 2;
-                speedY = ScrollSpeedY;
+                scrollSpeed = ScrollSpeedY;
             }
 
             var text = Source;
@@ -769,7 +769,7 @@ namespace SolnoVo.Classes
             return DllHook.EditLayerText(
                 index,
                 flags,
-                (float)speedY,
+                (float)scrollSpeed,
                 HoldTime,
                 text,
                 FontName,
@@ -922,7 +922,7 @@ namespace SolnoVo.Classes
         public override int Render(int index)
         {
             int flags = 0;
-            var speedY = ScrollSpeedX;
+            var scrollSpeed = ScrollSpeedX;
 
             if (BackAndForth)
                 flags += 4;
@@ -933,7 +933,7 @@ namespace SolnoVo.Classes
             if (ScrollSpeedY != 0)
             {
                 flags += 2;
-                speedY = ScrollSpeedY;
+                scrollSpeed = ScrollSpeedY;
             }
 
             // TextFormatting is sent only when UseTextFormatting is set, otherwise an empty string
@@ -946,7 +946,7 @@ namespace SolnoVo.Classes
                 Width,
                 Height,
                 flags,
-                (float)speedY,
+                (float)scrollSpeed,
                 HoldTime,
                 MediaPlayer,
                 FontName,
@@ -967,7 +967,7 @@ namespace SolnoVo.Classes
         public override int Edit(int index)
         {
             int flags = 0;
-            var speedY = ScrollSpeedX;
+            var scrollSpeed = ScrollSpeedX;
 
             if (BackAndForth)
                 flags += 4;
@@ -978,12 +978,12 @@ namespace SolnoVo.Classes
             if (ScrollSpeedY != 0)
             {
                 flags += 2;
-                speedY = ScrollSpeedY;
+                scrollSpeed = ScrollSpeedY;
             }
 
             return DllHook.EditLayerTextNowPlaying(index,
                 flags,
-                (float)speedY,
+                (float)scrollSpeed,
                 HoldTime,
                 MediaPlayer,
                 FontName,
