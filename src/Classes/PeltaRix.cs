@@ -71,13 +71,12 @@ namespace SolnoVo.Classes
         /// <returns>bool</returns>
         public static bool LoadSettings()
         {
-            var settings = SettingsFile;
             // A missing file returns false with Settings left unchanged, so the caller has to
             // supply defaults itself.
-            if (!File.Exists(settings)) return false;
+            if (!File.Exists(SettingsFile)) return false;
             var serializer = new XmlSerializer(typeof (SettingClass));
 
-            using (var reader = new StreamReader(settings))
+            using (var reader = new StreamReader(SettingsFile))
             {
                 try
                 {
@@ -107,20 +106,19 @@ namespace SolnoVo.Classes
 
         public static void SaveSettings(SettingClass input)
         {
-            var settings = SettingsFile;
             // Passing null saves the currently loaded Settings; the object is migrated in place
             // before it is written.
             var output = input ?? Settings;
             MakeSettingsCompatible(output);
             var serializer = new XmlSerializer(typeof (SettingClass));
-            var settingSettings =
+            var writerSettings =
                 new XmlWriterSettings
                 {
                     Indent = true,
                     NewLineOnAttributes = true
                 };
             // XmlWriter.Create overwrites any existing settings file.
-            using (var writer = XmlWriter.Create(settings, settingSettings))
+            using (var writer = XmlWriter.Create(SettingsFile, writerSettings))
             {
                 serializer.Serialize(writer, output);
             }
@@ -193,13 +191,13 @@ namespace SolnoVo.Classes
                 }
 
                 var serializer = new XmlSerializer(typeof(SettingClass));
-                var settingSettings =
+                var writerSettings =
                     new XmlWriterSettings
                     {
                         Indent = true,
                         NewLineOnAttributes = true
                     };
-                using (var writer = XmlWriter.Create(output, settingSettings))
+                using (var writer = XmlWriter.Create(output, writerSettings))
                 {
                     serializer.Serialize(writer, clone);
                 }
@@ -293,7 +291,7 @@ namespace SolnoVo.Classes
             var presentation = new Presentation();
 
             var defaultCanvas = new Canvas();
-            var tempCanvasList = new List<Canvas>();
+            var canvasList = new List<Canvas>();
             var defaultLayerList = new List<BaseLayer>();
             var screenBounds = new Rectangle();
             var displayName = "";
@@ -306,12 +304,12 @@ namespace SolnoVo.Classes
                 // Name starts with the resolution, for example "[1920x1080] ", followed by the
                 // adapter description, or by the device name if the lookup fails.
                 displayName = "[" + screenBounds.Size.Width + "x" + screenBounds.Size.Height + "] ";
-                var display_device = new DllHook.DISPLAY_DEVICE();
-                display_device.cb = Marshal.SizeOf(display_device);
+                var displayDevice = new DllHook.DISPLAY_DEVICE();
+                displayDevice.cb = Marshal.SizeOf(displayDevice);
 
-                if (DllHook.EnumDisplayDevices(screen.DeviceName, 0, ref display_device, 0))
+                if (DllHook.EnumDisplayDevices(screen.DeviceName, 0, ref displayDevice, 0))
                 {
-                    displayName += display_device.DeviceString;
+                    displayName += displayDevice.DeviceString;
                 }
                 else
                 {
@@ -344,8 +342,8 @@ namespace SolnoVo.Classes
             defaultLayerList.Add(capture);
             defaultCanvas.LayerList = defaultLayerList;
             defaultCanvas.CanvasName = "Default Canvas";
-            tempCanvasList.Add(defaultCanvas);
-            presentation.CanvasList = tempCanvasList;
+            canvasList.Add(defaultCanvas);
+            presentation.CanvasList = canvasList;
             return presentation;
         }
 
