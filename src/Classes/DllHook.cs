@@ -13,9 +13,9 @@ namespace SolnoVo.Classes
     /// </summary>
     public static class DllHook
 
+    {
         #region SolnoVo.dll DllImports
 
-    {
         /// <summary>
         /// CharSet.Auto marshals the adapter name as UTF-16 on Windows NT, matching the explicit
         /// LPWStr strings used by the layer calls below.
@@ -341,7 +341,7 @@ namespace SolnoVo.Classes
             FILE_NOT_FOUND = -3,
         }
 
-        #region Extension Method DllImports
+        #region GetLayerOptions overloads
 
         /// <summary>
         /// Overload for callers that do not need alpha; it forwards to the native call and drops
