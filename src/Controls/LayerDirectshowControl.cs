@@ -70,11 +70,11 @@ namespace SolnoVo.Controls
 
                 if (value != null && colorSpaceComboBox.Items.Contains(value))
                 {
-                    foreach (var foo in colorSpaceComboBox.Items)
+                    foreach (var item in colorSpaceComboBox.Items)
                     {
-                        if (foo.ToString().Contains(value))
+                        if (item.ToString().Contains(value))
                         {
-                            colorSpaceComboBox.SelectedItem = foo.ToString();
+                            colorSpaceComboBox.SelectedItem = item.ToString();
                             break;
                         }
                     }
@@ -186,17 +186,17 @@ namespace SolnoVo.Controls
             // 3 the pixel format in parentheses, and 5 the rate with an "fps" suffix. A line that
             // does not fit this shape throws during conversion.
             string[] output = resultbuffer.ToString().Split('\n');
-            string resstring = output[0];
+            string firstLine = output[0];
 
-            if (!string.IsNullOrEmpty(resstring))
+            if (!string.IsNullOrEmpty(firstLine))
             {
-                string[][] output2 = (
-                    from resolution in output
-                    select resolution.Split(' ')).ToArray();
+                string[][] lineTokens = (
+                    from line in output
+                    select line.Split(' ')).ToArray();
 
-                foreach (var res in output2)
+                foreach (var res in lineTokens)
                 {
-                    var foo = new DirectShow
+                    var mode = new DirectShow
                     {
                         Name = device,
                         Width = Convert.ToInt32(res[0]),
@@ -208,18 +208,18 @@ namespace SolnoVo.Controls
                     // The device can report the same mode more than once. Only the first copy is
                     // kept.
                     bool duplicate = false;
-                    foreach (var test in _dShowList)
+                    foreach (var known in _dShowList)
                     {
-                            if (test.Name == foo.Name && test.Width == foo.Width && 
-                                test.Height == foo.Height &&
-                                test.ColorSpace == foo.ColorSpace && test.Framerate == foo.Framerate)
+                            if (known.Name == mode.Name && known.Width == mode.Width && 
+                                known.Height == mode.Height &&
+                                known.ColorSpace == mode.ColorSpace && known.Framerate == mode.Framerate)
                             {
                                 duplicate = true;
                                 break;
                             }
                     }
 
-                    if (!duplicate) _dShowList.Add(foo);
+                    if (!duplicate) _dShowList.Add(mode);
                 }
             }
         }
@@ -228,11 +228,11 @@ namespace SolnoVo.Controls
         private void PopulateResolutionComboBox()
         {
             resolutionComboBox.Items.Clear();
-            foreach (var foo in _dShowList.Where(foo => foo.Name == directshowSourceComboBox.SelectedItem.ToString()
-                && foo.ColorSpace == SourceColorSpace))
+            foreach (var mode in _dShowList.Where(mode => mode.Name == directshowSourceComboBox.SelectedItem.ToString()
+                && mode.ColorSpace == SourceColorSpace))
             {
-                if (resolutionComboBox.FindStringExact(foo.Width + " x " + foo.Height) == -1)
-                    resolutionComboBox.Items.Add(foo.Width + " x " + foo.Height);
+                if (resolutionComboBox.FindStringExact(mode.Width + " x " + mode.Height) == -1)
+                    resolutionComboBox.Items.Add(mode.Width + " x " + mode.Height);
             }
 
             // Selecting index 0 raises the resolution handler, which fills the frame rates and
@@ -244,10 +244,10 @@ namespace SolnoVo.Controls
         private void PopulateColorSpaceComboBox()
         {
             colorSpaceComboBox.Items.Clear();
-            foreach (var foo in _dShowList.Where(foo => foo.Name == directshowSourceComboBox.SelectedItem.ToString()))
+            foreach (var mode in _dShowList.Where(mode => mode.Name == directshowSourceComboBox.SelectedItem.ToString()))
             {
-                if (colorSpaceComboBox.FindStringExact(foo.ColorSpace) == -1)
-                    colorSpaceComboBox.Items.Add(foo.ColorSpace);
+                if (colorSpaceComboBox.FindStringExact(mode.ColorSpace) == -1)
+                    colorSpaceComboBox.Items.Add(mode.ColorSpace);
             }
 
             // Selecting index 0 raises the pixel format handler, so the format is set before the
@@ -267,16 +267,16 @@ namespace SolnoVo.Controls
             var fpslist = new List<int>();
             int highest = 0;
 
-            foreach (DirectShow foo in _dShowList)
+            foreach (DirectShow mode in _dShowList)
             {
                 // Only the selected pixel format's modes count, so each rate is listed once.
-                if (foo.Name == directshowSourceComboBox.SelectedItem.ToString() && foo.ColorSpace == SourceColorSpace)
+                if (mode.Name == directshowSourceComboBox.SelectedItem.ToString() && mode.ColorSpace == SourceColorSpace)
                 {
-                    string[] track = resolutionComboBox.SelectedItem.ToString().Split(' ');
-                    if (track[0] == foo.Width.ToString() && track[2] == foo.Height.ToString())
+                    string[] resolution = resolutionComboBox.SelectedItem.ToString().Split(' ');
+                    if (resolution[0] == mode.Width.ToString() && resolution[2] == mode.Height.ToString())
                     {
-                        fpslist.Add(foo.Framerate);
-                        if (foo.Framerate > highest) highest = foo.Framerate;
+                        fpslist.Add(mode.Framerate);
+                        if (mode.Framerate > highest) highest = mode.Framerate;
                     }
                 }
             }
@@ -367,7 +367,7 @@ namespace SolnoVo.Controls
         {
             // With true, this call opens the device's own settings dialog.
             DllHook.GetDirectShowVideoDeviceConfig(SourceName, true);
-            var tempparent = _parent;
+            var savedParent = _parent;
             // While the selections are restored, _parent is null, so each combo box change skips
             // UpdateLayer. The layer is then updated once, after _parent is put back.
             _parent = null;
@@ -381,7 +381,7 @@ namespace SolnoVo.Controls
 
             SelectBoxes(SourceName, tempw, temph, tempfps, tempcs);
 
-            _parent = tempparent;
+            _parent = savedParent;
             UpdateLayer();
         }
 
