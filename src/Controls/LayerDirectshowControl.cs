@@ -169,8 +169,8 @@ namespace SolnoVo.Controls
             string[] output = resultbuffer.ToString().Split('\n');
             foreach (var source in output)
             {
-                // An entry named "SolnoVo" is never offered as a device.
-                if (source != "SolnoVo")
+                // The program's own video source ("SolnoVo") is never offered as a device.
+                if (source != Global.VideoSource)
                     directshowSourceComboBox.Items.Add(source);
             }
         }
