@@ -92,23 +92,23 @@ namespace SolnoVo.Controls
             if (!windowRadioButton.Checked && (CaptureRight - CaptureLeft) * (CaptureBottom - CaptureTop) == 0) { _parent.AddLayerButton.Enabled = false; return; }
 
             // Send to parent
-            var s = _parent.UpdateLayer();
+            var result = _parent.UpdateLayer();
 
             // If completion, enable add button
-            if (s > 0) _parent.AddLayerButton.Enabled = true;
+            if (result > 0) _parent.AddLayerButton.Enabled = true;
         }
 
         /// <summary>
         /// Change Monitor
         /// </summary>
-        /// <param name="s"></param>
-        public void SetMonitorSelection(string s)
+        /// <param name="text"></param>
+        public void SetMonitorSelection(string text)
         {
             foreach (var item in monitorComboBox.Items)
             {
                 // The first item containing the text wins, so a short string can match more than
                 // one monitor.
-                if (item.ToString().Contains(s))
+                if (item.ToString().Contains(text))
                 {
                     monitorComboBox.SelectedItem = item.ToString();
                     break;
@@ -161,12 +161,12 @@ namespace SolnoVo.Controls
         /// <summary>
         /// Change window selection
         /// </summary>
-        /// <param name="s"></param>
-        public void SetWindowSelection(string s)
+        /// <param name="windowClass"></param>
+        public void SetWindowSelection(string windowClass)
         {
             foreach (var win in _windowList)
             {
-                if (win.Class == s)
+                if (win.Class == windowClass)
                 {
                     // The first window with a matching class is chosen. FindStringExact gives -1
                     // when the title is not listed, which clears the selection.
@@ -179,36 +179,36 @@ namespace SolnoVo.Controls
         /// <summary>
         /// Change type of capture layer
         /// </summary>
-        /// <param name="i"></param>
-        public void SetCaptureType(int i)
+        /// <param name="captureType"></param>
+        public void SetCaptureType(int captureType)
         {
-            switch (i)
+            switch (captureType)
             {
                 // Capture Monitor
                 case 1:
                     // Setting the radio button raises its CheckedChanged, which calls back here.
                     // The guard skips this when the type is already the current one.
-                    if (Type != i) monitorRadioButton.Checked = true;
-                    var q = "New Screen Monitor Layer: ";
+                    if (Type != captureType) monitorRadioButton.Checked = true;
+                    var layerName = "New Screen Monitor Layer: ";
                     if (monitorComboBox.SelectedItem != null)
                     {
                         // This keeps the text after the first ": " and drops the primary marker.
                         // For example, "1: [1920x1080] Adapter (Primary)" becomes "[1920x1080]
                         // Adapter".
-                        q += monitorComboBox.SelectedItem.ToString().Substring(monitorComboBox.SelectedItem.ToString().IndexOf(": ", StringComparison.Ordinal) + 2).Replace(" (Primary)", "");
+                        layerName += monitorComboBox.SelectedItem.ToString().Substring(monitorComboBox.SelectedItem.ToString().IndexOf(": ", StringComparison.Ordinal) + 2).Replace(" (Primary)", "");
                     }
-                    _parent.LayerName = q;
+                    _parent.LayerName = layerName;
                     break;
                 case 2:
-                    if (Type != i) regionRadioButton.Checked = true;
+                    if (Type != captureType) regionRadioButton.Checked = true;
                     _parent.LayerName = "New Screen Region Layer: (" + xTextBox.Text + ", " + yTextBox.Text + ") " + widthTextBox.Text + "x" + heightTextBox.Text;
                     break;
                 case 3:
-                    if (Type != i) windowRadioButton.Checked = true;
+                    if (Type != captureType) windowRadioButton.Checked = true;
                     _parent.LayerName = "New Screen Window Layer: " + WindowName;
                     break;
             }
-            Type = i;
+            Type = captureType;
         }
 
         /// <summary>
