@@ -422,10 +422,10 @@ namespace SolnoVo.Controls
             // Capture Values
             // An empty or non-numeric box counts as 0.
             int w, h, x, y;
-            int.TryParse(widthTextBox.Text.ToString(), out w);
-            int.TryParse(heightTextBox.Text.ToString(), out h);
-            int.TryParse(xTextBox.Text.ToString(), out x);
-            int.TryParse(yTextBox.Text.ToString(), out y);
+            int.TryParse(widthTextBox.Text, out w);
+            int.TryParse(heightTextBox.Text, out h);
+            int.TryParse(xTextBox.Text, out x);
+            int.TryParse(yTextBox.Text, out y);
             CaptureLeft = x;
             CaptureTop = y;
             // The edges come from position plus size. For example, x 10 and w 300 give right 310.
@@ -484,7 +484,7 @@ namespace SolnoVo.Controls
         private void xTextBox_TextChanged(object sender, EventArgs e)
         {
             var x = 0;
-            if (int.TryParse(xTextBox.Text.ToString(), out x))
+            if (int.TryParse(xTextBox.Text, out x))
             {
                 // A negative value is ignored and the previous edge is kept. Text that is not a
                 // number is ignored in the same way.
@@ -501,7 +501,7 @@ namespace SolnoVo.Controls
         private void yTextBox_TextChanged(object sender, EventArgs e)
         {
             var y = 0;
-            if (int.TryParse(yTextBox.Text.ToString(), out y))
+            if (int.TryParse(yTextBox.Text, out y))
             {
                 if (y < 0)
                     return;
@@ -515,7 +515,7 @@ namespace SolnoVo.Controls
         private void widthTextBox_TextChanged(object sender, EventArgs e)
         {
             var value = 0;
-            if (int.TryParse(widthTextBox.Text.ToString(), out value))
+            if (int.TryParse(widthTextBox.Text, out value))
             {
                 if (value < 0)
                     return;
@@ -530,7 +530,7 @@ namespace SolnoVo.Controls
         private void heightTextBox_TextChanged(object sender, EventArgs e)
         {
             var value = 0;
-            if (int.TryParse(heightTextBox.Text.ToString(), out value))
+            if (int.TryParse(heightTextBox.Text, out value))
             {
                 if (value < 0)
                     return;
