@@ -13,9 +13,9 @@ namespace SolnoVo.Controls
         private int _layerIndex = -1;
         public BaseLayer OldLayer;
 
-        public LayerControl(BaseLayer _layer = null)
+        public LayerControl(BaseLayer layer = null)
         {
-            Layer = _layer;
+            Layer = layer;
             InitializeComponent();
             Style.ApplyDPICorrection(this);
         }
@@ -41,9 +41,9 @@ namespace SolnoVo.Controls
         /// Maps the stored LayerType to the text shown in layerTypeComboBox, e.g. "DShow" -&gt;
         /// "DirectShow Device". Strings that match already, such as "Screen", come back unchanged.
         /// </summary>
-        private string GetRealLayerTypeString(string typeNameInList)
+        private string GetRealLayerTypeString(string layerType)
         {
-            switch (typeNameInList)
+            switch (layerType)
             {
                 case "Text_NowPlaying":
                     return "Text - Now Playing";
@@ -51,7 +51,7 @@ namespace SolnoVo.Controls
                 case "DShow":
                     return "DirectShow Device";
             }
-            return typeNameInList;
+            return layerType;
         }
 
         private void LayerForm_Load(object sender, EventArgs e)
@@ -137,9 +137,9 @@ namespace SolnoVo.Controls
         /// "Text_NowPlaying", not the combo box text. A layer whose object type doesn't match its
         /// LayerType shows a message or leaves the panel as it is.
         /// </summary>
-        private void PopulateUserControls(string s)
+        private void PopulateUserControls(string layerType)
         {
-            switch (s)
+            switch (layerType)
             {
                 case "Screen":
                     {
@@ -168,7 +168,7 @@ namespace SolnoVo.Controls
                                     var r = new System.Drawing.Rectangle(layer.Left, layer.Top, layer.Right - layer.Left, layer.Bot - layer.Top);
 
                                     // Find and set the monitor
-                                    foreach (var mon in Screen.AllScreens.Where(foo => (r == foo.Bounds)))
+                                    foreach (var mon in Screen.AllScreens.Where(screen => (r == screen.Bounds)))
                                         layerScreen.SetMonitorSelection(mon);
                                     break;
                                 }
@@ -343,23 +343,23 @@ namespace SolnoVo.Controls
                 if (OldLayer.LayerType == "Text")
                 {
                     // Text - check remote file
-                    var t = Layer as TextLayer;
+                    var textLayer = Layer as TextLayer;
                     // The edited layer's own type decides the check, and the file removed is the
                     // remote copy made during this edit. OldLayer.Edit below fetches its own again.
-                    if (t.TextType == 2)
+                    if (textLayer.TextType == 2)
                     {
                         //remote file, delete it!
-                        RemoteFileFetcher.Remove(t.FileLocation);
+                        RemoteFileFetcher.Remove(textLayer.FileLocation);
                     }
                 }
                 else if (OldLayer.LayerType == "Image")
                 {
                     // Image - check remote file
-                    var i = Layer as ImageLayer;
-                    if (i.ImageType == 2)
+                    var imageLayer = Layer as ImageLayer;
+                    if (imageLayer.ImageType == 2)
                     {
                         //remote file, delete it!
-                        RemoteFileFetcher.Remove(i.FileLocation);
+                        RemoteFileFetcher.Remove(imageLayer.FileLocation);
                     }
                 }
 
@@ -379,19 +379,19 @@ namespace SolnoVo.Controls
                 if (Layer.LayerType == "Text")
                 {
                     //delete remote file if exists
-                    var t = Layer as TextLayer;
-                    if (t.TextType == 2)
+                    var textLayer = Layer as TextLayer;
+                    if (textLayer.TextType == 2)
                     {
-                        RemoteFileFetcher.Remove(t.FileLocation);
+                        RemoteFileFetcher.Remove(textLayer.FileLocation);
                     }
                 }
                 else if (Layer.LayerType == "Image")
                 {
                     //delete remote file if exists
-                    var i = Layer as ImageLayer;
-                    if (i.ImageType == 2)
+                    var imageLayer = Layer as ImageLayer;
+                    if (imageLayer.ImageType == 2)
                     {
-                        RemoteFileFetcher.Remove(i.FileLocation);
+                        RemoteFileFetcher.Remove(imageLayer.FileLocation);
                     }
                 }
 
