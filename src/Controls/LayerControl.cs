@@ -647,7 +647,6 @@ namespace SolnoVo.Controls
                     // After that, updates go through Edit at _layerIndex.
                     returnValue = Layer.Render(0);
 
-                    //if ret != 0
                     if (returnValue > 0)
                     {
                         //rendered
