@@ -46,10 +46,10 @@ namespace SolnoVo.Controls
                 }
                 // Only 1 enables the add button and only -3 disables it with a message. Any other
                 // result leaves the button as it was.
-                var ret = _parent.UpdateLayer();
-                if (ret == 1)
+                var result = _parent.UpdateLayer();
+                if (result == 1)
                     _parent.AddLayerButton.Enabled = true;
-                else if (ret == -3)
+                else if (result == -3)
                 {
                     _parent.AddLayerButton.Enabled = false;
                     MessageBox.Show("Error: File not found.");
@@ -184,9 +184,9 @@ namespace SolnoVo.Controls
             // Text that does not parse is replaced with "1". That change raises this event once
             // more, and the second pass parses 1. An empty box is left for the user to type in,
             // and reads as 1.
-            int n;
-	        var isNumeric = int.TryParse(updateTextBox.Text, out n);
-            if (updateTextBox.Text != "") UpdateInterval = isNumeric ? n : 1;
+            int interval;
+	        var isNumeric = int.TryParse(updateTextBox.Text, out interval);
+            if (updateTextBox.Text != "") UpdateInterval = isNumeric ? interval : 1;
             switch (Type)
             {
         	        case 1:

@@ -663,15 +663,15 @@ namespace SolnoVo.Controls
         }
         private void updateTextBox_TextChanged(object sender, EventArgs e)
         {
-            int i;
-            if (!int.TryParse(this.updateTextBox.Text, out i))
-                i = 1;
+            int interval;
+            if (!int.TryParse(this.updateTextBox.Text, out interval))
+                interval = 1;
             // Setting the box to a different value re-enters this handler. An equal value raises
             // no event, so the recursion stops after one pass. This keeps updateTextBox holding an
             // integer: non-numeric or overflowing text such as "99999999999" becomes "1". An empty
             // box is left for the user to type in, and reads as 1.
             if (this.updateTextBox.Text != "")
-                this.UpdateInterval = i;
+                this.UpdateInterval = interval;
 
             if (this.Type == 1)
             {
