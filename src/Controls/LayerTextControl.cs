@@ -350,11 +350,9 @@ namespace SolnoVo.Controls
                 // string.
                 this._parent.LayerName = "New Text File Layer: " +
                     browser.FileName.Substring(browser.FileName.LastIndexOf('\\') + 1);
-                string file;
                 try
                 {
-                    file = File.ReadAllText(browser.FileName);
-                    this.textField.Text = file;
+                    this.textField.Text = File.ReadAllText(browser.FileName);
                 }
                 catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
@@ -585,20 +583,20 @@ namespace SolnoVo.Controls
             {
                 if (this.typeTextRadioButton.Checked)
                 {
-                    string replaced;
+                    string preview;
                     // The layer name previews at most 32 characters with angle brackets removed. A
                     // 40-character text shows its first 32 followed by "...".
                     if (this.textField.Text.Length <= 32)
                     {
-                        replaced = this.textField.Text.Substring(0, this.textField.Text.Length);
+                        preview = this.textField.Text;
                         this._parent.LayerName = "New Text Layer: \"" +
-                            replaced.Replace("<", "").Replace(">", "") + "\"";
+                            preview.Replace("<", "").Replace(">", "") + "\"";
                     }
                     else
                     {
-                        replaced = this.textField.Text.Substring(0, 32);
+                        preview = this.textField.Text.Substring(0, 32);
                         this._parent.LayerName = "New Text Layer: \"" +
-                            replaced.Replace("<", "").Replace(">", "") + "...\"";
+                            preview.Replace("<", "").Replace(">", "") + "...\"";
                     }
                 }
                 this._parent.UpdateLayer();
