@@ -164,31 +164,30 @@ namespace SolnoVo.Controls
             {
                 return;
             }
-            int start = SelectedIndex;
+            int editIndex = SelectedIndex;
 
             // The TextBox is added as a child of this control, so its position is then measured
             // from the control's own top-left.
-            Point point = Point.Empty;
             var tb = new TextBox
             {
-                Location = point,
+                Location = Point.Empty,
                 Width = Width - TextPaddingLeft * 2,
                 Height = ItemHeight,
                 Font = Font,
                 BorderStyle = BorderStyle.None,
                 BackColor = Color.FromArgb(255, 45, 158, 195),
                 ForeColor = ForeColor,
-                Text = Items[start].ToString()
+                Text = Items[editIndex].ToString()
             };
             // Offsets by the left padding plus 2, and centres it vertically inside the first row.
             tb.Location = new Point(tb.Location.X + TextPaddingLeft + 2, tb.Location.Y + 2 + (ItemHeight - tb.Font.Height - 1) / 2);
-            int x = TopIndex;
+            int row = TopIndex;
             // Steps down one ItemHeight per row from the first visible row to reach the selected
             // row.
-            while (x < start)
+            while (row < editIndex)
             {
                 tb.Location = new Point(tb.Location.X, tb.Location.Y + ItemHeight);
-                x = x + 1;
+                row = row + 1;
             }
             tb.KeyDown += BoxKeyEvent;
             tb.LostFocus += BoxLostFocus;
