@@ -348,7 +348,7 @@ namespace SolnoVo.Controls
             this.MinimumSize = new System.Drawing.Size(439, 2);
             this.Name = "LayerControl";
             this.Size = new System.Drawing.Size(875, 882);
-            this.Load += new System.EventHandler(this.LayerForm_Load);
+            this.Load += new System.EventHandler(this.LayerControl_Load);
             this.bottomPanel.ResumeLayout(false);
             this.MiddlePanel.ResumeLayout(false);
             this.TopPanel.ResumeLayout(false);

@@ -54,7 +54,7 @@ namespace SolnoVo.Controls
             return layerType;
         }
 
-        private void LayerForm_Load(object sender, EventArgs e)
+        private void LayerControl_Load(object sender, EventArgs e)
         {
             //Hide all panels
             layerScreen.Visible = false;
