@@ -41,10 +41,10 @@ namespace SolnoVo.SmartControls {
             var devNames = new StringBuilder(1024);
             // The native call fills the buffer with newline-separated names and returns how many
             // it found; nothing is added when the count is zero or negative.
-            var num = DllHook.GetDirectShowVideoDeviceNames(devNames);
-            if (num > 0) {
-                var sume = devNames.ToString().Split('\n');
-                foreach (var s in sume) {
+            var videoDeviceCount = DllHook.GetDirectShowVideoDeviceNames(devNames);
+            if (videoDeviceCount > 0) {
+                var names = devNames.ToString().Split('\n');
+                foreach (var s in names) {
                     VideoBox.Items.Add(s);
                 }
             }
@@ -59,19 +59,19 @@ namespace SolnoVo.SmartControls {
                 VideoBox.Items.Insert(0, DefaultVideo);
             }
             VideoBox.Items.Remove(@"PeltaRix Overlay 2.0b5");
-            var devNames2 = new StringBuilder(1024);
-            var num2 = DllHook.GetGPUAdapterNames(devNames2);
-            if (num2 > 0) {
-                var sume = devNames2.ToString().Split('\n');
-                foreach (var s in sume) {
+            var adapterNames = new StringBuilder(1024);
+            var adapterCount = DllHook.GetGPUAdapterNames(adapterNames);
+            if (adapterCount > 0) {
+                var names = adapterNames.ToString().Split('\n');
+                foreach (var s in names) {
                     videoAdapterComboBox.Items.Add(s);
                 }
             }
-            var dirNames = new StringBuilder(1024);
-            var num3 = DllHook.GetDirectShowAudioDeviceNames(dirNames);
-            if (num3 > 0) {
-                var sume = dirNames.ToString().Split('\n');
-                foreach (var s in sume) {
+            var audioDeviceNames = new StringBuilder(1024);
+            var audioDeviceCount = DllHook.GetDirectShowAudioDeviceNames(audioDeviceNames);
+            if (audioDeviceCount > 0) {
+                var names = audioDeviceNames.ToString().Split('\n');
+                foreach (var s in names) {
                     AudioBox.Items.Add(s);
                 }
             }
@@ -95,10 +95,10 @@ namespace SolnoVo.SmartControls {
             }
 
             var audioEndpoints = new StringBuilder(1024);
-            var num4 = DllHook.GetAudioCaptureEndpoints(audioEndpoints);
-            if (num4 > 0) {
-                var sume = audioEndpoints.ToString().Split('\n');
-                foreach (var s in sume) {
+            var endpointCount = DllHook.GetAudioCaptureEndpoints(audioEndpoints);
+            if (endpointCount > 0) {
+                var names = audioEndpoints.ToString().Split('\n');
+                foreach (var s in names) {
                     MicBox.Items.Add(s);
                 }
             } else {
