@@ -9,7 +9,7 @@ namespace SolnoVo.SmartControls
 {
     public partial class SmartSessionConfig : UserControl
     {
-        private SmartForm Parent;
+        private SmartForm _smartForm;
         private SessionSettings _sessionSettings;
         private List<EncodeProfile> _encodeProfiles;
         private List<ServiceProfile> _serviceProfiles;
@@ -24,7 +24,7 @@ namespace SolnoVo.SmartControls
             _serviceProfiles = settingsClass.ServiceProfileList;
             _encodeProfiles = settingsClass.EncodeProfileList;
 
-            Parent = smartForm;
+            _smartForm = smartForm;
         }
 
         internal void Populate()
@@ -101,7 +101,7 @@ namespace SolnoVo.SmartControls
 
         private void sessionAddEncodeButton_Click(object sender, EventArgs e)
         {
-            Parent.SessionAddNewEncodeProfile();
+            _smartForm.SessionAddNewEncodeProfile();
         }
 
         private void sessionEncoderBox_Click(object sender, EventArgs e)
@@ -144,7 +144,7 @@ namespace SolnoVo.SmartControls
 
         private void sessionAddServiceButton_Click(object sender, EventArgs e)
         {
-            Parent.SessionAddNewServiceProfile();
+            _smartForm.SessionAddNewServiceProfile();
         }
 
         private void delayBox_ValueChanged(object sender, EventArgs e)
