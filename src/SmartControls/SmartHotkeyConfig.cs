@@ -224,17 +224,17 @@ namespace SolnoVo.SmartControls
                 }
                 //if the id for a hotkey is under 100, it is well known, and should be dealing with the list below
                 //otherwise, is should be a presets hotkey
-                var nameKey = HotKeyGrid.Rows[_selectedRow].Cells[0].Value.ToString();
-                var deKey = HotKeyGrid.Rows[_selectedRow].Cells[3].Value.ToString();
-                var temKey = new Hotkey
+                var name = HotKeyGrid.Rows[_selectedRow].Cells[0].Value.ToString();
+                var description = HotKeyGrid.Rows[_selectedRow].Cells[3].Value.ToString();
+                var hotkey = new Hotkey
                 {
                     Id = _selectedRow, 
-                    Name = nameKey, 
+                    Name = name, 
                     Key = _key, 
                     ModKey = _modKey, 
                     AltKey = _altKey, 
                     AltModKey = _altModKey, 
-                    Description = deKey
+                    Description = description
                 };
                 // Rows inside the list are the built-in actions. The entry is replaced by removing
                 // it and adding a new one with Id equal to the row. Sorting by Id then puts it
@@ -250,7 +250,7 @@ namespace SolnoVo.SmartControls
                     }
                     _grabbedKey = "";
                     _grabbedModKey = "";
-                    _hotKeyList.Add(temKey);
+                    _hotKeyList.Add(hotkey);
                     _hotKeyList.Sort(delegate(Hotkey x, Hotkey y) 
                                      { return x.Id.CompareTo(y.Id); });
                     
@@ -262,12 +262,12 @@ namespace SolnoVo.SmartControls
                     // built-in Ids.
                     if (PeltaRix.Settings != null)
                     {
-                        foreach (Canvas changeHK in PeltaRix.Settings.PresentationList[0].CanvasList)
+                        foreach (Canvas canvas in PeltaRix.Settings.PresentationList[0].CanvasList)
                         {
-                            if (changeHK.CanvasName == HotKeyGrid.Rows[_selectedRow].Cells[0].Value.ToString())
+                            if (canvas.CanvasName == HotKeyGrid.Rows[_selectedRow].Cells[0].Value.ToString())
                             {
-                                temKey.Id = temKey.Id + 100;
-                                changeHK.Hotkey = temKey;
+                                hotkey.Id = hotkey.Id + 100;
+                                canvas.Hotkey = hotkey;
                             }
                         }
                     }
