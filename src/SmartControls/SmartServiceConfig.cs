@@ -395,7 +395,7 @@ namespace SolnoVo.SmartControls
         private void StreamServiceBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             //getting index
-            var streamServiceIndex = _streamServiceList.FindIndex(foo => foo.Name.Equals(StreamServiceBox.SelectedItem));
+            var streamServiceIndex = _streamServiceList.FindIndex(service => service.Name.Equals(StreamServiceBox.SelectedItem));
 
             switch (_streamServiceList[streamServiceIndex].Type)
             {
@@ -583,7 +583,7 @@ namespace SolnoVo.SmartControls
 
         private void outputTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _serviceProfileList[_activeServiceProfileIndex].OutputType = (outputTypeComboBox.SelectedIndex);
+            _serviceProfileList[_activeServiceProfileIndex].OutputType = outputTypeComboBox.SelectedIndex;
         }
 
         private void StreamKeyBox_TextChanged(object sender, EventArgs e)
@@ -620,10 +620,10 @@ namespace SolnoVo.SmartControls
             try
             {
                 //getting index
-                var streamServiceIndex = _streamServiceList.FindIndex(foo => foo.Name.Equals(StreamServiceBox.SelectedItem));
+                var streamServiceIndex = _streamServiceList.FindIndex(service => service.Name.Equals(StreamServiceBox.SelectedItem));
                 // Server lookup is by location text, so it depends on the combo items being the
                 // catalogue's Location values.
-                var rtmpServerIndex = _streamServiceList[streamServiceIndex].Urls.FindIndex(foo => foo.Location.Equals(ServerBox.SelectedItem));
+                var rtmpServerIndex = _streamServiceList[streamServiceIndex].Urls.FindIndex(url => url.Location.Equals(ServerBox.SelectedItem));
 
                 //getting base rtmp static url
                 var rtmp = _streamServiceList[streamServiceIndex].Urls[rtmpServerIndex].Rtmp;
@@ -826,12 +826,12 @@ namespace SolnoVo.SmartControls
                 if (dataStream != null)
                 {
                     var reader = new StreamReader(dataStream);
-                    var test = reader.ReadToEnd();
+                    var reply = reader.ReadToEnd();
 
                     // The site answers with the key, or the literal "FAIL" for bad credentials.
-                    if (test != "FAIL")
+                    if (reply != "FAIL")
                     {
-                        StreamKeyBox.Text = test;
+                        StreamKeyBox.Text = reply;
                         BuildRtmp();
                     }
                     else
@@ -903,9 +903,7 @@ namespace SolnoVo.SmartControls
                 else
                 {
                     // Insert RTMP Url Into Textbox
-                    var rtmpUrl = baseUrl + "/" + streamKey;
-
-                    rtmpBox.Text = rtmpUrl;
+                    rtmpBox.Text = baseUrl + "/" + streamKey;
 
                 }
             }
@@ -941,22 +939,22 @@ namespace SolnoVo.SmartControls
                 rtmpurl = rtmpurl.Substring(0, rtmpurl.IndexOf("/", StringComparison.Ordinal));
 
                 //We are going to connect to each server we have, and find out wich one has the lowest latency
-                var s = new Stopwatch();
-                var tcpClientPort = new TcpClient();
-                s.Start();
+                var stopwatch = new Stopwatch();
+                var tcpClient = new TcpClient();
+                stopwatch.Start();
                 // 1935 is the standard RTMP port.
-                var result = tcpClientPort.BeginConnect(rtmpurl, 1935, null, null);
-                var success = result.AsyncWaitHandle;
+                var result = tcpClient.BeginConnect(rtmpurl, 1935, null, null);
+                var waitHandle = result.AsyncWaitHandle;
                 try
                 {
                     // Each connect attempt is capped at one second.
                     if (!result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(1), false))
                     {
-                        tcpClientPort.Close();
+                        tcpClient.Close();
                         throw new TimeoutException();
                     }
 
-                    tcpClientPort.EndConnect(result);
+                    tcpClient.EndConnect(result);
                 }
                 catch (Exception)
                 {
@@ -965,15 +963,15 @@ namespace SolnoVo.SmartControls
                 }
                 finally
                 {
-                    success.Close();
-                    tcpClientPort.Close();
+                    waitHandle.Close();
+                    tcpClient.Close();
                 }
 
-                s.Stop();
+                stopwatch.Stop();
 
-                if (s.ElapsedMilliseconds < bestConnectionTime)
+                if (stopwatch.ElapsedMilliseconds < bestConnectionTime)
                 {
-                    bestConnectionTime = s.ElapsedMilliseconds;
+                    bestConnectionTime = stopwatch.ElapsedMilliseconds;
                     _bestServer = oneServer.Location;
                 }
             }
