@@ -128,30 +128,30 @@ namespace SolnoVo
 			Log.Add ("Connection to " + address + " established");
 
 			//Client objects
-			Client a = new Client("From Client")
+			Client fromClient = new Client("From Client")
 			{
 				_SendingNetworkStream = serverstream,
 				_ListenNetworkStream = localstream,
 				_ListenSocket = localclient
 			};
 
-			Client b = new Client("To Client")
+			Client toClient = new Client("To Client")
 			{
 				_SendingNetworkStream = localstream,
 				_ListenNetworkStream = serverstream,
 				_ListenSocket = serverclient
 			};
 
-			b.Start ();
-			a.Start ();
+			toClient.Start ();
+			fromClient.Start ();
 
 			//Relay main loop...
 			while (!backgroundRelay.CancellationPending) {
 				//Make sure we run on a nice repeat cycle to ensure cpu efficiency
 				Thread.Sleep (500);
 			}
-			b.Dispose ();
-			a.Dispose ();
+			toClient.Dispose ();
+			fromClient.Dispose ();
 
 			//Shutdown local server
 			mylistener.Stop();
@@ -180,11 +180,11 @@ namespace SolnoVo
 
 		public Client(string Name)
 		{
-			this._Thread = new Thread(this.ThreadStartHander);
+			this._Thread = new Thread(this.ThreadStartHandler);
 			this._Thread.Name = Name;
 		}
 
-		public void ThreadStartHander()
+		public void ThreadStartHandler()
 		{
 			SolnoVo.Classes.Log.Add (_Thread.Name + ": Started.");
 			this._ListenSocket.NoDelay = true;
@@ -199,8 +199,8 @@ namespace SolnoVo
 				{
 					try
 					{
-						int num = this._ListenNetworkStream.Read(buffer, 0, this._ListenSocket.Available);
-						this._SendingNetworkStream.Write(buffer, 0, num);
+						int bytesRead = this._ListenNetworkStream.Read(buffer, 0, this._ListenSocket.Available);
+						this._SendingNetworkStream.Write(buffer, 0, bytesRead);
 						this._SendingNetworkStream.Flush();
 					}
 					catch (System.IO.IOException ex)
