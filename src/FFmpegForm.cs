@@ -43,9 +43,9 @@ namespace SolnoVo
 			}
 		}
 
-		public void CheckFile (string Location)
+		public void CheckFile (string path)
 		{
-			if (!File.Exists (Location))
+			if (!File.Exists (path))
 				return;
 
 			//Check md5hash matches 
@@ -57,7 +57,7 @@ namespace SolnoVo
 					using (StreamReader reader = new StreamReader(webResp.GetResponseStream()))
 					{
 						string md5hash = reader.ReadToEnd ();
-						if (GetMD5HashFromFile (Location) == md5hash)
+						if (GetMD5HashFromFile (path) == md5hash)
 							sameversion = true;
 					}
 				}
@@ -70,7 +70,7 @@ namespace SolnoVo
 			//Check FFMPEG for built in x264 and mp3 libraries...
 			using (Process ffmpeg_process = new Process())
 			{
-				ffmpeg_process.StartInfo.FileName = Location;
+				ffmpeg_process.StartInfo.FileName = path;
 				ffmpeg_process.StartInfo.CreateNoWindow = true;
 				ffmpeg_process.StartInfo.UseShellExecute = false;
 				ffmpeg_process.StartInfo.RedirectStandardError = true;
@@ -89,10 +89,10 @@ namespace SolnoVo
 			using (var file = new FileStream(fileName, FileMode.Open))
 			{
 				var md5 = new MD5CryptoServiceProvider();
-				byte[] retVal = md5.ComputeHash (file);
+				byte[] hash = md5.ComputeHash (file);
 				var sb = new System.Text.StringBuilder();
-				for (int i = 0; i < retVal.Length; i++)
-					sb.Append(retVal[i].ToString("x2"));
+				for (int i = 0; i < hash.Length; i++)
+					sb.Append(hash[i].ToString("x2"));
 				return sb.ToString();
 			}
 		}
@@ -153,13 +153,13 @@ namespace SolnoVo
 			if (!hasError)
 			{
 				string CurrentPath = Directory.GetCurrentDirectory();
-				using (ZipFile zip1 = ZipFile.Read(FileName))
+				using (ZipFile zip = ZipFile.Read(FileName))
 				{
-					foreach (ZipEntry e1 in zip1)
+					foreach (ZipEntry entry in zip)
 					{
 						try
 						{
-							e1.Extract(CurrentPath, ExtractExistingFileAction.OverwriteSilently);
+							entry.Extract(CurrentPath, ExtractExistingFileAction.OverwriteSilently);
 						}
 						catch 
 						{
