@@ -24,11 +24,11 @@ namespace SolnoVo
 			while (Visible) {
 				var log = Classes.Log.LogList;
 				for (; shown < log.Count; shown++) {
-					Classes.Log.LogEntry l = log [shown];
-					if (!l.Message.Contains("rtmp")) {
-						foreach (string line in l.Message.Split('\n'))
+					Classes.Log.LogEntry entry = log [shown];
+					if (!entry.Message.Contains("rtmp")) {
+						foreach (string line in entry.Message.Split('\n'))
 						{
-							LogTextBox.AppendText (string.Format ("[{0}]\t", l.LogTime));
+							LogTextBox.AppendText (string.Format ("[{0}]\t", entry.LogTime));
 							LogTextBox.AppendText (line + ' ' + '\n');
 						}					
 					}
