@@ -45,16 +45,16 @@ namespace SolnoVo.SmartControls
             }
 
             checkedListBox1.Items.Clear();
-            string available;
+            string itemText;
             // Row i of checkedListBox1 maps to _serviceProfiles[i], and "Local Recording" is added
             // last, so the item check handler can index the list directly.
             foreach (ServiceProfile sp in _serviceProfiles)
             {
-                available = sp.ProfileName;
-                if (sp.OutputType == 1) { available += " (Video Only)"; }
-                else if (sp.OutputType == 2) { available += " (Audio Only)"; }
-                available += (sp.Verified ? " (Verified)" : " (Not Verified)");
-                checkedListBox1.Items.Add(available, sp.Active ? CheckState.Checked : CheckState.Unchecked);
+                itemText = sp.ProfileName;
+                if (sp.OutputType == 1) { itemText += " (Video Only)"; }
+                else if (sp.OutputType == 2) { itemText += " (Audio Only)"; }
+                itemText += (sp.Verified ? " (Verified)" : " (Not Verified)");
+                checkedListBox1.Items.Add(itemText, sp.Active ? CheckState.Checked : CheckState.Unchecked);
             }
             // The local recording row carries no bitrate; CalculateBitrate sums only service
             // profiles.
