@@ -9,7 +9,7 @@ namespace SolnoVo.SmartControls
 {
     public partial class SmartSessionConfig : UserControl
     {
-        private SmartForm Parent;
+        private SmartForm _smartForm;
         private SessionSettings _sessionSettings;
         private List<EncodeProfile> _encodeProfiles;
         private List<ServiceProfile> _serviceProfiles;
@@ -24,7 +24,7 @@ namespace SolnoVo.SmartControls
             _serviceProfiles = settingsClass.ServiceProfileList;
             _encodeProfiles = settingsClass.EncodeProfileList;
 
-            Parent = smartForm;
+            _smartForm = smartForm;
         }
 
         internal void Populate()
@@ -45,16 +45,16 @@ namespace SolnoVo.SmartControls
             }
 
             checkedListBox1.Items.Clear();
-            string available;
+            string itemText;
             // Row i of checkedListBox1 maps to _serviceProfiles[i], and "Local Recording" is added
             // last, so the item check handler can index the list directly.
             foreach (ServiceProfile sp in _serviceProfiles)
             {
-                available = sp.ProfileName;
-                if (sp.OutputType == 1) { available += " (Video Only)"; }
-                else if (sp.OutputType == 2) { available += " (Audio Only)"; }
-                available += (sp.Verified ? " (Verified)" : " (Not Verified)");
-                checkedListBox1.Items.Add(available, sp.Active ? CheckState.Checked : CheckState.Unchecked);
+                itemText = sp.ProfileName;
+                if (sp.OutputType == 1) { itemText += " (Video Only)"; }
+                else if (sp.OutputType == 2) { itemText += " (Audio Only)"; }
+                itemText += (sp.Verified ? " (Verified)" : " (Not Verified)");
+                checkedListBox1.Items.Add(itemText, sp.Active ? CheckState.Checked : CheckState.Unchecked);
             }
             // The local recording row carries no bitrate; CalculateBitrate sums only service
             // profiles.
@@ -101,7 +101,7 @@ namespace SolnoVo.SmartControls
 
         private void sessionAddEncodeButton_Click(object sender, EventArgs e)
         {
-            Parent.SessionAddNewEncodeProfile();
+            _smartForm.SessionAddNewEncodeProfile();
         }
 
         private void sessionEncoderBox_Click(object sender, EventArgs e)
@@ -144,7 +144,7 @@ namespace SolnoVo.SmartControls
 
         private void sessionAddServiceButton_Click(object sender, EventArgs e)
         {
-            Parent.SessionAddNewServiceProfile();
+            _smartForm.SessionAddNewServiceProfile();
         }
 
         private void delayBox_ValueChanged(object sender, EventArgs e)
